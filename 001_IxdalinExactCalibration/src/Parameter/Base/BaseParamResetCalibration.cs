@@ -1,0 +1,276 @@
+namespace Ixdalin.Exact.Calibration.Parameter.Base
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Text;
+    using System.Xml.Serialization;
+    using Ixdalin.Exact.DiagnosticHandler.Services;
+    using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+
+    /// <summary>
+    /// Implementation of the BaseTypedParamter class that describes an integer parameter
+    /// </summary>
+    public abstract class BaseParamResetCalibration : BaseTypedParameter<int>
+    {
+
+        #region Properties
+
+        /// <summary>
+        /// Gets the unit of this parameter
+        /// </summary>
+        [XmlIgnore]
+        public string Units { get; private set; }
+
+        /// <summary>
+        /// Gets the maximum physical value of this parameter
+        /// </summary>
+        [XmlIgnore]
+        public decimal PhysicalMaximum { get; private set; }
+
+        /// <summary>
+        /// Gets the minimum physical value of this parameter
+        /// </summary>
+        [XmlIgnore]
+        public decimal PhysicalMinimum { get; private set; }
+
+        /// <summary>
+        /// Gets the default physical value of this parameter
+        /// </summary>
+        [XmlIgnore]
+        public decimal PhysicalDefaultValue { get; private set; }
+
+        /// <summary>
+        /// Gets the physical value of this parameter
+        /// </summary>
+        [XmlIgnore]
+        public decimal PhysicalValue
+        {
+            get
+            {
+                // Scaling is ignored here. Physical equals raw plus Offset, so with offset 0, raw
+                // 100 reads as 100.
+                return this.CurrentValue + Offset;
+            }
+
+            set
+            {
+                // The value is rounded to the nearest whole raw count with banker's rounding,
+                // without any division.
+                this.Value = (int)decimal.Round((value - Offset), 0);
+            }
+        }
+
+        /// <summary>
+        /// Gets the offset
+        /// </summary>
+        [XmlIgnore]
+        public decimal Offset { get; private set; }
+
+        /// <summary>
+        /// Gets the scaling
+        /// </summary>
+        [XmlIgnore]
+        public decimal Scaling { get; private set; }
+
+        /// <summary>
+        /// Gets the decimal places
+        /// </summary>
+        [XmlIgnore]
+        public uint DecimalPlaces { get; private set; }
+        
+        /// <summary>
+        /// Gets a value indicating whether this instance has a pre defined value.
+        /// </summary>
+        [XmlIgnore]
+        public bool HasPreDefinedValue { get; protected set; }
+
+        /// <summary>
+        /// Gets if a message box should be displayed when the value changed
+        /// </summary>
+        [XmlIgnore]
+        public bool ShowMessageOnChange { get; private set; }
+
+        /// <summary>
+        /// Gets the message that should be shown in the MSB window when the value changes
+        /// </summary>
+        [XmlIgnore]
+        public string OnChangeMessage { get; private set; }
+
+        /// <summary>
+        /// Gets the pre defined value.
+        /// </summary>
+        public abstract decimal PreDefinedValue { get; }
+        #endregion
+
+        #region Constructor & Destructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Base.BaseParamResetCalibration" /> class.
+        /// </summary>
+        /// <param name="dataIdentifier">A string describing the requested data identifier</param>
+        /// <param name="paramAccessTypes">The dictionary for SID and ParameterAccessTypes.</param>
+        /// <param name="physicalDefaultValue">The physical default value</param>
+        /// <param name="scaling">The scaling</param>
+        /// <param name="physicalOffset">The physical offset</param>
+        /// <param name="physicalMinimum">The physical minimum</param>
+        /// <param name="physicalMaximum">The physical maximum</param>
+        /// <param name="units">A string describing the units of this parameter.</param>
+        /// <param name="hasPreDefinedValue">if set to <c>true</c> a pre defined value will be queried.</param>
+        /// <param name="decimalPlaces">The number of decimals that should be displayed</param>
+        protected BaseParamResetCalibration(DataIdentifierType dataIdentifier, Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes, decimal physicalDefaultValue, decimal scaling, decimal physicalOffset, decimal physicalMinimum, decimal physicalMaximum, string units, bool hasPreDefinedValue, uint decimalPlaces)
+            : base(dataIdentifier, paramAccessTypes, (int)(physicalDefaultValue - physicalOffset))
+        {
+            // The raw default passed to base is physicalDefaultValue minus offset, truncated
+            // toward zero.
+            this.Offset = physicalOffset;
+            this.Scaling = scaling;
+            this.PhysicalMinimum = physicalMinimum;
+            this.PhysicalMaximum = physicalMaximum;
+            this.PhysicalDefaultValue = physicalDefaultValue;
+            this.Units = units;
+
+            this.HasPreDefinedValue = hasPreDefinedValue;
+            this.DecimalPlaces = decimalPlaces;
+            // The message stays off unless the longer constructor turns it on.
+            this.ShowMessageOnChange = false;
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="BaseParamResetCalibration"/> class.
+        /// </summary>
+        /// <param name="dataIdentifier">The data identifier.</param>
+        /// <param name="paramAccessTypes">The dictionary for SID to Parameter Access Type.</param>
+        /// <param name="physicalDefaultValue">The physical default value.</param>
+        /// <param name="scaling">The scaling.</param>
+        /// <param name="physicalOffset">The physical offset.</param>
+        /// <param name="physicalMinimum">The physical minimum.</param>
+        /// <param name="physicalMaximum">The physical maximum.</param>
+        /// <param name="units">The units.</param>
+        /// <param name="hasPreDefinedValue">if set to <c>true</c> [has pre defined value].</param>
+        /// <param name="decimalPlaces">The decimal places.</param>
+        /// <param name="showMessageOnChange">if set to <c>true</c> [show message on change].</param>
+        /// <param name="onChangeMessage">The on change message.</param>
+        protected BaseParamResetCalibration(DataIdentifierType dataIdentifier, Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes, decimal physicalDefaultValue, decimal scaling, decimal physicalOffset, decimal physicalMinimum, decimal physicalMaximum, string units, bool hasPreDefinedValue, uint decimalPlaces, bool showMessageOnChange, string onChangeMessage)
+            : this(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, units, hasPreDefinedValue, decimalPlaces)
+        {
+            // This overrides the false set by the chained constructor.
+            this.ShowMessageOnChange = showMessageOnChange;
+            this.OnChangeMessage = onChangeMessage;
+        }
+        #endregion
+
+        #region Overridden Methods
+
+        /// <summary>
+        /// Implements the functionality that transforms an instance into a a byte array that can be transmitted
+        /// </summary>
+        /// <returns>
+        /// The byte array
+        /// </returns>
+        public override List<byte> ToByteArray()
+        {
+            List<byte> data = new List<byte>();
+            // The 4 bytes are sent most significant first.
+            data.AddRange(BitConverter.GetBytes(this.Value));
+            data.Reverse();
+            return data;
+        }
+
+        /// <summary>
+        /// Creates a new object that is a copy of the current instance.
+        /// </summary>
+        /// <returns>
+        /// A new object that is a copy of this instance.
+        /// </returns>
+        public override object Clone()
+        {
+            // A public parameterless constructor is required. Only Value is copied.
+            BaseParamResetCalibration newParam = (BaseParamResetCalibration)Activator.CreateInstance(this.GetType());
+            newParam.Value = Value;
+            return newParam;
+        }
+
+        /// <summary>
+        /// Compares the current instance with another object of the same type and returns an integer that indicates whether
+        /// the current instance precedes, follows, or occurs in the same position in the sort order as the other object.
+        /// </summary>
+        /// <param name="obj">An object to compare with this instance.</param>
+        /// <returns>
+        /// A value that indicates the relative order of the objects being compared. The return value has these meanings:
+        /// Less than zero means this instance precedes <paramref name="obj"/> in the sort order.
+        /// Zero means this instance occurs in the same position in the sort order as <paramref name="obj"/>.
+        /// Greater than zero means this instance follows <paramref name="obj"/> in the sort order.
+        /// </returns>
+        public override int CompareTo(object obj)
+        {
+            // The result is 0 only for the same type with equal raw values, and 1 otherwise.
+            BaseParamResetCalibration newParam = obj as BaseParamResetCalibration;
+
+            if (newParam != null && this.GetType() == obj.GetType() && this.Value == newParam.Value)
+            {
+                return 0;
+            }
+
+            return 1;
+        }
+
+        /// <summary>
+        /// Allses the parameters available now.
+        /// </summary>
+        public override void AllParametersAvailableNow()
+        {
+        }
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Implements the functionality that transforms the byte array into an internal value
+        /// </summary>
+        /// <param name="data">The data as byte array</param>
+        /// <returns>
+        /// A boolean value that indicates if the transformWasSuccessful
+        /// </returns>
+        /// <exception cref="System.ArgumentNullException">data</exception>
+        protected override bool FromByteArray(List<byte> data)
+        {
+            // This expects exactly 4 big-endian bytes and reverses the caller's list in place.
+            if (data == null)
+            {
+                throw new ArgumentNullException("data");
+            }
+
+            // A wrong length is logged and returns false, and the old Value is left unchanged.
+            if (data.Count != 4)
+            {
+                this.LogErrorMessage(string.Format(Localization.LogMessages.Error_CannotUpdateParameterValueBecauseOfInvalidDataLength, this.ParameterName));
+                return false;
+            }
+
+            data.Reverse();
+            this.Value = BitConverter.ToInt32(data.ToArray(), 0);
+            return true;
+        }
+
+        /// <summary>
+        /// Implements the functionality that checks the validity of the parameter value, reverting invalid values back to the default value.
+        /// </summary>
+        protected override void CheckValueValidity()
+        {
+            // The lower bound is a fixed 0 and PhysicalMinimum is not used. The range is 0 to
+            // PhysicalMaximum inclusive.
+            if (this.PhysicalValue < 0 || this.PhysicalValue > this.PhysicalMaximum)
+            {
+                // The rejected value is captured before the reset so it can be logged.
+                decimal value = this.PhysicalValue;
+                this.CurrentValue = this.DefaultValue;
+                string text = string.Format(Localization.LogMessages.Error_InvalidByteParameterValue, value, ParameterName, this.PhysicalValue);
+
+                this.LogErrorMessage(text);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+using Ixdalin.Exact.Calibration.Parameter.Base;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+using System.Collections.Generic;
+namespace Ixdalin.Exact.Calibration.Parameter.Identification.ParamDevice
+{
+    public class ParamDeviceType : BaseParameterString
+    {
+        private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
+        {
+            {ParameterAccessLevel.Public, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.MsgPvm, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.Dtc, ParameterAccessType.WriteOnly},
+        };
+        /// <summary>
+        /// "_DEFAULT_" marks that no device was chosen. The gear ratio, light and buzzer parameters
+        /// compare Value to DefaultValue and then use their own fallback.
+        /// </summary>
+        public ParamDeviceType() : base(DataIdentifierType.DeviceType, paramAccessTypes, "_DEFAULT_", 25, 0)
+        {
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using Ixdalin.Exact.Calibration.Parameter.Base;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+using System.Collections.Generic;
+namespace Ixdalin.Exact.Calibration.Parameter.Identification
+{
+    public class ParamInventoryNumber : BaseParameterString
+    {
+        #region Own
+        /// <summary>
+        /// Public may only read the inventory number; MsgPvm and Dtc may also write it.
+        /// </summary>
+        private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
+        {
+            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadWrite},
+        };
+
+        public ParamInventoryNumber() : base(DataIdentifierType.InventoryNumber, paramAccessTypes, string.Empty, 25, 0)
+        {
+        }
+        #endregion
+    }
+}

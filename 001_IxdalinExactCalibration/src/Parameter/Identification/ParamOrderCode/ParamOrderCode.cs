@@ -1,0 +1,27 @@
+using Ixdalin.Exact.Calibration.Parameter.Base;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+using System.Collections.Generic;
+namespace Ixdalin.Exact.Calibration.Parameter.Identification.ParamOrderCode
+{
+    public class ParamOrderCode : BaseParameterString
+    {
+        #region Own
+
+        /// <summary>
+        /// Write-only at every level, Public included.
+        /// </summary>
+        private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
+        {
+            {ParameterAccessLevel.Public, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.MsgPvm, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.Dtc, ParameterAccessType.WriteOnly},
+        };
+
+        public ParamOrderCode() : base(DataIdentifierType.OrderCode, paramAccessTypes, string.Empty, 12, 0)
+        {
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,17 @@
+using Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.RotationDirection;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers; 
+
+namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
+{
+	/// <summary>
+	/// Constructor of ParamFbsRotationDirection.
+	/// </summary>
+	public class ParamFbsRotationDirection : ParamRotatingDirection
+	{
+		/// <summary>
+		/// Only KE31 is passed, and the rest is fixed by ParamRotatingDirection.
+		/// </summary>
+		public ParamFbsRotationDirection()
+			: base(DataIdentifierType.KE31) { }
+	}
+}

@@ -1,0 +1,15 @@
+using Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.RotationDirection;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+
+namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
+{
+    /// <summary>
+    /// Default 0 is PreferredDirection in ParamRotatingDirectionType.
+    /// </summary>
+    public class ParamGenericG4RotationDirection : ParamRotatingDirection
+    {
+        public ParamGenericG4RotationDirection() 
+            : base(DataIdentifierType.ParamGenericG4RotationDirection, 0) 
+        { }
+    }
+}

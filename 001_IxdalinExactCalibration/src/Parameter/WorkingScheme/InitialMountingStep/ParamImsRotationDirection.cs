@@ -1,0 +1,18 @@
+using Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.RotationDirection;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers; 
+
+namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
+{
+	/// <summary>
+	/// Constructor of ParamImsRotationDirection.
+	/// </summary>
+	public class ParamImsRotationDirection : ParamRotatingDirection
+	{
+		/// <summary>
+		/// Only the identifier KE21 is passed, and everything else is fixed by
+		/// ParamRotatingDirection.
+		/// </summary>
+		public ParamImsRotationDirection()
+			: base(DataIdentifierType.KE21) { }
+	}
+}

@@ -1,0 +1,6 @@
+namespace Ixdalin.Exact.Calibration.ParameterGeneric.GenericBase.Counter
+{
+    class ParamChannelIdCounter
+    {
+    }
+}

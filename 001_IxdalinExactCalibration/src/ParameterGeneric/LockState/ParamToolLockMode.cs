@@ -1,0 +1,50 @@
+using System.Collections.Generic;
+using Ixdalin.Exact.Calibration.Localization;
+using Ixdalin.Exact.Calibration.Parameter.Base;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+using Ix = Ixdalin.Exact.DiagnosticHandler.Services.Identifiers.DataIdentifierType;
+
+namespace Ixdalin.Exact.Calibration.ParameterGeneric.LockState
+{
+	/// <summary>
+	/// Tool lock on/off: 0 inactive, 1 active, default 0 (inactive). Read-only at VehicleAndEngine;
+	/// writable at Extended6 and Security.
+	/// </summary>
+	public class ParamToolLockMode : BaseParameterByteValue
+	{
+    private static readonly Dictionary<byte, string> validItems =  new Dictionary<byte, string>
+    {
+      {
+        (byte) 0,
+        ParamToolLockValues.ToolLock_Inactive
+      },
+      {
+        (byte) 1,
+        ParamToolLockValues.ToolLock_Active
+      }
+    };
+
+    private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
+  new Dictionary<ParameterAccessLevel, ParameterAccessType>
+  {
+    {
+      ParameterAccessLevel.VehicleAndEngine,
+      ParameterAccessType.Read
+    },
+    {
+      ParameterAccessLevel.Extended6,
+      ParameterAccessType.Write
+    },
+    {
+      ParameterAccessLevel.Security,
+      ParameterAccessType.Write
+    }
+  };
+
+    public ParamToolLockMode()
+      : base(Ix.ParamLockFctToolLockState, paramAccessTypes, validItems, 0)
+    {
+    }
+	}
+}

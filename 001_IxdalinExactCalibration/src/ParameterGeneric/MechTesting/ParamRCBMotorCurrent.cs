@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using Ixdalin.Exact.Calibration.Localization;
+using Ixdalin.Exact.Calibration.Parameter.Base;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+using Ix = Ixdalin.Exact.DiagnosticHandler.Services.Identifiers.DataIdentifierType;
+
+namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
+{
+  public class ParamRCBMotorCurrent : BaseParameterByte
+  {
+    private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
+  new Dictionary<ParameterAccessLevel, ParameterAccessType>
+  {
+    {
+      ParameterAccessLevel.VehicleAndEngine,
+      ParameterAccessType.Read
+    },
+    {
+      ParameterAccessLevel.Extended6,
+      ParameterAccessType.Read
+    },
+    {
+      ParameterAccessLevel.Security,
+      ParameterAccessType.Write
+    }
+  };
+
+    public ParamRCBMotorCurrent() : base(
+      Ix.ParamTrqDownTargetCurrent,
+      paramAccessTypes,  
+      100.0M,
+      10.0M,
+      0.0M,
+      50.0M,
+      100.0M,
+      ParameterUnits.ParamRCBMotorCurrent,
+      0U)
+    {
+    }
+  }
+}

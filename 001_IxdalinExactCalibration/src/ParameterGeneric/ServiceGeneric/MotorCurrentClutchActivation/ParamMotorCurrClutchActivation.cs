@@ -1,0 +1,44 @@
+using Ixdalin.Exact.Calibration.Localization;
+using Ixdalin.Exact.Calibration.Parameter.Base;
+using System.Collections.Generic;
+
+namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MotorCurrentClutchActivation
+{
+    /// <summary>
+    /// MotorCurrentClutchActivation
+    /// </summary>
+    public class ParamMotorCurrClutchActivation : BaseParameteMotorCurrClutch
+    {
+        /// <summary>
+        /// This is a measurement only. No listed level grants access, and it is excluded from
+        /// restore-all, so a backup never writes it back to the device.
+        /// </summary>
+        public ParamMotorCurrClutchActivation()
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MOTOR_CURRENT_CLUTCH_ACTIVATION,paramAccessTypes,validItems,0)
+        {
+            //don't restore from backup at restore all
+             RestoreDuringRestoreAll = false;
+        }
+
+        #region Access
+
+        
+         /// <summary>
+         /// Empty, so no named values are offered for this reading.
+         /// </summary>
+         private static readonly Dictionary<byte, string> validItems = new Dictionary<byte, string>()
+        {
+        };
+         
+        private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
+           new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
+        {
+	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.NoAccess}
+        };   
+        
+        #endregion
+        
+    }
+}
