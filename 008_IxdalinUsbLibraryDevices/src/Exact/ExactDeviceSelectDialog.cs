@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
+using Ixdalin.UsbLibrary.Devices.Mock;
 
 namespace Ixdalin.UsbLibrary.Devices.Exact
 {
@@ -64,6 +65,13 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
                     item.OnDeviceRemoved += AvailableDeviceOnDeviceRemoved;
                     listedList.Add(item);
                 }
+            }
+
+            // The simulated tools follow the real ones.
+            if (ExactDevice.MockDevicesEnabled)
+            {
+                listBoxUsbDevices.Items.Add(new MockDeviceGeneric());
+                listBoxUsbDevices.Items.Add(new MockDevice());
             }
 
             // Preselecting the first item enables OK and gives the automatic close in Load an item

@@ -48,11 +48,11 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <summary>
         /// Per-level constants for RequestKey, selected by the key DID that follows each name.
         /// </summary>
-        private const int SecurityKeyDid11 = 0x00000000;
-        private const int SecurityKeyDid21 = 0x00000000;
-        private const int SecurityKeyDid31 = 0x00000000;
-        private const int SecurityKeyDid41 = 0x00000000;
-        private const int SecurityKeyDid51 = 0x00000000;
+        private const int SecurityKeyDid11 = unchecked((int)0xCAFEAFFE);
+        private const int SecurityKeyDid21 = unchecked((int)0xDE101A17);
+        private const int SecurityKeyDid31 = 0x000B05C4;
+        private const int SecurityKeyDid41 = 0x23051989;
+        private const int SecurityKeyDid51 = unchecked((int)0xDEADBEEF);
 
         public event EventHandler<DataReceivedEventArgs> OnDataReceived;
 
@@ -116,6 +116,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 if (!VerifyChecksum(data))
                 {
                     this.responseData = NegativeResponseIncorrectMessageChecksum(data);
+                    this.ResponseDelay.Enabled = true;
                     return;
                 }
                 else
@@ -424,8 +425,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             lock (this.ResponseDelay)
             {
-                // Clearing Enabled both ends the busy period seen by CheckForFinishedTransmission
-                // and stops the auto-resetting timer from firing again for the same answer.
+                // Clearing Enabled ends the busy period seen by CheckForFinishedTransmission. Ticks
+                // of the auto-resetting timer that queued behind the lock find it cleared and
+                // deliver nothing.
+                if (!this.ResponseDelay.Enabled)
+                {
+                    return;
+                }
                 this.ResponseDelay.Enabled = false;
                 // ReceiveData frames responseData in place, so the list passed here must not be
                 // framed a second time.
@@ -803,7 +809,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
 
         private List<byte> WriteFbsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.FbsCoverageRotationAngle = receivedData[4];
+            this.Settings.FbsCoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1068,6 +1074,8 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             List<byte> responseData = GenerateBasicPositiveResponse(receivedData);
             responseData.AddRange(BitConverter.GetBytes(this.Settings.FbsCoverageRotationAngle));
+            // Most significant byte first, as the library reads it.
+            responseData.Reverse(3, 4);
             return responseData;
         }
 

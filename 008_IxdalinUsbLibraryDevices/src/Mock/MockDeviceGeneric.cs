@@ -177,6 +177,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             if (!VerifyChecksum(data))
             {
                 responseData = NegativeResponseIncorrectMessageChecksum(data);
+                ResponseDelay.Enabled = true;
                 return;
             }
 
@@ -562,9 +563,11 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             {
                 // Enabled is cleared before the reply is raised, and the order matters. A
                 // subscriber that sends the next request from inside OnDataReceived then passes
-                // the busy check and starts a new delay instead of getting a busy reply. Clearing
-                // it also stops the timer from firing the same reply again, because AutoReset is
-                // left at its default.
+                // the busy check and starts a new delay instead of getting a busy reply. AutoReset
+                // is left at its default, so ticks that queued behind the lock find it cleared and
+                // send nothing.
+                if (!ResponseDelay.Enabled)
+                    return;
                 ResponseDelay.Enabled = false;
                 ReceiveData(responseData);
             }
@@ -1013,7 +1016,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             // nine-byte request is echoed back by GenerateMcuPositiveResponse.
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteCheckFlashWrite, 5, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // Service accepts the same writes as Development except StartEMCTesting. Its reads
@@ -1157,7 +1160,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteCheckFlashWrite, 5, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // Compared with Service, Admin has no bootloader, software update, IFU version or
@@ -1288,7 +1291,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteCheckFlashWrite, 5, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // User accepts the Admin set except EmptyBatteryLevel, ReadServiceText, WriteOemCode
@@ -1421,7 +1424,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteCheckFlashWrite, 5, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             this.stateEntries = doc;
@@ -1591,7 +1594,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteUsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G3CoverageRotationAngle = receivedData[4];
+            this.Settings.G3CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1782,7 +1785,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteImsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G0CoverageRotationAngle = receivedData[4];
+            this.Settings.G0CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1864,7 +1867,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFtsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G2CoverageRotationAngle = receivedData[4];
+            this.Settings.G2CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1930,7 +1933,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG4CoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G4CoverageRotationAngle = receivedData[4];
+            this.Settings.G4CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1996,7 +1999,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG5CoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G5CoverageRotationAngle = receivedData[4];
+            this.Settings.G5CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2062,7 +2065,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFbsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G1CoverageRotationAngle = receivedData[4];
+            this.Settings.G1CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2317,7 +2320,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             // On the array from GetBytes, Reverse is the LINQ extension and returns a new
             // sequence. List<T>.Reverse, used elsewhere, works in place and returns nothing, which
             // is why those calls stand on a line of their own.
-            responseMessage.AddRange(BitConverter.GetBytes(this.Settings.G3CoverageRotationAngle).Reverse());
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G3CoverageRotationAngle)));
             return responseMessage;
         }
 
@@ -2578,7 +2581,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
 
-            responseMessage.AddRange(BitConverter.GetBytes(this.Settings.G0CoverageRotationAngle).Reverse());
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G0CoverageRotationAngle)));
             return responseMessage;
         }
 
@@ -2667,7 +2670,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
 
-            responseMessage.AddRange(BitConverter.GetBytes(this.Settings.G2CoverageRotationAngle).Reverse());
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G2CoverageRotationAngle)));
             return responseMessage;
         }
 
@@ -2741,7 +2744,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
 
-            responseMessage.AddRange(BitConverter.GetBytes(this.Settings.G4CoverageRotationAngle).Reverse());
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G4CoverageRotationAngle)));
             return responseMessage;
         }
 
@@ -2815,7 +2818,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
 
-            responseMessage.AddRange(BitConverter.GetBytes(this.Settings.G5CoverageRotationAngle).Reverse());
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G5CoverageRotationAngle)));
             return responseMessage;
         }
 
@@ -2915,7 +2918,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
 
-            responseMessage.AddRange(BitConverter.GetBytes(this.Settings.G1CoverageRotationAngle).Reverse());
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G1CoverageRotationAngle)));
             return responseMessage;
         }
 

@@ -1,0 +1,3 @@
+namespace Ixdalin.UsbLibrary.Devices.Mock.Messages
+{
+}
