@@ -86,6 +86,10 @@ namespace Ixdalin.Exact.Tools.Xml
             {
                 this.Model = null;
             }
+            catch (IOException)
+            {
+                this.Model = null;
+            }
         }
 
         /// <summary>
