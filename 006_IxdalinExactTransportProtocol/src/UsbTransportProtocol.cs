@@ -66,17 +66,16 @@ namespace Ixdalin.Exact.TransportProtocol
 
             int length = e.Data[0];
 
-            // Keeps GetRange in bounds. A length equal to the packet size passes the whole packet,
-            // and bytes past the length are dropped.
-            if (length > e.Data.Count)
+            // Keeps GetRange in bounds and drops a packet whose length byte is 0. A length equal to
+            // the packet size passes the whole packet, and bytes past the length are dropped.
+            if (length == 0 || length > e.Data.Count)
             {
                 LogManager.Instance.Error(LogMessages.ReceivedPacketWithInvalidLength);
                 return;
             }
 
             // The range starts at index 0, so the length byte is kept and counted in the length.
-            // For example, data [3, 0x10, 0x20, 0x30] becomes [3, 0x10, 0x20]. A length byte of 0
-            // passes on an empty list.
+            // For example, data [3, 0x10, 0x20, 0x30] becomes [3, 0x10, 0x20].
             var data = e.Data.GetRange(0, length);
 
             // With no subscribers, a valid packet is discarded without a log entry.

@@ -13,8 +13,8 @@ namespace Ixdalin.Exact.DiagnosticHandler.Communication
     public enum SequencerState
     {
         /// <summary>
-        /// Only Idle, Running, Success and the three receive-failure states are raised by the
-        /// sequencer.
+        /// Only Idle, Running, Success, RetryCounterReached and the three receive-failure states are
+        /// raised by the sequencer.
         /// </summary>
         Idle,
         Running,

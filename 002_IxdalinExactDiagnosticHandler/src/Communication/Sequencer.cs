@@ -132,17 +132,18 @@ namespace Ixdalin.Exact.DiagnosticHandler.Communication
             byte receivedChecksum = args.Data[args.Data.Count - 1];
 
 
-            // An unparsable reply is dropped; the sender then times out and retransmits.
+            // An unparsable reply is dropped; the sender then times out and retransmits. The
+            // notification carries the pending request with the reply received.
             if (receivedResponse is UnknownResponse)
             {
-                InvokeOnSequencerProgress(SequencerState.UnknownResponseReceived, SequencerAction.Receive);
+                InvokeOnSequencerProgress(SequencerState.UnknownResponseReceived, SequencerAction.Receive, new Service(services.Peek().Request, receivedResponse));
                 return;
             }
 
             // Verify checksum of received message
             if (receivedResponse.ChecksumValue != receivedChecksum)
             {
-                InvokeOnSequencerProgress(SequencerState.InvalidMessageChecksum, SequencerAction.Receive);
+                InvokeOnSequencerProgress(SequencerState.InvalidMessageChecksum, SequencerAction.Receive, new Service(services.Peek().Request, receivedResponse));
                 return;
             }
             // Verify sequence counter of received message
@@ -303,9 +304,8 @@ namespace Ixdalin.Exact.DiagnosticHandler.Communication
                     {
                         LogManager.Instance.Error(string.Format(LogMessages.Error_CancelledTransmissionOfMessage, ser.Request));
 
-                        // Only parameter reads and writes are dropped from the queue when retries
-                        // run out; any other request stays at the head and keeps being resent, so
-                        // it blocks every service behind it.
+                        // Parameter reads and writes are dropped from the queue and reported as
+                        // Success; any other request is dropped and reported as RetryCounterReached.
                         if (ser.Request is ParameterReadRequest || ser.Request is ParameterWriteRequest)
                         {
                             lock (services)
@@ -315,6 +315,14 @@ namespace Ixdalin.Exact.DiagnosticHandler.Communication
                             // A dropped parameter request is still reported as Success, so
                             // subscribers must check the response to tell it from a real answer.
                             InvokeOnSequencerProgress(SequencerState.Success, SequencerAction.Receive, ser);
+                        }
+                        else
+                        {
+                            lock (services)
+                            {
+                                ser = services.Dequeue();
+                            }
+                            InvokeOnSequencerProgress(SequencerState.RetryCounterReached, SequencerAction.Receive, ser);
                         }
                     }
                     else

@@ -56,7 +56,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Localization
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to [{0}] To: {1}; From: {2}; {3}.
+        ///   Looks up a localized string similar to Message: {0} (SID: {1}, DID: {2}).
         /// </summary>
         internal static string BaseMessage_ToString
         {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Ixdalin.Exact.DiagnosticHandler.Localization;
 using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
@@ -59,7 +60,17 @@ namespace Ixdalin.Exact.DiagnosticHandler.Services.Message
         /// </summary>
         public string DataIdentifierName
         {
-            get { return IdentifierManager.GetDidName(ServiceIdentifier, DataIdentifier); }
+            get
+            {
+                try
+                {
+                    return IdentifierManager.GetDidName(ServiceIdentifier, DataIdentifier);
+                }
+                catch (ArgumentOutOfRangeException)
+                {
+                    return string.Empty;
+                }
+            }
         }
 
         /// <summary>

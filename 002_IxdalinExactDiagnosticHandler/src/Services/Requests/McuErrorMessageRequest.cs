@@ -28,6 +28,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Services.Requests
         protected override void UpdateUserData()
         {
             byte[] data = BitConverter.GetBytes(ErrorValue);
+            base.UserData.Clear();
             base.UserData.AddRange(data);
         }
     }

@@ -25,6 +25,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Services.Requests
         {
             byte[] data = BitConverter.GetBytes(progressbar);
             Console.WriteLine(data.ToString());
+            base.UserData.Clear();
             base.UserData.AddRange(data);
         }
     }
