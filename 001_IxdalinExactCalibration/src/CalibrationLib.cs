@@ -110,7 +110,7 @@ namespace Ixdalin.Exact.Calibration
         /// Negative responses for these parameter types are not recorded as failures when the old
         /// specific parameter set is active.
         /// </summary>
-        private List<Type> IgnoredParameterErrors = new List<Type>() { typeof(ParamChangeInDirectionPause) };
+        private List<Type> IgnoredParameterErrors = new List<Type>() { typeof(ParameterGeneric.ParamChangeInDirectionPause) };
 
         public static string EnduranceFileName = string.Empty;
 
@@ -797,13 +797,13 @@ namespace Ixdalin.Exact.Calibration
                     if (parameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) == ParameterAccessType.ReadWrite)
                     {
                         // When a non-default restore file was chosen, the two battery levels are
-                        // skipped at access levels 3 and 5 and written at all other levels.
+                        // skipped at the None and User levels and written at all other levels.
                         if (selectedDefaultRestoreXMLfile == false)
                         {
                             if (parameter.DataIdentifier.ToString() == "EmptyBatteryLevel" || parameter.DataIdentifier.ToString() == "LowBatteryLevel")
                             {
-                                if(Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevelHandler.AccessLevel == Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevel.Level5 ||
-                                    Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevelHandler.AccessLevel == Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevel.Level3)
+                                if(Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevelHandler.AccessLevel == Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevel.User ||
+                                    Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevelHandler.AccessLevel == Ixdalin.Exact.DiagnosticHandler.Services.ParameterAccessLevel.None)
                                 {
 
                                 }

@@ -19,16 +19,16 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
             new Dictionary<ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.LowPassLocked, ParameterAccessType.ReadOnly},
-                {ParameterAccessLevel.HighPassLocked, ParameterAccessType.NoAccess},
-                {ParameterAccessLevel.Unlocked, ParameterAccessType.NoAccess}
+                {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+                {ParameterAccessLevel.User, ParameterAccessType.None},
+                {ParameterAccessLevel.Admin, ParameterAccessType.None}
             };
 
         /// <summary>
         /// Keep the argument order as BaseParameterByte expects, because these literals are matched
         /// by position only.
         /// </summary>
-        public ParamChangeInDirectionPause() : base(DataIdentifierType.ChangeInDirectionPauseFlow, paramAccessTypes,
+        public ParamChangeInDirectionPause() : base(DataIdentifierType.ChangeInDirectionPause, paramAccessTypes,
             0.5m,                           0.05m,          0.0m,            0.05m,      1.0m,              ParameterUnits.ParamChangeInDirectionPause, 2u)
         {
         }

@@ -16,9 +16,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
         {
-            {ParameterAccessLevel.Customer, ParameterAccessType.None},
-            {ParameterAccessLevel.Supplier, ParameterAccessType.None},
-            {ParameterAccessLevel.Manufacturer, ParameterAccessType.ReadWrite}
+            {ParameterAccessLevel.None, ParameterAccessType.None},
+            {ParameterAccessLevel.User, ParameterAccessType.None},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
         };
 
         /// <summary>

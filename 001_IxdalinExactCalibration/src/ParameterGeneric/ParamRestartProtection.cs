@@ -17,9 +17,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
 		/// </summary>
 		private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ParameterAccessLevel.Customer, ParameterAccessType.None},
-			{ParameterAccessLevel.Supplier, ParameterAccessType.ReadWrite},
-			{ParameterAccessLevel.Manufacturer, ParameterAccessType.ReadWrite}
+			{ParameterAccessLevel.None, ParameterAccessType.None},
+			{ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+			{ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
 		};
 
 

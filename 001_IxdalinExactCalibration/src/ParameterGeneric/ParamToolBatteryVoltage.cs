@@ -14,9 +14,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
         new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Manufacturer, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Supplier, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Service, ParameterAccessType.ReadWrite}
+            {ParameterAccessLevel.None, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
         };
 
         public ParamToolBatteryVoltage()

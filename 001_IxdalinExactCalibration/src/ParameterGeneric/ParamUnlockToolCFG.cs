@@ -14,9 +14,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
     {
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>() 
         {
-            {ParameterAccessLevel.Manufacturer, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Supplier, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Service, ParameterAccessType.ReadWrite}       
+            {ParameterAccessLevel.None, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}       
         };
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
         /// Constructor
         /// </summary>
         public ParamUnlockToolCFG()
-            : base(DataIdentifierType.ParamDID_UnlockToolCFG, paramAccessTypes, validItems, 3)
+            : base(DataIdentifierType.LockTool, paramAccessTypes, validItems, 3)
         {
         }
     }

@@ -124,7 +124,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 		public AccessLevelSelectDialog()
 		{
 			InitializeComponent();	
-			// The field is prefilled so that a USR login without a custom password succeeds
+			// The field is prefilled so that a User login without a custom password succeeds
 			// without typing. SetControlVisibility puts this value back when it hides the field.
 			maskedTextBoxPassword.Text = UserPassword;
 		}
@@ -135,26 +135,26 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 				foreach (ParameterAccessLevel parameterAccesslevel in Enum.GetValues(typeof(ParameterAccessLevel)))
 				{
 					// The match ignores case and uses the untrimmed text; unknown or empty text
-					// yields NONE.
+					// yields None.
 					if (textBoxAccessLevel.Text.Equals(parameterAccesslevel.ToString(), StringComparison.InvariantCultureIgnoreCase))
 					{
 						return parameterAccesslevel;
 					}
 				}
-				return ParameterAccessLevel.NONE;
+				return ParameterAccessLevel.None;
 			}
 		}
 		void ButtonOkClick(object sender, EventArgs e)
 		{
 			Console.WriteLine("CustomLockTime value: ButtonOkClick " + CustomLockTime);
-			if (SelectedUserLevel.Equals(ParameterAccessLevel.NONE))
+			if (SelectedUserLevel.Equals(ParameterAccessLevel.None))
 			{
 				System.Windows.Forms.MessageBox.Show(MessageBoxStrings.Text_PleaseSelectAnAccessLevelFirst, MessageBoxStrings.Title_Information, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			// A default password on any level other than USR raises ChangeDefaultPasswordInitially
+			// A default password on any level other than User raises ChangeDefaultPasswordInitially
 			// and closes with OK before IsValidPassword is tried.
-			if (ParameterAccessLevelHandler.CheckDefaultLogin(SelectedUserLevel, maskedTextBoxPassword.Text, CustomDevelopmentPassword, CustomAdminPassword, CustomServicePassword) && !SelectedUserLevel.Equals(ParameterAccessLevel.USR))
+			if (ParameterAccessLevelHandler.CheckDefaultLogin(SelectedUserLevel, maskedTextBoxPassword.Text, CustomDevelopmentPassword, CustomAdminPassword, CustomServicePassword) && !SelectedUserLevel.Equals(ParameterAccessLevel.User))
 			{
 				ChangeDefaultPasswordInitially?.Invoke(SelectedUserLevel);
 				DialogResult = DialogResult.OK;
@@ -197,17 +197,17 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 		void SetControlVisibility()
 		{
 			string userlevel = textBoxAccessLevel.Text.Trim();
-			// USR without a custom password hides the field and refills the default. SER, or USR
+			// User without a custom password hides the field and refills the default. Admin, or User
 			// with a custom password, shows the field and clears it. Any other level leaves the
 			// field unchanged.
-			if (userlevel.Equals(ParameterAccessLevel.USR.ToString(), StringComparison.InvariantCultureIgnoreCase) && !IsCustomPasswordUsed)
+			if (userlevel.Equals(ParameterAccessLevel.User.ToString(), StringComparison.InvariantCultureIgnoreCase) && !IsCustomPasswordUsed)
 			{
 				labelPassword.Visible = false;
 				maskedTextBoxPassword.Visible = false;
 				maskedTextBoxPassword.Text = UserPassword;
 			}
-			else if (userlevel.Equals(ParameterAccessLevel.SER.ToString(), StringComparison.InvariantCultureIgnoreCase)
-			         || ((userlevel.Equals(ParameterAccessLevel.USR.ToString(), StringComparison.InvariantCultureIgnoreCase) && IsCustomPasswordUsed)))
+			else if (userlevel.Equals(ParameterAccessLevel.Admin.ToString(), StringComparison.InvariantCultureIgnoreCase)
+			         || ((userlevel.Equals(ParameterAccessLevel.User.ToString(), StringComparison.InvariantCultureIgnoreCase) && IsCustomPasswordUsed)))
 			{
 				labelPassword.Visible = true;
 				maskedTextBoxPassword.Visible = true;
@@ -300,6 +300,8 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 			// tableLayoutPanel1
 			// 
 			resources.ApplyResources(this.tableLayoutPanel1, "tableLayoutPanel1");
+			this.tableLayoutPanel1.ColumnCount = 5;
+			this.tableLayoutPanel1.RowCount = 2;
 			this.tableLayoutPanel1.Controls.Add(this.labelAccessLevel, 1, 0);
 			this.tableLayoutPanel1.Controls.Add(this.labelPassword, 1, 1);
 			this.tableLayoutPanel1.Controls.Add(this.maskedTextBoxPassword, 2, 1);
@@ -317,6 +319,8 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 			// tableLayoutPanel2
 			// 
 			resources.ApplyResources(this.tableLayoutPanel2, "tableLayoutPanel2");
+			this.tableLayoutPanel2.ColumnCount = 1;
+			this.tableLayoutPanel2.RowCount = 2;
 			this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel1, 0, 0);
 			this.tableLayoutPanel2.Controls.Add(this.tableLayoutPanel3, 0, 1);
 			this.tableLayoutPanel2.Name = "tableLayoutPanel2";
@@ -324,6 +328,9 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 			// tableLayoutPanel3
 			// 
 			resources.ApplyResources(this.tableLayoutPanel3, "tableLayoutPanel3");
+			this.tableLayoutPanel3.ColumnCount = 3;
+			this.tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
+			this.tableLayoutPanel3.RowCount = 1;
 			this.tableLayoutPanel3.Controls.Add(this.buttonOK, 1, 0);
 			this.tableLayoutPanel3.Controls.Add(this.buttonCancel, 2, 0);
 			this.tableLayoutPanel3.Name = "tableLayoutPanel3";

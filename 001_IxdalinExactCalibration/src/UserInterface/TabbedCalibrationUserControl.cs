@@ -15,6 +15,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
     using Ixdalin.Exact.Calibration.Parameter.General;
     using Ixdalin.Exact.DiagnosticHandler.Services;
     using Ixdalin.Exact.Tools.ToolSettings;
+    using Ixdalin.Exact.UserInterface.UserControls;
 
 
     public partial class TabbedCalibrationUserControl : UserControl
@@ -1272,8 +1273,8 @@ namespace Ixdalin.Exact.Calibration.UserInterface
        
          /// <summary>
          /// Disposes the parameter of each existing user control, then each panel and tab page
-         /// built earlier. It then empties the page map and the tab collection. Clear also removes
-         /// tabPageGeneral from the control.
+         /// built earlier. It then empties the control list, the page map and the tab collection.
+         /// Clear also removes tabPageGeneral from the control.
          /// </summary>
          private void Cleanup()
         {
@@ -1288,6 +1289,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                 tabPagePanelLink.Key.Dispose();
             }
 
+            this.userControls.Clear();
             this.tabPagePanelLink.Clear();
             this.tabControlParameters.TabPages.Clear();
         }
@@ -1324,16 +1326,16 @@ namespace Ixdalin.Exact.Calibration.UserInterface
             }
         }
         /// <summary>
-        /// Clears the saved states first. Then, for each control that lacks FullAccess, it saves
+        /// Clears the saved states first. Then, for each control whose access type is not None, it saves
         /// the parameter's Enabled value under the parameter's ToString and disables the control.
-        /// Controls with FullAccess are neither saved nor changed.
+        /// Controls with access type None are neither saved nor changed.
         /// </summary>
         public void DisableUI()
         {
             EnableParameterList.Clear();
             foreach (BaseParameterUserControl uc in this.userControls)
             {
-                if (uc.CurrentParameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) != ParameterAccessType.FullAccess)
+                if (uc.CurrentParameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) != ParameterAccessType.None)
                 {
                     
                     try
@@ -1364,7 +1366,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
         }
 
         /// <summary>
-        /// Re-enables only controls that lack FullAccess and whose saved value is "True". A control
+        /// Re-enables only controls whose access type is not None and whose saved value is "True". A control
         /// that DisableUI never saved keeps its current state. The saved states are not cleared, so
         /// calling this again gives the same result.
         /// </summary>
@@ -1372,7 +1374,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
         {
              foreach (BaseParameterUserControl uc in this.userControls)
             {
-                if (uc.CurrentParameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) != ParameterAccessType.FullAccess)
+                if (uc.CurrentParameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) != ParameterAccessType.None)
                 {
                     try{
                         foreach (KeyValuePair<string, string> paramPair in EnableParameterList)
@@ -1389,21 +1391,21 @@ namespace Ixdalin.Exact.Calibration.UserInterface
 
         /// <summary>
         /// Visibility follows the access type each parameter reports for the current level. A
-        /// control whose type is FullAccess ends up hidden and disabled. Every other control is
+        /// control whose type is None ends up hidden and disabled. Every other control is
         /// shown and enabled. The one exception is EmptyBatteryLevel and LowBatteryLevel, which
-        /// stay hidden and disabled at the UsRunningDown and GmmRunningUp levels. After that, tab
+        /// stay hidden and disabled at the User and None levels. After that, tab
         /// membership is rebuilt from what is still visible.
         /// </summary>
         private void ParameterAccessLevelHandler_AccessLevelChanged(object sender, EventArgs e)
         {
             foreach (BaseParameterUserControl uc in this.userControls)
             {
-                if (uc.CurrentParameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) != ParameterAccessType.FullAccess)
+                if (uc.CurrentParameter.GetAccessType(ParameterAccessLevelHandler.AccessLevel) != ParameterAccessType.None)
                 {
                     if (uc.CurrentParameter.ToString() == "EmptyBatteryLevel" || uc.CurrentParameter.ToString() == "LowBatteryLevel")
                     {
-                        if (ParameterAccessLevelHandler.AccessLevel == DiagnosticHandler.Services.ParameterAccessLevel.UsRunningDown
-                            || ParameterAccessLevelHandler.AccessLevel == DiagnosticHandler.Services.ParameterAccessLevel.GmmRunningUp)
+                        if (ParameterAccessLevelHandler.AccessLevel == DiagnosticHandler.Services.ParameterAccessLevel.User
+                            || ParameterAccessLevelHandler.AccessLevel == DiagnosticHandler.Services.ParameterAccessLevel.None)
                         {
                             uc.Visible = uc.Enabled = false;
 

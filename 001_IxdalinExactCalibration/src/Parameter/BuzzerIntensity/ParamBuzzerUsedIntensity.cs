@@ -16,21 +16,21 @@ namespace Ixdalin.Exact.Calibration.Parameter.BuzzerIntensity
         #region Own
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         /// <summary>
         /// The default of 100 is also the top of the range passed to the base.
         /// </summary>
-        public ParamBuzzerUsedIntensity() : base(DataIdentifierType.BizzerUsedIntensity, paramAccessTypes, 100.0M, 10.0M, 0.0M, 0.00M, 100.00M,
+        public ParamBuzzerUsedIntensity() : base(DataIdentifierType.BuzzerIntensity, paramAccessTypes, 100.0M, 10.0M, 0.0M, 0.00M, 100.00M,
                                                  string.Empty, true, 2, true, MessageBoxStrings.Text_ChangedParameters)
         {
 
         }
 
-        public ParamBuzzerUsedIntensity(ParamBuzzerUsedIntensity exact) : base(DataIdentifierType.BizzerUsedIntensity, paramAccessTypes, 100.0M, 10.0M, 0.0M, 0.00M, 100.00M,
+        public ParamBuzzerUsedIntensity(ParamBuzzerUsedIntensity exact) : base(DataIdentifierType.BuzzerIntensity, paramAccessTypes, 100.0M, 10.0M, 0.0M, 0.00M, 100.00M,
                                                  string.Empty, true, 2, true, MessageBoxStrings.Text_ChangedParameters)
         {
 

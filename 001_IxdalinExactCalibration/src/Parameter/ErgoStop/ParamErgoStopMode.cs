@@ -22,9 +22,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.ErgoStop
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly},
         };
 
         public ParamErgoStopMode() : base(DataIdentifierType.ErgoStopMode, paramAccessTypes, validItems, 0)

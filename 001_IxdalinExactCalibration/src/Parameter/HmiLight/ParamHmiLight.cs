@@ -15,9 +15,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.HmiLight
         #region Own
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         public ParamHmiLight() : base(DataIdentifierType.HmiLight, paramAccessTypes, 100.0M, 1.0M, 0.0M, 1.0M, 100.00M,
@@ -51,7 +51,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.HmiLight
                     // device and the fallback, and the physical default is returned.
                     if (sdd != null)
                     {
-                        return sdd.DefaultGearRation;
+                        return sdd.DefaultHmiLight;
                     }
                     else
                     {

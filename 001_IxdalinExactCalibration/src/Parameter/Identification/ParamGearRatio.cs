@@ -19,9 +19,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.Identification
         #region Own
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         public ParamGearRatio() : base(DataIdentifierType.GearRatio, paramAccessTypes, 1.0M, 0.01M, 0.0M, 0.01M, 999.99M,

@@ -12,9 +12,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.Identification
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         public ParamInventoryNumber() : base(DataIdentifierType.InventoryNumber, paramAccessTypes, string.Empty, 25, 0)

@@ -16,9 +16,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.Identification
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.WriteOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.WriteOnly},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         /// <summary>

@@ -14,9 +14,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.ServiceGeneric
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.WriteOnly},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
         public ParamRuntimeCounter()
             : base(DataIdentifierType.RuntimeCounter, paramAccessTypes, 0M, 1.0M, 0.0M, 0M, 2147483647M, ParameterUnits.ParamRuntimeCounter, false, 0)

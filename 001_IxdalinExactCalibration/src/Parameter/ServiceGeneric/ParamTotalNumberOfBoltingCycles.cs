@@ -13,13 +13,13 @@ namespace Ixdalin.Exact.Calibration.Parameter.ServiceGeneric
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.WriteOnly},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         public ParamTotalNumberOfBoltingCycles()
-            : base(DataIdentifierType.NumberOfBoltingCycles, paramAccessTypes, 0M, 1.0M, 0.0M, 0.0M, 2147483647M, string.Empty, false, 0)
+            : base(DataIdentifierType.TotalNumberOfBoltingCycles, paramAccessTypes, 0M, 1.0M, 0.0M, 0.0M, 2147483647M, string.Empty, false, 0)
         {
             // Kept out of restore-all like the other counters in this folder.
             RestoreDuringRestoreAll = false;

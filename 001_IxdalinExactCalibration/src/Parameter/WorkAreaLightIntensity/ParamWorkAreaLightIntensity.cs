@@ -15,9 +15,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkAreaLightIntensity
     {
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ParameterAccessLevel.Presentation, ParameterAccessType.NoAccess},
-		    {ParameterAccessLevel.Teaching, ParameterAccessType.ReadWrite},
-		    {ParameterAccessLevel.Manufacturing, ParameterAccessType.ReadWrite}
+			{ParameterAccessLevel.None, ParameterAccessType.None},
+		    {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+		    {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
 		};
                 
         #region constructor
@@ -30,33 +30,33 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkAreaLightIntensity
         /// </summary>
         public ParamWorkAreaLightIntensity()
             : base(
-                DataIdentifierType.ParamWorkAreaLightIntensity,
+                DataIdentifierType.WorkAreaLightIntensity,
                 paramAccessTypes,
                 physicalDefaultValue: 100,
                 scaling: 10.0m,
                 physicalOffset: 0.0m,
                 physicalMinimum: 0.0m,
                 physicalMaximum: 100.0m,
-                physicalUnit: string.Empty,
-                hasAMinimumValue: true,
+                units: string.Empty,
+                hasPreDefinedValue: true,
                 decimalPlaces: 2,
                 showMessageOnChange: true,
-                changedParameterMessage: MessageBoxStrings.Text_ChangedParameters)
+                onChangeMessage: MessageBoxStrings.Text_ChangedParameters)
         { }
 
         public ParamWorkAreaLightIntensity( ParamWorkAreaLightIntensity param )
-            : base( DataIdentifierType.ParamWorkAreaLightIntensity,
+            : base( DataIdentifierType.WorkAreaLightIntensity,
                 paramAccessTypes,
                 physicalDefaultValue: 100,
                 scaling: 10.0m,
                 physicalOffset: 0.0m,
                 physicalMinimum: 0.0m,
                 physicalMaximum: 100.0m,
-                physicalUnit: string.Empty,
-                hasAMinimumValue: true,
+                units: string.Empty,
+                hasPreDefinedValue: true,
                 decimalPlaces: 2,
                 showMessageOnChange: true,
-                changedParameterMessage: MessageBoxStrings.Text_ChangedParameters )
+                onChangeMessage: MessageBoxStrings.Text_ChangedParameters )
 		{
 		}
 		#endregion constructor

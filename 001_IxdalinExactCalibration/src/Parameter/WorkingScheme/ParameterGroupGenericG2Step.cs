@@ -19,6 +19,15 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme
 			RotationDirection = new ParamGenericG2RotationDirection();
 		}
 
+		public ParameterGroupGenericG2Step(ParameterGroupFinalTighteningStep parameter)
+			: this()
+		{
+			// The final tightening step has no activation of its own, so the converted step is
+			// always marked active. Motor speed is the only value copied.
+			Activation.Value = 1;
+			MotorSpeed.Value = parameter.MotorSpeed.Value;
+		}
+
 		public ParamGenericG2CoverageRotationAngle CoverageRotationAngle { get; set; }	
 		
 		public ParamGenericG2CoverageTime CoverageTime { get; set; }	

@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.Buzzer
         /// </summary>
         public ParamBuzzerUsed()
             : base(
-                DataIdentifierType.BuzzerUsed,
+                DataIdentifierType.Buzzer,
                 paramAccessTypes,
                 validItems,
                 0)
@@ -37,9 +37,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.Buzzer
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.Undefined, ParameterAccessType.Invisible },
-            { ParameterAccessLevel.Supplier, ParameterAccessType.Readonly },
-            { ParameterAccessLevel.Manufacturer, ParameterAccessType.Readonly },
+            { ParameterAccessLevel.None, ParameterAccessType.None },
+            { ParameterAccessLevel.User, ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly },
         };
 
     }

@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.DirectionSwitchInterpretati
 	{
 		#region Constructor
 		public ParamDirectionSwitchInterpretation()
-			: base(DataIdentifierType.DirectionSwitchMode, paramAccessTypes, validItems, 0)
+			: base(DataIdentifierType.InterpretationLeftRightSwitch, paramAccessTypes, validItems, 0)
 		{
 		}
 		#endregion
@@ -38,9 +38,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.DirectionSwitchInterpretati
 		private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = 
 			new Dictionary<ParameterAccessLevel, ParameterAccessType>
 			{
-				{ ParameterAccessLevel.ReadOnly, ParameterAccessType.ACCESS_NORMAL },
-				{ ParameterAccessLevel.Immobilizer, ParameterAccessType.ACCESS_SPEC_TEST },
-				{ ParameterAccessLevel.Safety, ParameterAccessType.ACCESS_SPEC_TEST },
+				{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+				{ ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+				{ ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite },
 			};
 		#endregion
 	}

@@ -38,9 +38,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ErgoStop
 		private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = 
 			new Dictionary<ParameterAccessLevel, ParameterAccessType>
 			{
-				{ ParameterAccessLevel.ReadOnly, ParameterAccessType.ACCESS_NORMAL },
-				{ ParameterAccessLevel.Immobilizer, ParameterAccessType.ACCESS_NORMAL },
-				{ ParameterAccessLevel.Safety, ParameterAccessType.ACCESS_NORMAL },
+				{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+				{ ParameterAccessLevel.User, ParameterAccessType.ReadOnly },
+				{ ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly },
 			};
 		#endregion
 	}

@@ -20,26 +20,26 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.HmiLight
 new Dictionary<ParameterAccessLevel, ParameterAccessType>
 {
   {
-    ParameterAccessLevel.VehicleAndEngine,
-    ParameterAccessType.Read
+    ParameterAccessLevel.None,
+    ParameterAccessType.ReadOnly
   },
   {
-    ParameterAccessLevel.Extended6,
-    ParameterAccessType.Write
+    ParameterAccessLevel.User,
+    ParameterAccessType.ReadWrite
   },
   {
-    ParameterAccessLevel.Security,
-    ParameterAccessType.Write
+    ParameterAccessLevel.Admin,
+    ParameterAccessType.ReadWrite
   }
 };
 
     public ParamHmiLight()
-      : base(Ix.ParamHmiLightIntensity, ParamHmiLight.paramAccessTypes, 10.0M, 10.0M, 0.0M, 0.0M, 10.00M, string.Empty, true, 2U, true, MessageBoxStrings.Text_ChangedParameters)
+      : base(Ix.HmiLight, ParamHmiLight.paramAccessTypes, 10.0M, 10.0M, 0.0M, 0.0M, 10.00M, string.Empty, true, 2U, true, MessageBoxStrings.Text_ChangedParameters)
     {
     }
 
     public ParamHmiLight(ParamHmiLight exact)
-      : base(Ix.ParamHmiLightIntensity, ParamHmiLight.paramAccessTypes, 100.0M, 10.0M, 0.0M, 0.0M, 100.00M, string.Empty, true, 2U, true, MessageBoxStrings.Text_ChangedParameters)
+      : base(Ix.HmiLight, ParamHmiLight.paramAccessTypes, 100.0M, 10.0M, 0.0M, 0.0M, 100.00M, string.Empty, true, 2U, true, MessageBoxStrings.Text_ChangedParameters)
     {
     }
 
@@ -53,7 +53,7 @@ new Dictionary<ParameterAccessLevel, ParameterAccessType>
       get
       {
         ParameterRequiredEventArgs requiredEventArgs = new ParameterRequiredEventArgs(typeof (ParamDeviceType));
-        this.InvokeOnParameterRequired((EventArgs) requiredEventArgs);
+        this.InvokeOnParameterRequired(requiredEventArgs);
         ParamDeviceType parameter = requiredEventArgs.Parameter as ParamDeviceType;
         if (parameter != null && parameter.Value != parameter.DefaultValue)
         {

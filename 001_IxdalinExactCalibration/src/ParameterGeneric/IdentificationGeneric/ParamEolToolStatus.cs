@@ -29,21 +29,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.IdentificationGeneric
   new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Read
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadOnly
     }
   };
 
     public ParamEolToolStatus()
-      : base(Ix.ParamEolToolStatus, paramAccessTypes, validItems, 0)
+      : base(Ix.EolToolStatus, paramAccessTypes, validItems, 0)
     {
     }
 	}

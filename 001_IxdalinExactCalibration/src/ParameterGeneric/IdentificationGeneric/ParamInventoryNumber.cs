@@ -27,9 +27,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.IdentificationGeneric
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.Undefined, ParameterAccessType.Invisible },
-            { ParameterAccessLevel.Supplier, ParameterAccessType.Readonly },
-            { ParameterAccessLevel.Manufacturer, ParameterAccessType.Readonly },
+            { ParameterAccessLevel.None, ParameterAccessType.None },
+            { ParameterAccessLevel.User, ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly },
         };
     }
 }

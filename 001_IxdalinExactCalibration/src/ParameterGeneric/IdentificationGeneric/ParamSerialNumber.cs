@@ -27,9 +27,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.IdentificationGeneric
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.Undefined, ParameterAccessType.Invisible },
-            { ParameterAccessLevel.Supplier, ParameterAccessType.Writeable },
-            { ParameterAccessLevel.Manufacturer, ParameterAccessType.Writeable },
+            { ParameterAccessLevel.None, ParameterAccessType.None },
+            { ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite },
         };
     }
 }

@@ -29,21 +29,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.LockState
   new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Write
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadWrite
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Write
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadWrite
     }
   };
 
     public ParamToolLockMode()
-      : base(Ix.ParamLockFctToolLockState, paramAccessTypes, validItems, 0)
+      : base(Ix.MaintenanceToolLock, paramAccessTypes, validItems, 0)
     {
     }
 	}

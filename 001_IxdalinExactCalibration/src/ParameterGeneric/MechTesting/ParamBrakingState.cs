@@ -24,16 +24,16 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
 new Dictionary<ParameterAccessLevel, ParameterAccessType>
 {
   {
-    ParameterAccessLevel.VehicleAndEngine,
-    ParameterAccessType.Read
+    ParameterAccessLevel.None,
+    ParameterAccessType.ReadOnly
   },
   {
-    ParameterAccessLevel.Extended6,
-    ParameterAccessType.Read
+    ParameterAccessLevel.User,
+    ParameterAccessType.ReadOnly
   },
   {
-    ParameterAccessLevel.Security,
-    ParameterAccessType.Read
+    ParameterAccessLevel.Admin,
+    ParameterAccessType.ReadOnly
   }
 };
 
@@ -41,7 +41,7 @@ new Dictionary<ParameterAccessLevel, ParameterAccessType>
     /// Default 0 selects short-circuit braking, which disables all five dependent settings.
     /// </summary>
     public ParamBrakingState()
-      : base(Ix.ParamTrqRunDownBrakingState, 0)
+      : base(Ix.BrakingState, 0)
     {
     }
   }

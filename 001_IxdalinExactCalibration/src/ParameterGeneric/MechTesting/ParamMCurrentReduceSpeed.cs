@@ -17,21 +17,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
   new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Write
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadWrite
     }
   };
 
     public ParamMCurrentReduceSpeed()
-      : base(Ix.ParamTrqRunDownMCurrentReduceSpeedThreshold, paramAccessTypes, 100.0M, 5.0M, 0.0M, 10.0M, 100.0M, ParameterUnits.ParamRCBMotorCurrent, 0U)
+      : base(Ix.MotorCurrentReduceSpeed, paramAccessTypes, 100.0M, 5.0M, 0.0M, 10.0M, 100.0M, ParameterUnits.ParamRCBMotorCurrent, 0U)
     {
     }
 	}

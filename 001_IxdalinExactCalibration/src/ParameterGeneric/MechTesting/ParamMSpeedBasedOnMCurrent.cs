@@ -19,21 +19,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
   new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Read
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadOnly
     }
   };
 
     public ParamMSpeedBasedOnMCurrent()
-      : base(Ix.ParamTrqRunDownMCurrentReduceSpeedEna, 0)
+      : base(Ix.MotorSpeedBasedOnMotorCurrent, 0)
     {
     }
   }

@@ -13,21 +13,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
   new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Write
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadWrite
     }
   };
 
     public ParamRCBMotorCurrent() : base(
-      Ix.ParamTrqDownTargetCurrent,
+      Ix.RCBMotorCurrent,
       paramAccessTypes,  
       100.0M,
       10.0M,

@@ -18,21 +18,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
   new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Write
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadWrite
     }
   };
 
     public ParamRPMReduction()
-      : base(Ix.ParamTrqRunDownMSpeedReduction, paramAccessTypes, 1700.0M, 1000.0M, 0.0M, 1700.0M, 17000.0M, ParameterUnits.ParamMotorSpeed, 0U)
+      : base(Ix.RPMReduction, paramAccessTypes, 1700.0M, 1000.0M, 0.0M, 1700.0M, 17000.0M, ParameterUnits.ParamMotorSpeed, 0U)
     {
     }
 

@@ -14,21 +14,21 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting
     new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Read
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadOnly
     }
   };
 
     public ParamRegulatorSelect()
-      : base(Ix.ParamTrqDownControlMode, 0)
+      : base(Ix.CurrentRegulator, 0)
     {
     }
   }

@@ -27,9 +27,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ModeLock
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = 
                 new Dictionary<ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.Undefined, ParameterAccessType.None},
-                {ParameterAccessLevel.Tester, ParameterAccessType.Calibrate},
-                {ParameterAccessLevel.DiagTest, ParameterAccessType.Calibrate},
+                {ParameterAccessLevel.None, ParameterAccessType.None},
+                {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+                {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
             };
         
         /// <summary>

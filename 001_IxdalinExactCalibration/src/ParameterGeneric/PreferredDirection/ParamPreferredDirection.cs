@@ -28,15 +28,15 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.PreferredDirection
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         /// <summary>
         /// The default is 0x00, clockwise.
         /// </summary>
-        public ParamPreferredDirection() : base(DataIdentifierType.SVC_PreferredDirection, paramAccessTypes, validItems, 0x00)
+        public ParamPreferredDirection() : base(DataIdentifierType.PreferredDirection, paramAccessTypes, validItems, 0x00)
         {
         }
         /// <summary>

@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric
         /// from restore-all, so a backup cannot overwrite it. The upper limit is int.MaxValue.
         /// </summary>
         public ParamRuntimeCounter()
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.RUNTIME_COUNTER, paramAccessTypes, decimal.Zero, (decimal)1.0, decimal.Zero, decimal.Zero, (decimal)int.MaxValue, ParameterUnits.ParamRuntimeCounter, false, 0)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.RuntimeCounter, paramAccessTypes, decimal.Zero, (decimal)1.0, decimal.Zero, decimal.Zero, (decimal)int.MaxValue, ParameterUnits.ParamRuntimeCounter, false, 0)
         {
             //don't restore from bac up during restore all - information only
             RestoreDuringRestoreAll = false;
@@ -38,9 +38,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadOnly},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadOnly}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadOnly},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadOnly}
         };
     }
 }

@@ -28,9 +28,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Default, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.UserExtended, ParameterAccessType.ReadWrite},
-            {ParameterAccessLevel.UserDefault, ParameterAccessType.ReadWrite}
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
         };
     }
 }

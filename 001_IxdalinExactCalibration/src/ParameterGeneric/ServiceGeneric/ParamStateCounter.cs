@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric
         /// parameter type; this class supplies only the identifier and 1.
         /// </summary>
         public ParamStateCounter()
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.COUNTER_STATE, 1)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MaintenanceCounterState, 1)
         {
         }
 
@@ -23,9 +23,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
         };
 
         #endregion

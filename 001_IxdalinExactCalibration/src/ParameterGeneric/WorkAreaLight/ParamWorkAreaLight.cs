@@ -18,9 +18,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkAreaLight
             paramAccessTypes = new Dictionary
                                    <ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.AUTHORIZED, ParameterAccessType.READ_ONLY},
-                {ParameterAccessLevel.CALIBRATION, ParameterAccessType.READ_WRITE},
-                {ParameterAccessLevel.PLANT, ParameterAccessType.READ_WRITE}
+                {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+                {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+                {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
             };
 
         /// <summary>
@@ -54,16 +54,16 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkAreaLight
             paramAccessTypes = new Dictionary
                                    <ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.AUTHORIZED, ParameterAccessType.READ_ONLY},
-                {ParameterAccessLevel.CALIBRATION, ParameterAccessType.READ_WRITE},
-                {ParameterAccessLevel.PLANT, ParameterAccessType.READ_WRITE}
+                {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+                {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+                {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
             };
 
         /// <summary>
         /// Default raw value 0; the value must be one of the two keys in validItems.
         /// </summary>
         public ParamWALFadeout() :
-            base(DataIdentifierType.WALFadeout, paramAccessTypes, validItems, 0)
+            base(DataIdentifierType.WorkAreaLightFadeOut, paramAccessTypes, validItems, 0)
         {
         }
     }

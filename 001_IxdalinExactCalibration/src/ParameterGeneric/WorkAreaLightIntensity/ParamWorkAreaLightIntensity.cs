@@ -14,12 +14,12 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkAreaLightIntensity
     {
 
         public ParamWorkAreaLightIntensity()
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.WORK_AREA_LIGHT_INTENSITY, paramAccessTypes, (decimal)10.0, (decimal)10.0, (decimal)0.0, (decimal)0.0, (decimal)10.0, string.Empty, false, 2, true, Localization.MessageBoxStrings.Text_ChangedParameters)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.WorkAreaLightIntensity, paramAccessTypes, (decimal)10.0, (decimal)10.0, (decimal)0.0, (decimal)0.0, (decimal)10.0, string.Empty, false, 2, true, Localization.MessageBoxStrings.Text_ChangedParameters)
         {
         }
 
         public ParamWorkAreaLightIntensity(ParamWorkAreaLightIntensity param)
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.WORK_AREA_LIGHT_INTENSITY, paramAccessTypes, (decimal)100.0, (decimal)10.0, (decimal)0.0, (decimal)0.0, (decimal)100.0, string.Empty, true, 2, true, Localization.MessageBoxStrings.Text_ChangedParameters)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.WorkAreaLightIntensity, paramAccessTypes, (decimal)100.0, (decimal)10.0, (decimal)0.0, (decimal)0.0, (decimal)100.0, string.Empty, true, 2, true, Localization.MessageBoxStrings.Text_ChangedParameters)
         {
         }
 
@@ -84,9 +84,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkAreaLightIntensity
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
         };
 
         #endregion

@@ -27,5 +27,15 @@ namespace Ixdalin.Exact.Calibration.UserInterface.Dialogs
 			maskedTextBoxNewPassword.Enabled = false;
 			maskedTextBoxReenterPassword.Enabled = false;
 		}
+
+		/// <summary>
+		/// The three password fields can be edited only while the check box is ticked.
+		/// </summary>
+		void CheckBoxNewPasswordToBeLockedCheckedChanged(object sender, System.EventArgs e)
+		{
+			maskedTextBoxOldPassword.Enabled = checkBoxNewPasswordToBeLocked.Checked;
+			maskedTextBoxNewPassword.Enabled = checkBoxNewPasswordToBeLocked.Checked;
+			maskedTextBoxReenterPassword.Enabled = checkBoxNewPasswordToBeLocked.Checked;
+		}
 	}
 }

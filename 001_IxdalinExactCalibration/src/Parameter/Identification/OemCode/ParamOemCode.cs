@@ -23,9 +23,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.Identification.OemCode
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly},
         };
 
         public ParamOemCode() : base(DataIdentifierType.OemCode, paramAccessTypes, validValues, 0)

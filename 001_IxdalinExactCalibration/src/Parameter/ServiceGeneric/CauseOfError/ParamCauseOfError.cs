@@ -14,9 +14,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.ServiceGeneric.CauseOfError
         #region Own
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            {ParameterAccessLevel.Public, ParameterAccessType.ReadOnly},
-            {ParameterAccessLevel.MsgPvm, ParameterAccessType.WriteOnly},
-            {ParameterAccessLevel.Dtc, ParameterAccessType.WriteOnly},
+            {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite},
         };
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.ServiceGeneric.CauseOfError
             {0x09, ParamCauseOfErrorValues.BLDCHardwareError},
         };
 
-        public ParamCauseOfError() : base(DataIdentifierType.CauseOfError, paramAccessTypes, validItems, 0)
+        public ParamCauseOfError() : base(DataIdentifierType.CauseOfErrorList, paramAccessTypes, validItems, 0)
         {
             // Not restored by restore-all, like the counters.
             RestoreDuringRestoreAll = false;

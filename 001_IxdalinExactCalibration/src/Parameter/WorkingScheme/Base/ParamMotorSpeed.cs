@@ -23,14 +23,14 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ParameterAccessLevel.Presentation, ParameterAccessType.NoAccess},
-		    {ParameterAccessLevel.Teaching, ParameterAccessType.ReadWrite},
-		    {ParameterAccessLevel.Manufacturing, ParameterAccessType.ReadWrite}
+			{ParameterAccessLevel.None, ParameterAccessType.None},
+		    {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+		    {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
 		};
 
         #region constructor
         protected ParamMotorSpeed(DataIdentifierType dataIdentifier, decimal physicalDefaultValue, decimal scaling, decimal physicalOffset, decimal physicalMinimum, decimal physicalMaximum)
-            : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamMotorSpeed)
+            : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamMotorSpeed, 0)
         {
             initialScaling = scaling;
             initialMaximum = physicalMaximum;

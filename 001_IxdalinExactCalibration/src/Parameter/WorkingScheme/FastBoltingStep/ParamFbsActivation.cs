@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
 		/// Defaults to Inactive, as do all activation settings shown.
 		/// </summary>
 		public ParamFbsActivation()
-			: base(DataIdentifierType.KE30, ParamActivationType.Inactive) { }
+			: base(DataIdentifierType.FbsActivation, ParamActivationType.Inactive) { }
 	}
 }

@@ -19,14 +19,14 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
 		private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary
 			<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ParameterAccessLevel.ReadOnly         , ParameterAccessType.ReadOnly},
-			{ParameterAccessLevel.ReadWrite        , ParameterAccessType.Hide},
-			{ParameterAccessLevel.ReadWriteSecurity, ParameterAccessType.Hide}
+			{ParameterAccessLevel.None         , ParameterAccessType.ReadOnly},
+			{ParameterAccessLevel.User        , ParameterAccessType.None},
+			{ParameterAccessLevel.Admin, ParameterAccessType.None}
 		};
 
 		public ParamFbsCoverageRotationAngle()
-			: base(DataIdentifierType.KE34, paramAccessTypes, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m,
-			ParameterUnits.ParamCoverageRotationAngle)
+			: base(DataIdentifierType.FbsCoverageRotationAngle, paramAccessTypes, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m,
+			ParameterUnits.ParamCoverageRotationAngle, false, 0)
 		{
 		}
 

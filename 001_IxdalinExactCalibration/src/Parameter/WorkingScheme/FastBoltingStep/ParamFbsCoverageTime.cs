@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
 		/// Same numeric arguments as the other coverage times. Only KE35 differs.
 		/// </summary>
 		public ParamFbsCoverageTime()
-			: base(DataIdentifierType.KE35, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
+			: base(DataIdentifierType.FbsCoverageTime, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
 	}
 }

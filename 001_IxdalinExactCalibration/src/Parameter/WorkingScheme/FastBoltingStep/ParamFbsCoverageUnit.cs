@@ -14,6 +14,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
 		/// Constructor of ParamFbsCoverageUnit.
 		/// </summary>
 		public ParamFbsCoverageUnit()
-			: base(DataIdentifierType.KE33) { }
+			: base(DataIdentifierType.FbsCoverageUnit, 0, false) { }
 	}
 }

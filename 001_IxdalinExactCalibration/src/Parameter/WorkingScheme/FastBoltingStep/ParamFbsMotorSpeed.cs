@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
 		/// Same arguments as the mounting and unbolting speeds. Only the identifier KE32 differs.
 		/// </summary>
 		public ParamFbsMotorSpeed()
-			: base(DataIdentifierType.KE32, 20500.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
+			: base(DataIdentifierType.FbsMotorSpeed, 20500.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
 	}
 }

@@ -9,9 +9,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FastBoltingStep
 	public class ParamFbsRotationDirection : ParamRotatingDirection
 	{
 		/// <summary>
-		/// Only KE31 is passed, and the rest is fixed by ParamRotatingDirection.
+		/// Defaults to 0, PreferredDirection; the rest is fixed by ParamRotatingDirection.
 		/// </summary>
 		public ParamFbsRotationDirection()
-			: base(DataIdentifierType.KE31) { }
+			: base(DataIdentifierType.FbsRotationDirection, 0) { }
 	}
 }

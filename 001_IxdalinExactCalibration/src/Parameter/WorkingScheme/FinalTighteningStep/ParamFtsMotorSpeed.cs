@@ -13,6 +13,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.FinalTighteningStep
 		/// at 20500.
 		/// </summary>
 		public ParamFtsMotorSpeed()
-			: base(DataIdentifierType.KE42, 26035.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
+			: base(DataIdentifierType.FtsMotorSpeed, 26035.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
 	}
 }

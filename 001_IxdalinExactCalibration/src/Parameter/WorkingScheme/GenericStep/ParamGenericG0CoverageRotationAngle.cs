@@ -13,6 +13,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// 3600.
 		/// </summary>
 		public ParamGenericG0CoverageRotationAngle()
-			: base(DataIdentifierType.KE24, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
+			: base(DataIdentifierType.ImsCoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
 	}
 }

@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG0CoverageUnit : ParamCoverageUnit<ParamGenericG0CoverageTime, ParamGenericG0CoverageRotationAngle>
     {
         public ParamGenericG0CoverageUnit() 
-            : base(DataIdentifierType.ParamGenericG0CoverageUnit, 2, true)
+            : base(DataIdentifierType.ImsCoverageUnit, 2, true)
         { }
     }
 }

@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 	{
         public ParamGenericG0MotorSpeed()
             : base(
-                DataIdentifierType.ParamGenericG0MotorSpeed,
+                DataIdentifierType.ImsMotorSpeed,
                 physicalDefaultValue: 26035.0m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// Shares KE34 and the same numeric arguments with the fast bolting angle.
 		/// </summary>
 		public ParamGenericG1CoverageRotationAngle()
-			: base(DataIdentifierType.KE34, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
+			: base(DataIdentifierType.FbsCoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
 	}
 }

@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG1CoverageUnit : ParamCoverageUnit<ParamGenericG1CoverageTime, ParamGenericG1CoverageRotationAngle>
     {
         public ParamGenericG1CoverageUnit() 
-            : base(DataIdentifierType.ParamGenericG1CoverageUnit, 2, true) 
+            : base(DataIdentifierType.FbsCoverageUnit, 2, true) 
         { }
     }
 }

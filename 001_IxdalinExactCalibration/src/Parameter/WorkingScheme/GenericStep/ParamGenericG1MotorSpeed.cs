@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     {
         public ParamGenericG1MotorSpeed()
             : base(
-                DataIdentifierType.ParamGenericG1MotorSpeed,
+                DataIdentifierType.FbsMotorSpeed,
                 physicalDefaultValue: 2665m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

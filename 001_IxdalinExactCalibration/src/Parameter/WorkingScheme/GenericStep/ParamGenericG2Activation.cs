@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// Defaults to Inactive like the activation settings of the named steps.
 		/// </summary>
 		public ParamGenericG2Activation()
-			: base(DataIdentifierType.KE40, ParamActivationType.Inactive) { }
+			: base(DataIdentifierType.FtsActivation, ParamActivationType.Inactive) { }
 	}
 }

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// KE44 fits the G2 range. The numbers match all generic angle settings shown.
 		/// </summary>
 		public ParamGenericG2CoverageRotationAngle()
-			: base(DataIdentifierType.KE44, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
+			: base(DataIdentifierType.FtsCoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
 	}
 }

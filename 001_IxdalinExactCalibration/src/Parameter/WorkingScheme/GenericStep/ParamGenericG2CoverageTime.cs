@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// Same numeric arguments as the coverage times of the named steps. Its identifier is KE45.
 		/// </summary>
 		public ParamGenericG2CoverageTime()
-			: base(DataIdentifierType.KE45, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
+			: base(DataIdentifierType.FtsCoverageTime, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
 	}
 }

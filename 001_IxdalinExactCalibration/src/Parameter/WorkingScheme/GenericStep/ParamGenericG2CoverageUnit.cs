@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG2CoverageUnit : ParamCoverageUnit<ParamGenericG2CoverageTime, ParamGenericG2CoverageRotationAngle>
 	{
         public ParamGenericG2CoverageUnit() 
-            : base(DataIdentifierType.ParamGenericG2CoverageUnit, 2, true) 
+            : base(DataIdentifierType.FtsCoverageUnit, 2, true) 
         { }
     }
 }

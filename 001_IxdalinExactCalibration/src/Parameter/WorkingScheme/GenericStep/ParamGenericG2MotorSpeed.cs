@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 	{
         public ParamGenericG2MotorSpeed()
             : base(
-                DataIdentifierType.ParamGenericG2MotorSpeed,
+                DataIdentifierType.FtsMotorSpeed,
                 physicalDefaultValue: 2665m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG2RotationDirection : ParamRotatingDirection
 	{
         public ParamGenericG2RotationDirection() 
-            : base(DataIdentifierType.ParamGenericG2RotationDirection, 0) 
+            : base(DataIdentifierType.FtsRotationDirection, 0) 
         { }
     }
 }

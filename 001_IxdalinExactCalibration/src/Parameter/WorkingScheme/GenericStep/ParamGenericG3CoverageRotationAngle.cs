@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// Shares KE54 with the unbolting angle, whose last limit is 3600 rather than 36000.
 		/// </summary>
 		public ParamGenericG3CoverageRotationAngle()
-			: base(DataIdentifierType.KE54, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
+			: base(DataIdentifierType.UsCoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
 	}
 }

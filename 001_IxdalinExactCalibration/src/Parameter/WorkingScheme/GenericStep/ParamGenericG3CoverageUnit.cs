@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG3CoverageUnit : ParamCoverageUnit<ParamGenericG3CoverageTime, ParamGenericG3CoverageRotationAngle>
     {
         public ParamGenericG3CoverageUnit()
-            : base(DataIdentifierType.ParamGenericG3CoverageUnit, 2, true)
+            : base(DataIdentifierType.UsCoverageUnit, 2, true)
         { }
     }
 }

@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     {
         public ParamGenericG3MotorSpeed()
             : base(
-                DataIdentifierType.ParamGenericG3MotorSpeed,
+                DataIdentifierType.UsMotorSpeed,
                 physicalDefaultValue: 2665m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// Defaults to Inactive. Identifier KE60 keeps G4 in the KE6x range.
 		/// </summary>
 		public ParamGenericG4Activation()
-			: base(DataIdentifierType.KE60, ParamActivationType.Inactive) { }
+			: base(DataIdentifierType.G4Activation, ParamActivationType.Inactive) { }
 	}
 }

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// KE64 fits the G4 range. The numeric arguments match the other generic angles.
 		/// </summary>
 		public ParamGenericG4CoverageRotationAngle()
-			: base(DataIdentifierType.KE64, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
+			: base(DataIdentifierType.G4CoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
 	}
 }

@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     {
         public ParamGenericG4CoverageTime() 
             : base(
-                DataIdentifierType.ParamGenericG4CoverageTime,
+                DataIdentifierType.G4CoverageTime,
                 physicalDefaultValue: 0.1m,
                 scaling: 0.1m,
                 physicalOffset: 0.0m,

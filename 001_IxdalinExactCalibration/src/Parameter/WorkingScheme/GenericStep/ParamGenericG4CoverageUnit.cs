@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG4CoverageUnit : ParamCoverageUnit<ParamGenericG4CoverageTime, ParamGenericG4CoverageRotationAngle>
     {
         public ParamGenericG4CoverageUnit() 
-            : base(DataIdentifierType.ParamGenericG4CoverageUnit, 2, true) 
+            : base(DataIdentifierType.G4CoverageUnit, 2, true) 
         { }
     }
 }

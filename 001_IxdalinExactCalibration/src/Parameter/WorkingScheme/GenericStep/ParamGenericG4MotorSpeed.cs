@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 	{
         public ParamGenericG4MotorSpeed()
             : base(
-                DataIdentifierType.ParamGenericG4MotorSpeed,
+                DataIdentifierType.G4MotorSpeed,
                 physicalDefaultValue: 2665m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG4RotationDirection : ParamRotatingDirection
     {
         public ParamGenericG4RotationDirection() 
-            : base(DataIdentifierType.ParamGenericG4RotationDirection, 0) 
+            : base(DataIdentifierType.G4RotationDirection, 0) 
         { }
     }
 }

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// Defaults to Inactive. Identifier KE70 keeps G5 in the KE7x range.
 		/// </summary>
 		public ParamGenericG5Activation()
-			: base(DataIdentifierType.KE70, ParamActivationType.Inactive) { }
+			: base(DataIdentifierType.G5Activation, ParamActivationType.Inactive) { }
 	}
 }

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 		/// KE74 places this in the G5 range, with the same numbers as every other generic angle.
 		/// </summary>
 		public ParamGenericG5CoverageRotationAngle()
-			: base(DataIdentifierType.KE74, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
+			: base(DataIdentifierType.G5CoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) { }
 	}
 }

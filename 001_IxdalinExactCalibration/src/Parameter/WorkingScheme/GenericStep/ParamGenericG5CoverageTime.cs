@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     {
         public ParamGenericG5CoverageTime()
             : base(
-                DataIdentifierType.ParamGenericG5CoverageTime,
+                DataIdentifierType.G5CoverageTime,
                 physicalDefaultValue: 0.1m,
                 scaling: 0.1m,
                 physicalOffset: 0.0m,

@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG5CoverageUnit : ParamCoverageUnit<ParamGenericG5CoverageTime, ParamGenericG5CoverageRotationAngle>
     {
         public ParamGenericG5CoverageUnit()
-            : base(DataIdentifierType.ParamGenericG5CoverageUnit, 2, true)
+            : base(DataIdentifierType.G5CoverageUnit, 2, true)
         { }
     }
 }

@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
 	{
         public ParamGenericG5MotorSpeed()
             : base(
-                DataIdentifierType.ParamGenericG5MotorSpeed,
+                DataIdentifierType.G5MotorSpeed,
                 physicalDefaultValue: 2665m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

@@ -9,7 +9,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
     public class ParamGenericG5RotationDirection : ParamRotatingDirection
     {
         public ParamGenericG5RotationDirection()
-            : base(DataIdentifierType.ParamGenericG5RotationDirection, 0)
+            : base(DataIdentifierType.G5RotationDirection, 0)
         { }
     }
 }

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
 		/// Defaults to Inactive, matching the other steps' activation settings.
 		/// </summary>
 		public ParamImsActivation()
-			: base(DataIdentifierType.KE20, ParamActivationType.Inactive) { }
+			: base(DataIdentifierType.ImsActivation, ParamActivationType.Inactive) { }
 	}
 }

@@ -13,6 +13,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
 		/// 36000 instead of 3600.
 		/// </summary>
 		public ParamImsCoverageRotationAngle()
-			: base(DataIdentifierType.KE24, 30.0m, 30.0m, 0.0m, 30.0m, 3600.0m) { }
+			: base(DataIdentifierType.ImsCoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 3600.0m) { }
 	}
 }

@@ -13,6 +13,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
 		/// step.
 		/// </summary>
 		public ParamImsCoverageTime()
-			: base(DataIdentifierType.KE25, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
+			: base(DataIdentifierType.ImsCoverageTime, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
 	}
 }

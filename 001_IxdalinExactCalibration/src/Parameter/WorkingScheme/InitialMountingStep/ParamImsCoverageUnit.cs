@@ -14,6 +14,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
 		/// Constructor of ParamImsCoverageUnit.
 		/// </summary>
 		public ParamImsCoverageUnit()
-			: base(DataIdentifierType.KE23) { }
+			: base(DataIdentifierType.ImsCoverageUnit, 0, false) { }
 	}
 }

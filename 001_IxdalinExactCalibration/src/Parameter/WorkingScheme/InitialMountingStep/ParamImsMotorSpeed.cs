@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
 		/// Same arguments as the unbolting and fast bolting speeds. 20500 equals 100 × 205.
 		/// </summary>
 		public ParamImsMotorSpeed()
-			: base(DataIdentifierType.KE22, 20500.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
+			: base(DataIdentifierType.ImsMotorSpeed, 20500.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
 	}
 }

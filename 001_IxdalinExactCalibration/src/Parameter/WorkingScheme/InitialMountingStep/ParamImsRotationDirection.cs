@@ -9,10 +9,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.InitialMountingStep
 	public class ParamImsRotationDirection : ParamRotatingDirection
 	{
 		/// <summary>
-		/// Only the identifier KE21 is passed, and everything else is fixed by
-		/// ParamRotatingDirection.
+		/// Defaults to 0, PreferredDirection; everything else is fixed by ParamRotatingDirection.
 		/// </summary>
 		public ParamImsRotationDirection()
-			: base(DataIdentifierType.KE21) { }
+			: base(DataIdentifierType.ImsRotationDirection, 0) { }
 	}
 }

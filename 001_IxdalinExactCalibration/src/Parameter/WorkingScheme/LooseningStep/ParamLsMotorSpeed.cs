@@ -10,7 +10,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.LooseningStep
     {
         public ParamLsMotorSpeed()
             : base(
-                DataIdentifierType.ParamLsMotorSpeed,
+                DataIdentifierType.LsMotorSpeed,
                 physicalDefaultValue: 26035.0m,
                 scaling: 205m,
                 physicalOffset: 0.0m,

@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep
 		/// Defaults to Inactive, as every activation setting shown here does.
 		/// </summary>
 		public ParamUsActivation()
-			: base(DataIdentifierType.KE50, ParamActivationType.Inactive) { }
+			: base(DataIdentifierType.UsActivation, ParamActivationType.Inactive) { }
 	}
 }

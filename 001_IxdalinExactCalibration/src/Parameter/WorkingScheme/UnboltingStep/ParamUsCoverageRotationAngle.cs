@@ -13,6 +13,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep
 		/// the 36000 of the generic angles.
 		/// </summary>
 		public ParamUsCoverageRotationAngle()
-			: base(DataIdentifierType.KE54, 30.0m, 30.0m, 0.0m, 30.0m, 3600.0m) { }
+			: base(DataIdentifierType.UsCoverageRotationAngle, 30.0m, 30.0m, 0.0m, 30.0m, 3600.0m) { }
 	}
 }

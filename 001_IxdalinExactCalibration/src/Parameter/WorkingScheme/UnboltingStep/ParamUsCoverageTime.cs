@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep
 		/// Arguments match every other coverage time shown here. Only the identifier KE55 differs.
 		/// </summary>
 		public ParamUsCoverageTime()
-			: base(DataIdentifierType.KE55, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
+			: base(DataIdentifierType.UsCoverageTime, 0.1m, 0.1m, 0.0m, 0.1m, 10.0m) { }
 	}
 }

@@ -14,6 +14,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep
 		/// Constructor of ParamUsCoverageUnit.
 		/// </summary>
 		public ParamUsCoverageUnit()
-			: base(DataIdentifierType.KE53) { }
+			: base(DataIdentifierType.UsCoverageUnit, 0, false) { }
 	}
 }

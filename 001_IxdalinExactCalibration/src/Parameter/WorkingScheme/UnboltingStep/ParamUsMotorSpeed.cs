@@ -12,6 +12,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep
 		/// 20500 is 100 × 205 and 26035 is 127 × 205, so both lie on the 205 grid.
 		/// </summary>
 		public ParamUsMotorSpeed()
-			: base(DataIdentifierType.KE52, 20500.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
+			: base(DataIdentifierType.UsMotorSpeed, 20500.0m, 205m, 0.0m, 205.0m, 26035.0m) { }
 	}
 }

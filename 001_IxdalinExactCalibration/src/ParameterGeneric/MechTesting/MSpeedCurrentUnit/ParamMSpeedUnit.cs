@@ -29,16 +29,16 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.MechTesting.MSpeedCurrentUn
       new Dictionary<ParameterAccessLevel, ParameterAccessType>
   {
     {
-      ParameterAccessLevel.VehicleAndEngine,
-      ParameterAccessType.Read
+      ParameterAccessLevel.None,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Extended6,
-      ParameterAccessType.Read
+      ParameterAccessLevel.User,
+      ParameterAccessType.ReadOnly
     },
     {
-      ParameterAccessLevel.Security,
-      ParameterAccessType.Read
+      ParameterAccessLevel.Admin,
+      ParameterAccessType.ReadOnly
     }
   };
 

@@ -23,12 +23,12 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.BatteryTempe
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadOnly },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadOnly }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly }
         };
 
-        public ParamBatteryTemperature() : base(DataIdentifierType.SACH_BatteryTemperature, paramAccessTypes, validItems, 0x00)
+        public ParamBatteryTemperature() : base(DataIdentifierType.BatteryTemperature, paramAccessTypes, validItems, 0x00)
         {
             // The parameter is kept out of restore-all, because a read-only record has nothing to
             // write back.

@@ -23,12 +23,12 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.BoltingTimeH
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadOnly },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadOnly }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly }
         };
 
-        public ParamBoltingTimeHistogram() : base(DataIdentifierType.PSET_BoltingTimeHistogram, paramAccessTypes, validItems, 0x00)
+        public ParamBoltingTimeHistogram() : base(DataIdentifierType.BoltingTimeHistogram, paramAccessTypes, validItems, 0x00)
         {
             // The parameter is kept out of restore-all, because a read-only record has nothing to
             // write back.

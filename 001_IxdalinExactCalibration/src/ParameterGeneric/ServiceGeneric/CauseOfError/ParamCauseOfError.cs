@@ -32,15 +32,15 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.CauseOfError
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadONLY },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadONLY   }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly   }
         };
 
       /// <summary>
       /// The default is 0, the NoError entry.
       /// </summary>
-      public  ParamCauseOfError() : base(DataIdentifierType.PSET_CauseOfError, paramAccessTypes, validItems, (byte)0)
+      public  ParamCauseOfError() : base(DataIdentifierType.CauseOfErrorList, paramAccessTypes, validItems, (byte)0)
         {
             // The parameter is kept out of restore-all, because a read-only record has nothing to
             // write back.

@@ -20,15 +20,15 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.ErrorArray1
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadONLY },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadONLY }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly }
         };
 
         /// <summary>
         /// The default is 0x00, the no-error entry.
         /// </summary>
-        public ParamHWError() : base(DataIdentifierType.PSET_ErrorArray1, paramAccessTypes, validItems, 0x00)
+        public ParamHWError() : base(DataIdentifierType.ErrorListfirst, paramAccessTypes, validItems, 0x00)
         {
             // The parameter is kept out of restore-all, because a read-only record has nothing to
             // write back.

@@ -22,12 +22,12 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.LastAttachme
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadONLY },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadONLY }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly }
         };
 
-        public ParamLastAttachmentsPlugged() : base(DataIdentifierType.SACH_LastAttachmentsPlugged, paramAccessTypes, "", 100, 0x00)
+        public ParamLastAttachmentsPlugged() : base(DataIdentifierType.LastAttachmentsPlugged, paramAccessTypes, "", 100, 0x00)
         {
             // The parameter is kept out of restore-all, because a read-only record has nothing to
             // write back.

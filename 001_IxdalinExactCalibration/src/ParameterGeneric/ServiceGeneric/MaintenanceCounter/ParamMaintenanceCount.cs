@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
     public class ParamMaintenanceCount : BaseParameterCalibration
     {
         public ParamMaintenanceCount()
-            : base(DataIdentifierType.MAINTENANCE_COUNT, paramAccessTypes, (decimal)(100000.0), (decimal)(1.0), decimal.Zero, (decimal)(1.0), (decimal)(100000.0), string.Empty, false, 0, true, MessageBoxStrings.Text_ChangedParameters)
+            : base(DataIdentifierType.MaintenanceCounterValue, paramAccessTypes, (decimal)(100000.0), (decimal)(1.0), decimal.Zero, (decimal)(1.0), (decimal)(100000.0), string.Empty, false, 0, true, MessageBoxStrings.Text_ChangedParameters)
         {
         }
 
@@ -78,9 +78,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
         };
 
         #endregion

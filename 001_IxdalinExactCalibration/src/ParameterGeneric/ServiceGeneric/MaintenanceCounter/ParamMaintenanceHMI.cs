@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         /// The type arguments name the count, warning, tool lock mode and reset parameters this HMI
         /// unit works with; 2 is passed to ParamHMIUnit unchanged.
         /// </summary>
-        public ParamMaintenanceHMI() : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MAINTENANCE_HMI_UNIT, 2)
+        public ParamMaintenanceHMI() : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MaintenanceCounterHMI, 2)
         {
         }
 
@@ -21,9 +21,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
         };
 
         #endregion

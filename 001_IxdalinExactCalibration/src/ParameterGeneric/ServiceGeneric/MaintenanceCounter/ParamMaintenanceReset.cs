@@ -20,12 +20,12 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         /// argument.
         /// </summary>
         public ParamMaintenanceReset()
-            : base(DataIdentifierType.MAINTENANCE_RESET, paramAccessTypes, (decimal)(100000.0), (decimal)(500.0), decimal.Zero, (decimal)(1.0), (decimal)(100000.0), string.Empty, false, 0, false, MessageBoxStrings.Text_ChangedParameters)
+            : base(DataIdentifierType.MaintenanceReset, paramAccessTypes, (decimal)(100000.0), (decimal)(500.0), decimal.Zero, (decimal)(1.0), (decimal)(100000.0), string.Empty, false, 0, false, MessageBoxStrings.Text_ChangedParameters)
         {            
         }
 
         public ParamMaintenanceReset(ParamMaintenanceCount exact)
-            : base(DataIdentifierType.MAINTENANCE_RESET, paramAccessTypes, (decimal)(100.0), (decimal)(10.0), decimal.Zero, decimal.Zero, (decimal)(100.0), string.Empty, false, 2, false, MessageBoxStrings.Text_ChangedParameters)
+            : base(DataIdentifierType.MaintenanceReset, paramAccessTypes, (decimal)(100.0), (decimal)(10.0), decimal.Zero, decimal.Zero, (decimal)(100.0), string.Empty, false, 2, false, MessageBoxStrings.Text_ChangedParameters)
         {            
         }
 
@@ -84,9 +84,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
         };
 
         #endregion

@@ -15,16 +15,16 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         /// <summary>
         /// The numeric arguments go to BaseMaintenanceWarning unchanged, and that class defines
         /// what each one means. Check it before changing any of them.
         /// </summary>
-        public ParamMaintenanceWarning() : base(DataIdentifierType.SVC_MaintenanceWarning, paramAccessTypes, 1000.0M, 500.0M, 0.0M, 1.0M, 100000.0M, string.Empty, 0)
+        public ParamMaintenanceWarning() : base(DataIdentifierType.MaintenanceCounterWarning, paramAccessTypes, 1000.0M, 500.0M, 0.0M, 1.0M, 100000.0M, string.Empty, 0)
         {
 
         }

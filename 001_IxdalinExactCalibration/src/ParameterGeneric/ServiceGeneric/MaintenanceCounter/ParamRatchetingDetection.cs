@@ -22,9 +22,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         /// its identifier, MaintRatchetingNo against MaintRatchetingYes.
         /// </summary>
         public ParamRatchetingDetection()
-            : base(DataIdentifierType.MaintRatchetingNo, paramAccessTypes, validItems, 0x00)
+            : base(DataIdentifierType.RatchetingDetection, paramAccessTypes, validItems, 0x00)
         {
 
         }

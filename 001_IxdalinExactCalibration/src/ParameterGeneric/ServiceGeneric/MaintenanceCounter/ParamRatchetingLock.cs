@@ -22,9 +22,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
         /// for its identifier, MaintRatchetingYes against MaintRatchetingNo.
         /// </summary>
         public ParamRatchetingLock()
-            : base(DataIdentifierType.MaintRatchetingYes, paramAccessTypes, validItems, 0x00)
+            : base(DataIdentifierType.RatchetingDetectionLock, paramAccessTypes, validItems, 0x00)
         {
 
         }

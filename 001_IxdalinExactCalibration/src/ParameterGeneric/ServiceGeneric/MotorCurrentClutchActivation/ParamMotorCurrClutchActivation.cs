@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MotorCurrent
         /// restore-all, so a backup never writes it back to the device.
         /// </summary>
         public ParamMotorCurrClutchActivation()
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MOTOR_CURRENT_CLUTCH_ACTIVATION,paramAccessTypes,validItems,0)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.HighestMotorCurrentBeforeCLutchActivated,paramAccessTypes,validItems,0)
         {
             //don't restore from backup at restore all
              RestoreDuringRestoreAll = false;
@@ -33,9 +33,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MotorCurrent
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
            new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.NoAccess}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.None}
         };   
         
         #endregion

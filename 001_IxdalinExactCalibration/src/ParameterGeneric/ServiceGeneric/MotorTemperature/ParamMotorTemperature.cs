@@ -14,7 +14,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MotorTempera
         /// restore-all, so it is neither shown for editing nor written back from a backup.
         /// </summary>
         public ParamMotorTemperature()
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MOTOR_TEMPERATURE, paramAccessTypes, validItems, 0)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MotorTemperature, paramAccessTypes, validItems, 0)
         {
             //don't restore from backup at restore all
              RestoreDuringRestoreAll = false;
@@ -32,9 +32,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MotorTempera
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
             new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.NoAccess}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.None}
         };
 
         #endregion

@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.ToolLock
          /// </summary>
          public ParamToolLock()
 
-            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.TOOL_LOCK,paramAccessTypes,validItems,0)
+            : base(DiagnosticHandler.Services.Identifiers.DataIdentifierType.MaintenanceToolLock,paramAccessTypes,validItems,0)
         {        
         }
 
@@ -28,9 +28,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.ToolLock
         private static readonly Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType> paramAccessTypes =
           new Dictionary<DiagnosticHandler.Services.ParameterAccessLevel, DiagnosticHandler.Services.ParameterAccessType>()
         {
-	        {DiagnosticHandler.Services.ParameterAccessLevel.BlockedAccess, DiagnosticHandler.Services.ParameterAccessType.NoAccess},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.CalibrationSession, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
-	        {DiagnosticHandler.Services.ParameterAccessLevel.Development, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
+	        {DiagnosticHandler.Services.ParameterAccessLevel.None, DiagnosticHandler.Services.ParameterAccessType.None},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.User, DiagnosticHandler.Services.ParameterAccessType.ReadWrite},
+	        {DiagnosticHandler.Services.ParameterAccessLevel.Admin, DiagnosticHandler.Services.ParameterAccessType.ReadWrite}
         };
 
     }

@@ -40,9 +40,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
             new Dictionary<ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.NONE, ParameterAccessType.NONE},
-                {ParameterAccessLevel.DEVELOPMENT, ParameterAccessType.READ},
-                {ParameterAccessLevel.TIMING, ParameterAccessType.READ}
+                {ParameterAccessLevel.None, ParameterAccessType.None},
+                {ParameterAccessLevel.User, ParameterAccessType.ReadOnly},
+                {ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly}
             };
 
         /// <summary>

@@ -23,9 +23,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel,ParameterAccessType>()
         {
-            { ParameterAccessLevel.Customer, ParameterAccessType.NoAccess },
-            { ParameterAccessLevel.Service, ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.Development, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None, ParameterAccessType.None },
+            { ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         private readonly decimal initialScaling;

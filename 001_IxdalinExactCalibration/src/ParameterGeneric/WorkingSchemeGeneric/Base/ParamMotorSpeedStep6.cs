@@ -44,9 +44,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType>
             paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>{
-            {ParameterAccessLevel.Noacs, ParameterAccessType.NotAvailable},
-            {ParameterAccessLevel.EOL, ParameterAccessType.Read},
-            {ParameterAccessLevel.WorkshopMode, ParameterAccessType.Read}};
+            {ParameterAccessLevel.None, ParameterAccessType.None},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly}};
 
         /// <summary>
         /// Range setup runs here and not in the constructor because the gear ratio and boost

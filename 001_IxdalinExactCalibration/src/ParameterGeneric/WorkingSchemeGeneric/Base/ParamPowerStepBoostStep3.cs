@@ -62,8 +62,8 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType>
             paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>{
-            {ParameterAccessLevel.Noacs, ParameterAccessType.NotAvailable},
-            {ParameterAccessLevel.EOL, ParameterAccessType.Read},
-            {ParameterAccessLevel.WorkshopMode, ParameterAccessType.Read}};
+            {ParameterAccessLevel.None, ParameterAccessType.None},
+            {ParameterAccessLevel.User, ParameterAccessType.ReadOnly},
+            {ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly}};
     }
 }

@@ -21,9 +21,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ ParameterAccessLevel.Unprotected, ParameterAccessType.All },
-			{ ParameterAccessLevel.Level1Protection, ParameterAccessType.Write },
-			{ ParameterAccessLevel.Level2Protection, ParameterAccessType.Write }
+			{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+			{ ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+			{ ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
 		};
 
         protected ParamPowerStepBoostStep6(DataIdentifierType dataIdentifier, byte defaultValue) :

@@ -17,9 +17,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
 	{
 		private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ ParameterAccessLevel.Unprotected, ParameterAccessType.All },
-			{ ParameterAccessLevel.Level1Protection, ParameterAccessType.All },
-			{ ParameterAccessLevel.Level2Protection, ParameterAccessType.All }
+			{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+			{ ParameterAccessLevel.User, ParameterAccessType.ReadOnly },
+			{ ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly }
 		};
 
 		public ParamTorqueConfigStep5(DataIdentifierType dataIdentifier,

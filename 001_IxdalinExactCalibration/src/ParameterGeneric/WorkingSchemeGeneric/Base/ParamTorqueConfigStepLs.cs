@@ -126,9 +126,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
         new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ ParameterAccessLevel.LoggedOut, ParameterAccessType.ReadOnly },
-			{ ParameterAccessLevel.Mechanic, ParameterAccessType.ReadOnly },
-            { ParameterAccessLevel.Engineer, ParameterAccessType.ReadOnly }
+			{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+			{ ParameterAccessLevel.User, ParameterAccessType.ReadOnly },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadOnly }
 		};
     }
 }

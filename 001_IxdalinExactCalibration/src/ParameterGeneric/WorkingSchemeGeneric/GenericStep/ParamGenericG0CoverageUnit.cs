@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
         /// Constructor of generic G0 coverage unit parameter
         /// </summary>
         public ParamGenericG0CoverageUnit()
-            : base(DataIdentifierType.CoverageUnitGen0, 2, true)
+            : base(DataIdentifierType.ImsCoverageUnit, 2, true)
         {
         }
     }

@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
         /// Constructor of generic G1 coverage unit parameter
         /// </summary>
         public ParamGenericG1CoverageUnit()
-            : base(DataIdentifierType.CoverageUnitGen1, 2, true)
+            : base(DataIdentifierType.FbsCoverageUnit, 2, true)
         {
         }
     }

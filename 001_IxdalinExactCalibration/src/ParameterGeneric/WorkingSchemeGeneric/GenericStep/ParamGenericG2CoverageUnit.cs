@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
 		/// Constructor of generic G2 coverage unit parameter
 		/// </summary>
 		public ParamGenericG2CoverageUnit()
-			: base(DataIdentifierType.CoverageUnitGen2, 2, true)
+			: base(DataIdentifierType.FtsCoverageUnit, 2, true)
 		{
 		}
 	}

@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
 		/// Constructor of generic G3 coverage unit parameter
 		/// </summary>
 		public ParamGenericG3CoverageUnit()
-			: base(DataIdentifierType.CoverageUnitGen3, 2, true)
+			: base(DataIdentifierType.UsCoverageUnit, 2, true)
 		{
 		}
 	}

@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
         /// Constructor of generic G4 coverage unit parameter
         /// </summary>
         public ParamGenericG4CoverageUnit()
-            : base(DataIdentifierType.CoverageUnitGen4, 2, true)
+            : base(DataIdentifierType.G4CoverageUnit, 2, true)
         {
         }
     }

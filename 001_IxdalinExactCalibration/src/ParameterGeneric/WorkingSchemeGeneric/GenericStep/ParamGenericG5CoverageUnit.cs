@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
         /// Constructor of generic G5 coverage unit parameter
         /// </summary>
         public ParamGenericG5CoverageUnit()
-            : base(DataIdentifierType.CoverageUnitGen5, 2, true)
+            : base(DataIdentifierType.G5CoverageUnit, 2, true)
         {
         }
     }

@@ -15,7 +15,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
     /// </summary>
     public class ParamLsActivation : ParamActivation
     {
-        public ParamLsActivation() : base(DataIdentifierType.WorkingSchemeLooseningStepActivation, ParamActivationType.Inactive){}
+        public ParamLsActivation() : base(DataIdentifierType.LsActivation, ParamActivationType.Inactive){}
 
     }
 
@@ -26,7 +26,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
         /// floating-point rounding.
         /// </summary>
         public ParamLsCoverageRotationAngle() : base(
-                                DataIdentifierType.WorkingSchemeLooseningStepCoverageRotationAngle,
+                                DataIdentifierType.LsCoverageRotationAngle,
                                 30.0m, 30.0m, 0.0m, 30.0m, 36000.0m) {}
     }
 }
@@ -40,7 +40,32 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Loosen
         /// decimal values whose meaning lies with ParamMotorSpeedLs.
         /// </summary>
         public ParamLsMotorSpeed() : base(
-                                DataIdentifierType.WorkingSchemeLooseningStepMotorSpeed,
+                                DataIdentifierType.LsMotorSpeed,
                                 670.0m, 1m, 0.0m, 1.0m, 17000.0m) {}
+    }
+}
+
+namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.GenericStep
+{
+    using Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base.RotationDirection;
+
+    public class ParamLsCoverageUnit : ParamCoverageUnit<ParamLsCoverageTime, ParamLsCoverageRotationAngle, ParamLsMotorCurrent>
+    {
+        public ParamLsCoverageUnit() : base(DataIdentifierType.LsCoverageUnit, 2, true) {}
+    }
+
+    public class ParamLsMotorCurrent : ParamTorqueConfigStepLs
+    {
+        public ParamLsMotorCurrent() : base(DataIdentifierType.LsMotorCurrent, 2.0M, 0.1M, 0.0M, 0.5M, 2.0M) {}
+    }
+
+    public class ParamLsPowerStepBoost : ParamPowerStepBoostLs
+    {
+        public ParamLsPowerStepBoost() : base(DataIdentifierType.LsMPowerStepBoost, 0) {}
+    }
+
+    public class ParamLsRotationDirection : ParamRotatingDirection
+    {
+        public ParamLsRotationDirection() : base(DataIdentifierType.LsRotationDirection, 0) {}
     }
 }

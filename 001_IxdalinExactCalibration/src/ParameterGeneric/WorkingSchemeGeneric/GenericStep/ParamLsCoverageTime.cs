@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Generi
         /// Constructor of LS coverage time parameter
         /// </summary>
         public ParamLsCoverageTime()
-            : base(DataIdentifierType.CoverageTimeLs, 0.1M, 0.1M, 0.0M, 0.1M, 10.0M)
+            : base(DataIdentifierType.LsCoverageTime, 0.1M, 0.1M, 0.0M, 0.1M, 10.0M)
         {
         }
     }

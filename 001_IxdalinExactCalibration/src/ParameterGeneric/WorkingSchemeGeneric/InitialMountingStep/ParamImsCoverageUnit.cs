@@ -15,7 +15,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Initia
 	/// </summary>
 	public class ParamImsCoverageUnit : ParamCoverageUnit<ParamImsCoverageTime, ParamImsCoverageRotationAngle, ParamLsMotorCurrent>
 	{
-		public ParamImsCoverageUnit() : base(DataIdentifierType.WorkingSchemeIMSDriveCoverageUnit, 0, false)
+		public ParamImsCoverageUnit() : base(DataIdentifierType.ImsCoverageUnit, 0, false)
 		{}
 	}
 }

@@ -12,7 +12,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Unbolt
 	/// </summary>
 	public class ParamUsCoverageUnit : ParamCoverageUnit<ParamUsCoverageTime, ParamUsCoverageRotationAngle, ParamLsMotorCurrent>
 	{
-		public ParamUsCoverageUnit() : base(DataIdentifierType.WorkingSchemeUSDriveCoverageUnit, 0, false)
+		public ParamUsCoverageUnit() : base(DataIdentifierType.UsCoverageUnit, 0, false)
 		{}
 	}
 }

@@ -15,13 +15,13 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.Coverage
         #region constructor
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ParameterAccessLevel.Presentation, ParameterAccessType.NoAccess},
-		    {ParameterAccessLevel.Teaching, ParameterAccessType.ReadWrite},
-		    {ParameterAccessLevel.Manufacturing, ParameterAccessType.ReadWrite}
+			{ParameterAccessLevel.None, ParameterAccessType.None},
+		    {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+		    {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
 		};
 
         protected ParamCoverageRotationAngle(DataIdentifierType dataIdentifier, decimal physicalDefaultValue, decimal scaling, decimal physicalOffset, decimal physicalMinimum, decimal physicalMaximum)
-            : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamCoverageRotationAngle)
+            : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamCoverageRotationAngle, 0)
 		{
 		}
 		#endregion constructor

@@ -15,9 +15,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.Coverage
         #region constructor
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
             {
-                 {ParameterAccessLevel.Presentation, ParameterAccessType.NoAccess},
-                 {ParameterAccessLevel.Teaching, ParameterAccessType.ReadWrite},
-                 {ParameterAccessLevel.Manufacturing, ParameterAccessType.ReadWrite}
+                 {ParameterAccessLevel.None, ParameterAccessType.None},
+                 {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+                 {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
             };
         protected ParamCoverageTime(DataIdentifierType dataIdentifier, decimal physicalDefaultValue, decimal scaling, decimal physicalOffset, decimal physicalMinimum, decimal physicalMaximum)
             : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamCoverageTime, 1)

@@ -14,14 +14,14 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.Coverage
     {
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ParameterAccessLevel.Presentation, ParameterAccessType.NoAccess},
-		    {ParameterAccessLevel.Teaching, ParameterAccessType.ReadWrite},
-		    {ParameterAccessLevel.Manufacturing, ParameterAccessType.ReadWrite}
+			{ParameterAccessLevel.None, ParameterAccessType.None},
+		    {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+		    {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
 		};
 
         #region constructor
         protected ParamGenericCoverageRotationAngle(DataIdentifierType dataIdentifier, decimal physicalDefaultValue, decimal scaling, decimal physicalOffset, decimal physicalMinimum, decimal physicalMaximum)
-            : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamCoverageRotationAngle, false)
+            : base(dataIdentifier, paramAccessTypes, physicalDefaultValue, scaling, physicalOffset, physicalMinimum, physicalMaximum, ParameterUnits.ParamCoverageRotationAngle, false, 0)
 		{
 		}
 		#endregion constructor

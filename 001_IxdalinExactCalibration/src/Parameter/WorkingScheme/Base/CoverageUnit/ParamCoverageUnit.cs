@@ -32,9 +32,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.CoverageUnit
 		    { 2, ParamCoverageUnitValues.Torque }
 		};
 		private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType> {
-			{ ParameterAccessLevel.Presentation, ParameterAccessType.NoAccess },
-		    { ParameterAccessLevel.Teaching, ParameterAccessType.ReadWrite },
-		    { ParameterAccessLevel.Manufacturing, ParameterAccessType.ReadWrite }
+			{ ParameterAccessLevel.None, ParameterAccessType.None },
+		    { ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+		    { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
 		};
 		#endregion private static readonly members
 

@@ -18,9 +18,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.GenericBase.
         /// </summary>
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
         {
-            {ParameterAccessLevel.Undefined,    ParameterAccessType.None},
-            {ParameterAccessLevel.Tester,       ParameterAccessType.Calibrate},
-            {ParameterAccessLevel.DiagTest,     ParameterAccessType.Calibrate},
+            {ParameterAccessLevel.None,    ParameterAccessType.None},
+            {ParameterAccessLevel.User,       ParameterAccessType.ReadWrite},
+            {ParameterAccessLevel.Admin,     ParameterAccessType.ReadWrite},
         };
         
         /// <summary>

@@ -22,9 +22,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.GenericBase.
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         protected ParamCounterUnit(DataIdentifierType dataIdentifier, byte defaultValue)

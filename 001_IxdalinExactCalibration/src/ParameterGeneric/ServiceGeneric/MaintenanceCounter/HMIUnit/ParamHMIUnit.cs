@@ -27,9 +27,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
 
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>()
         {
-            { ParameterAccessLevel.RSODB,       ParameterAccessType.ReadOnly  },
-            { ParameterAccessLevel.Tool,        ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.ServiceTool, ParameterAccessType.ReadWrite }
+            { ParameterAccessLevel.None,       ParameterAccessType.ReadOnly  },
+            { ParameterAccessLevel.User,        ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
         };
 
         protected ParamHMIUnit(DataIdentifierType dataIdentifier, byte defaultValue)

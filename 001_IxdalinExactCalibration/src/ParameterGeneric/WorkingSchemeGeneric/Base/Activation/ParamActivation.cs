@@ -30,9 +30,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base.A
             paramAccessTypes = new Dictionary
                                    <ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.AUTHORIZED, ParameterAccessType.READ_ONLY},
-                {ParameterAccessLevel.CALIBRATION, ParameterAccessType.READ_WRITE},
-                {ParameterAccessLevel.PLANT, ParameterAccessType.READ_WRITE}
+                {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+                {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+                {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
             };
 
         protected ParamActivation(DataIdentifierType dataIdentifier, ParamActivationType defaultValue)

@@ -58,9 +58,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base.C
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
         new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ ParameterAccessLevel.LoggedOut, ParameterAccessType.ReadOnly },
-			{ ParameterAccessLevel.Mechanic, ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.Engineer, ParameterAccessType.ReadWrite }
+			{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+			{ ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
 		};
     }
 }

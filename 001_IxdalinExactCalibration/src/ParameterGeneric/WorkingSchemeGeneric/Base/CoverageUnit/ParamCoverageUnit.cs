@@ -28,9 +28,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base.C
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType>
             paramAccessTypes = new Dictionary<ParameterAccessLevel, ParameterAccessType>
             {
-                {ParameterAccessLevel.AUTHORIZED, ParameterAccessType.READ_ONLY},
-                {ParameterAccessLevel.CALIBRATION, ParameterAccessType.READ_WRITE},
-                {ParameterAccessLevel.PLANT, ParameterAccessType.READ_WRITE}
+                {ParameterAccessLevel.None, ParameterAccessType.ReadOnly},
+                {ParameterAccessLevel.User, ParameterAccessType.ReadWrite},
+                {ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite}
             };
 
         protected ParamCoverageUnit(DataIdentifierType dataIdentifier, byte defaultValue, bool withTorque)

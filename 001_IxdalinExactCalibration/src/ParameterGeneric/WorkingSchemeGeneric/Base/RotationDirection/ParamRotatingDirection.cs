@@ -49,9 +49,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base.R
         private static readonly Dictionary<ParameterAccessLevel, ParameterAccessType> paramAccessTypes =
         new Dictionary<ParameterAccessLevel, ParameterAccessType>
 		{
-			{ ParameterAccessLevel.LoggedOut, ParameterAccessType.ReadOnly },
-			{ ParameterAccessLevel.Mechanic, ParameterAccessType.ReadWrite },
-            { ParameterAccessLevel.Engineer, ParameterAccessType.ReadWrite }
+			{ ParameterAccessLevel.None, ParameterAccessType.ReadOnly },
+			{ ParameterAccessLevel.User, ParameterAccessType.ReadWrite },
+            { ParameterAccessLevel.Admin, ParameterAccessType.ReadWrite }
 		};
     }
 }

@@ -1,0 +1,15 @@
+using Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.RotationDirection;
+using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
+
+namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.GenericStep
+{
+    /// <summary>
+    /// Default 0 is PreferredDirection in ParamRotatingDirectionType.
+    /// </summary>
+    public class ParamGenericG1RotationDirection : ParamRotatingDirection
+	{
+        public ParamGenericG1RotationDirection() 
+            : base(DataIdentifierType.FbsRotationDirection, 0) 
+        { }
+    }
+}
