@@ -109,14 +109,14 @@ namespace Ixdalin.Exact.Tools.Xml
         }
 
         /// <summary>
-        /// Reads the model from a stream.
+        /// Reads the model from a stream. An XmlReader keeps the whitespace nodes that the list parameters' ReadXml expects.
         /// </summary>
         /// <param name="stream">The stream.</param>
         private void Deserialize(Stream stream)
         {
             try
             {
-                this.Model = (T)this.serializer.Deserialize(stream);
+                this.Model = (T)this.serializer.Deserialize(System.Xml.XmlReader.Create(stream));
             }
             catch (InvalidOperationException ex)
             {

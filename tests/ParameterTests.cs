@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Ixdalin.Exact.Calibration;
+using Ixdalin.Exact.Calibration.Parameter.Identification.OemCode;
+using Ixdalin.Exact.Calibration.Parameter.Identification.ParamDevice;
+using Ixdalin.Exact.Calibration.Parameter.ModeLock;
+using Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep;
+using Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.GenericStep;
+using Ixdalin.Exact.DiagnosticHandler.Communication;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Requests;
+using Ixdalin.Exact.DiagnosticHandler.Services.Responses;
+using Ixdalin.Exact.TransportProtocol;
+using Ixdalin.UsbLibrary.Devices;
+using Ixdalin.UsbLibrary.Devices.Mock;
+using Xunit;
+
+namespace Ixdalin.Tests
+{
+    /// <summary>
+    /// The parameter sets of the calibration library (001): read and written through CalibrationLib
+    /// as ScrewDriverLib joins it, on the simulated tools, and the rules their parameters keep.
+    /// </summary>
+    public class ParameterTests
+    {
+        [Fact]
+        public void ReadAllFillsTheStepsOfTheGenericTool()
+        {
+            using (var tool = new Tool(new MockDeviceGeneric(), lib => lib.SetGenericInterface()))
+            {
+                tool.ReadAll();
+
+                var parameters = (CalibrationParametersExact12)tool.Calibration.Parameters;
+                Assert.Equal("ANGLE EXACT 12V-12-400", parameters.IdentificationData.DeviceType.Value);
+                Assert.Equal(25.37M, parameters.IdentificationData.GearRatio.PhysicalValue);
+                Assert.Equal(1, parameters.WorkingScheme.GenericStep0.Activation.Value);
+                Assert.Equal(1, parameters.WorkingScheme.GenericStep5.Activation.Value);
+                Assert.Equal(3600, parameters.WorkingScheme.GenericStep1.CoverageRotationAngle.PhysicalValue);
+                Assert.Equal(0.1M, parameters.WorkingScheme.GenericStep4.CoverageTime.PhysicalValue);
+                // The tool's gear ratio sets the speed range: 17000 / 25.37 rounds to 670.
+                Assert.Equal(670, parameters.WorkingScheme.GenericStep3.MotorSpeed.PhysicalMaximum);
+                Assert.DoesNotContain("ImsActivation", CalibrationLib.FailReadParameters);
+                Assert.DoesNotContain("FbsCoverageRotationAngle", CalibrationLib.FailReadParameters);
+            }
+        }
+
+        [Fact]
+        public void ChangedParameterOfTheOldToolIsWrittenAndReadBack()
+        {
+            var device = new MockDevice();
+            using (var tool = new Tool(device, lib => lib.SetSpecificInterface()))
+            {
+                tool.ReadAll();
+                var parameters = (CalibrationParameters)tool.Calibration.Parameters;
+                Assert.Equal("ANGLE EXACT ION 8-1100", parameters.IdentificationData.DeviceType.Value);
+                Assert.Equal(9.28M, parameters.IdentificationData.GearRatio.PhysicalValue);
+                Assert.Equal(1, parameters.WorkingScheme.InitialMountingStep.Activation.Value);
+                Assert.Equal(3600, parameters.WorkingScheme.UnboltingStep.CoverageRotationAngle.PhysicalValue);
+
+                parameters.WorkingScheme.UnboltingStep.RotationDirection.Value = 1;
+                tool.WriteAll();
+
+                var readBack = new ParamUsRotationDirection();
+                tool.Transact(new ParameterReadRequest(readBack), new ParameterReadResponse(readBack));
+                Assert.Equal(1, readBack.Value);
+            }
+        }
+
+        [Fact]
+        public void ValueOutsideTheLimitsFallsBackToTheDefault()
+        {
+            var angle = new ParamGenericG0CoverageRotationAngle();
+            angle.PhysicalValue = 600;
+            angle.PhysicalValue = 36030;
+            var modeLock = new ParamModeLock();
+            modeLock.Value = 2;
+            modeLock.Value = 3;
+            var data = new List<byte> { 0x00, 0x00 };
+            bool taken = modeLock.UpdateParameterValue(data);
+
+            Assert.Equal(30, angle.PhysicalValue);
+            Assert.Equal(0, modeLock.Value);
+            Assert.False(taken);
+        }
+
+        [Fact]
+        public void CoverageUnitEnablesEitherTimeOrAngleOfItsStep()
+        {
+            ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
+            var parameters = new CalibrationParametersExact12();
+            parameters.OnDataLoaded();
+            var step = parameters.WorkingScheme.GenericStep2;
+            step.Activation.Value = 1;
+
+            step.CoverageUnit.Value = 1;
+            bool[] time = { step.CoverageTime.Enabled, step.CoverageRotationAngle.Enabled };
+            step.CoverageUnit.Value = 0;
+            bool[] angle = { step.CoverageTime.Enabled, step.CoverageRotationAngle.Enabled };
+            step.CoverageUnit.Value = 2;
+            bool[] clutch = { step.CoverageTime.Enabled, step.CoverageRotationAngle.Enabled };
+            step.Activation.Value = 0;
+
+            Assert.Equal(new[] { true, false }, time);
+            Assert.Equal(new[] { false, true }, angle);
+            Assert.Equal(new[] { false, false }, clutch);
+            Assert.False(step.CoverageUnit.Enabled);
+            Assert.True(step.Activation.Enabled);
+        }
+
+        [Fact]
+        public void GearRatioSetsTheMotorSpeedLimits()
+        {
+            ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
+            var generic = new CalibrationParametersExact12();
+            generic.OnDataLoaded();
+            var old = new CalibrationParameters();
+            old.OnDataLoaded();
+            var speed = generic.WorkingScheme.LooseningStep.MotorSpeed;
+            speed.PhysicalValue = 17000;
+
+            generic.IdentificationData.GearRatio.PhysicalValue = 25.37M;
+            old.IdentificationData.GearRatio.PhysicalValue = 2;
+
+            Assert.Equal(new[] { 134M, 670M, 670M }, new[] { speed.PhysicalMinimum, speed.PhysicalMaximum, speed.PhysicalValue });
+            var oldSpeed = old.WorkingScheme.FinalTighteningStep.MotorSpeed;
+            Assert.Equal(new[] { 1332M, 13018M, 13018M }, new[] { oldSpeed.PhysicalMinimum, oldSpeed.PhysicalMaximum, oldSpeed.PhysicalValue });
+        }
+
+        /// <summary>
+        /// A calibration library on a simulated tool, joined as ScrewDriverLib joins it: connect,
+        /// read the OEM code and device type, log in at the user level, choose the interface, and
+        /// hand the replies on to the library while it reads or writes.
+        /// </summary>
+        private sealed class Tool : IDisposable
+        {
+            private readonly AutoResetEvent replied = new AutoResetEvent(false);
+            private readonly Sequencer sequencer;
+            private Service reply;
+            private bool done;
+
+            public Tool(IHidDevice device, Action<CalibrationLib> chooseInterface)
+            {
+                this.sequencer = new Sequencer(new UsbTransportProtocol(device));
+                this.sequencer.OnSequenceProgress += this.SequencerOnSequenceProgress;
+                this.Transact(new ConnectRequest(), new ConnectResponse());
+                var oemCode = new ParamOemCode();
+                this.Transact(new ParameterReadRequest(oemCode), new ParameterReadResponse(oemCode));
+                var deviceType = new ParamDeviceType { CheckForValidValue = false };
+                this.Transact(new ParameterReadRequest(deviceType), new ParameterReadResponse(deviceType));
+                ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
+                ParameterAccessLevelHandler.SecurityKey = -889278466;
+                var seed = (SeedResponse)this.Transact(new SeedRequest(), new SeedResponse()).Response;
+                Assert.IsType<KeyResponse>(this.Transact(new KeyRequest(seed.Seed), new KeyResponse(0)).Response);
+
+                var calibration = new CalibrationLib();
+                calibration.ReadingDone += (sender, e) => this.done = true;
+                calibration.WritingCompleted += (sender, e) => this.done = true;
+                calibration.loadingaborteventnew += (sender, e) => { };
+                calibration.savingstarteventnew += (sender, e) => { };
+                chooseInterface(calibration);
+                calibration.softwareVersion = "12";
+                calibration.UpdatedSequencer(this.sequencer);
+                calibration.UpdateCalibrationParameters(calibration.Parameters);
+                this.Calibration = calibration;
+            }
+
+            public CalibrationLib Calibration { get; private set; }
+
+            public Service Transact(BaseRequest request, BaseResponse response)
+            {
+                this.sequencer.AddService(request, response);
+                Assert.True(this.replied.WaitOne(5000), "The tool did not answer.");
+                return this.reply;
+            }
+
+            public void ReadAll()
+            {
+                this.done = false;
+                this.Calibration.ReadAllParameters();
+                this.PumpUntilIdle();
+            }
+
+            public void WriteAll()
+            {
+                this.done = false;
+                this.Calibration.WriteAllParameters();
+                this.PumpUntilIdle();
+            }
+
+            public void Dispose()
+            {
+                this.sequencer.Stop();
+            }
+
+            /// <summary>
+            /// Confirms the result boxes the library shows until its run has finished.
+            /// </summary>
+            private void PumpUntilIdle()
+            {
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (!this.done || this.Calibration.State != CalibrationState.Idle)
+                {
+                    Assert.True(DateTime.Now < end, "The job did not finish.");
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        box.BeginInvoke(new MethodInvoker(box.Close));
+                    }
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+
+            private void SequencerOnSequenceProgress(object sender, SequencerEventArgs args)
+            {
+                if (args.Action != SequencerAction.Receive || args.State != SequencerState.Success)
+                {
+                    return;
+                }
+                if (this.Calibration != null && this.Calibration.State != CalibrationState.Idle)
+                {
+                    this.Calibration.EvaluateService(args.CurrentService);
+                }
+                else
+                {
+                    this.reply = args.CurrentService;
+                    this.replied.Set();
+                }
+            }
+        }
+    }
+}
