@@ -226,6 +226,12 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
                 return;
             }
 
+            // Do not handle traces without the counter and voltage bytes of the EMC messages.
+            if (service.UserData.Count < 4)
+            {
+                return;
+            }
+
             // Invoke this delegates if this method is not called via an exact GUI thread.
             if (InvokeRequired)
             {
@@ -262,8 +268,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
             string direction = service is Services.Requests.BaseRequest ? "Tx" : "Rx";
             Dir = direction ;
             // The first two UserData bytes are read as a little-endian Int16 counter. For example,
-            // 0x2C 0x01 gives 300. UserData must hold at least two bytes here and four in
-            // RenderProtocolData.
+            // 0x2C 0x01 gives 300.
             byte[] by = new byte[2];
             byte[] temp1 = service.UserData.ToArray();
             by[0] = temp1[0];
@@ -369,7 +374,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
             return renderedProtocolData.ToString();
         }
 
-        static string RenderInterpretation(BaseMessage service)
+        internal static string RenderInterpretation(BaseMessage service)
         {
             // Declare text used as display version.
             string text;
@@ -476,6 +481,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
             {
                 components.Dispose();
             }
+            LogManager.Instance.OnNewLogAvailable -= LogOnNewLogAvailable;
             base.Dispose(disposing);
         }
 
