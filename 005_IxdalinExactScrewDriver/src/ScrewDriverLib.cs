@@ -534,8 +534,8 @@ namespace Ixdalin.Exact.ScrewDriver
             try
             {
                 ComPattern = ScrewDriverComPattern.LockToolFromCFG;
-                byte did = IdentifierManager.GetDid(ServiceIdentifierType.TesterPresentRequestPositive,
-                               DataIdentifierType.SendPresentRequest);
+                byte did = IdentifierManager.GetDid(ServiceIdentifierType.ParameterWritePositive,
+                               DataIdentifierType.LockTool);
 
                 ParamLockToolCFG parameter = new ParamLockToolCFG();
                 ParameterWriteRequest request = new ParameterWriteRequest(parameter);
@@ -554,8 +554,8 @@ namespace Ixdalin.Exact.ScrewDriver
             try
             {
                 ComPattern = ScrewDriverComPattern.UnLockToolFromCFG;
-                byte did = IdentifierManager.GetDid(ServiceIdentifierType.TesterPresentRequestPositive,
-                               DataIdentifierType.SendPresentRequest);
+                byte did = IdentifierManager.GetDid(ServiceIdentifierType.ParameterWritePositive,
+                               DataIdentifierType.LockTool);
 
                 ParamUnlockToolCFG parameter = new ParamUnlockToolCFG();
                 ParameterWriteRequest request = new ParameterWriteRequest(parameter);
@@ -574,8 +574,8 @@ namespace Ixdalin.Exact.ScrewDriver
             try
             {
                 ComPattern = ScrewDriverComPattern.OKNOKReading;
-                byte did = IdentifierManager.GetDid(ServiceIdentifierType.TesterPresentRequestPositive,
-                               DataIdentifierType.OkNokReadingWires);
+                byte did = IdentifierManager.GetDid(ServiceIdentifierType.ParameterReadPositive,
+                               DataIdentifierType.CheckOkNok);
 
                 ParamCheckOkNok parameter = new ParamCheckOkNok();
                 ParameterReadRequest request = new ParameterReadRequest(parameter);
@@ -875,7 +875,7 @@ namespace Ixdalin.Exact.ScrewDriver
                 {
                     OldFirmwareUpdateEol = 1;
                     ComPattern = ScrewDriverComPattern.StartBootloader;
-                    byte did = IdentifierManager.GetDid(ServiceIdentifierType.ConnectRequestPositive, ConnectIdentifierType.BootloaderBegin);
+                    byte did = IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.StartBootloader);
                     ConnectRequest request = new ConnectRequest { DataIdentifier = did };
                     ConnectResponse response = new ConnectResponse { DataIdentifier = did };
                     DiagSequencer.AddService(request, response);
@@ -1036,7 +1036,7 @@ namespace Ixdalin.Exact.ScrewDriver
                                 UpdateTime = 2;
                                 RecordProgressForIFU = 1;
                                 ComPattern = ScrewDriverComPattern.StartBootloader;
-                                byte did = IdentifierManager.GetDid(ServiceIdentifierType.ConnectRequestPositive, ConnectIdentifierType.BootloaderBegin);
+                                byte did = IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.StartBootloader);
                                 ConnectRequest request = new ConnectRequest { DataIdentifier = did };
                                 ConnectResponse response = new ConnectResponse { DataIdentifier = did };
                                 DiagSequencer.AddService(request, response);
@@ -1105,8 +1105,8 @@ namespace Ixdalin.Exact.ScrewDriver
                         MCUUpdateFinished = 1;
                         ComPattern = ScrewDriverComPattern.McuUpdate;
                         Console.WriteLine("Inside update MCU:" + State.ToString());
-                        byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest,
-                            DataIdentifierType.McuUpdateBegin);
+                        byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu,
+                            DataIdentifierType.SoftwareUpdateRequestMcu);
                         McuUpdateMessageRequest request_UMR = new McuUpdateMessageRequest { DataIdentifier = did };
                         McuUpdateMessageResponse response_UMR = new McuUpdateMessageResponse { DataIdentifier = did };
                         DiagSequencer.AddService(request_UMR, response_UMR);
@@ -1314,7 +1314,7 @@ namespace Ixdalin.Exact.ScrewDriver
                                 else
                                 {
                                     ComPattern = ScrewDriverComPattern.StartBootloader;
-                                    byte did = IdentifierManager.GetDid(ServiceIdentifierType.ConnectRequestPositive, ConnectIdentifierType.BootloaderBegin);
+                                    byte did = IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.StartBootloader);
                                     ConnectRequest request = new ConnectRequest { DataIdentifier = did };
                                     ConnectResponse response = new ConnectResponse { DataIdentifier = did };
                                     DiagSequencer.AddService(request, response);
@@ -1597,7 +1597,7 @@ namespace Ixdalin.Exact.ScrewDriver
                         if (flag1)
                         {
                             ComPattern = ScrewDriverComPattern.McuUpdate;
-                            byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.McuUpdateBegin);
+                            byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareUpdateRequestMcu);
                             McuUpdateMessageRequest request_UMR = new McuUpdateMessageRequest { DataIdentifier = did };
                             McuUpdateMessageResponse response_UMR = new McuUpdateMessageResponse { DataIdentifier = did };
                             DiagSequencer.AddService(request_UMR, response_UMR);
@@ -1798,7 +1798,7 @@ namespace Ixdalin.Exact.ScrewDriver
         {
             switch (args.Action)
             {
-                case SequencerAction.Send:
+                case SequencerAction.Transmit:
                     break;
                 case SequencerAction.Receive:
                     HandleReceiveEvent(args);
@@ -1812,15 +1812,15 @@ namespace Ixdalin.Exact.ScrewDriver
         {
             switch (args.State)
             {
-                case SequencerState.ProtocolCheckComplete:
+                case SequencerState.Success:
                     EvaluateResponse(args);
                     break;
-                case SequencerState.ChecksumInvalid:
+                case SequencerState.InvalidMessageChecksum:
                     ExtendedMessageBox.Show(this, Settings.InvalidMessageChecksumSettings,
                         string.Format(MessageBoxStrings.Text_InvalidMessageChecksum), MessageBoxStrings.Title_InvalidMessageChecksum,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     break;
-                case SequencerState.UnknownMessageReceived:
+                case SequencerState.UnknownResponseReceived:
                     UnknownResponse unknownResponse = args.CurrentService.Response as UnknownResponse;
                     ExtendedMessageBox.Show(this, Settings.UnknwonMessageReceivedSettings,
                         string.Format(MessageBoxStrings.Text_UnknwonMessageReceived, unknownResponse.ReasonDescription), MessageBoxStrings.Title_UnknwonMessageReceived,
@@ -1836,8 +1836,6 @@ namespace Ixdalin.Exact.ScrewDriver
                         loadingThread.Abort();
                     }
                     ChangeState(ScrewDriverState.NotConnected);
-                    break;
-                case SequencerState.NextServiceSelected:
                     break;
                 default:
                     break;
@@ -1869,9 +1867,9 @@ namespace Ixdalin.Exact.ScrewDriver
                     this.Calibration.softwareVersion = "00";
                     if (ChangedAccessType)
                     {
-                        if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.ServiceLevel)
+                        if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.Admin)
                         {
-                            ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.FactoryLevel;
+                            ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
                         }
                     }
 
@@ -1958,9 +1956,9 @@ namespace Ixdalin.Exact.ScrewDriver
             {
                 if (ChangedAccessType)
                 {
-                    if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.ServiceLevel)
+                    if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.Admin)
                     {
-                        ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.FactoryLevel;
+                        ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
                     }
                 }
                 this.Calibration.softwareVersion = "00";
@@ -2160,14 +2158,14 @@ namespace Ixdalin.Exact.ScrewDriver
                         {
                             Console.WriteLine("Inside ScrewDriver Now i can send the request for checking Mcu condition");
                             ComPattern = ScrewDriverComPattern.McuError;
-                            byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.McuError);
+                            byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareUpdateErrorMessage);
                             McuErrorMessageRequest request_MER = new McuErrorMessageRequest { DataIdentifier = did };
                             McuErrorMessageResponse response_MER = new McuErrorMessageResponse { DataIdentifier = did };
                             DiagSequencer.AddService(request_MER, response_MER);
                         }
                     }
                     if (ComPattern == ScrewDriverComPattern.WriteBeforeDisconnect &&
-                        calibLib.State == CalibrationState.WritingFinished)
+                        calibLib.State == CalibrationState.Idle)
                     {
                         ComPattern = ScrewDriverComPattern.DisconnectFromDevice;
                         DiagSequencer.AddService(new DisconnectRequest(), new DisconnectResponse());
@@ -2240,18 +2238,18 @@ namespace Ixdalin.Exact.ScrewDriver
                         if (DeviceDisplayName.Contains("EXACT 12V") || DeviceDisplayName.Contains("ANGLE EXACT 12V"))
                         {
                             IsNewDevice = true;
-                            if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.FactoryLevel)
+                            if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.User)
                             {
                                 ParameterAccessLevelHandler.SecurityKey = -889278466;
                             }
                         }
                         else
                         {
-                            if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.FactoryLevel)
+                            if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.User)
                             {
                                 ChangedAccessType = true;
                                 ParameterAccessLevelHandler.SecurityKey = (int)(587536777);
-                                ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.ServiceLevel;
+                                ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.Admin;
                             }
                             IsNewDevice = false;
                         }
@@ -2528,7 +2526,7 @@ namespace Ixdalin.Exact.ScrewDriver
 
             if (positiveResponse != null)
             {
-                if (positiveResponse.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.ConnectRequestPositive, ConnectIdentifierType.Connect))
+                if (positiveResponse.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.Connect))
                 {
                     ComPattern = ScrewDriverComPattern.ReadOemCode;
                     ParamOemCode parameter = new ParamOemCode();
@@ -2551,7 +2549,7 @@ namespace Ixdalin.Exact.ScrewDriver
         {
             Console.WriteLine("==========Inside bootloader=========");
             ConnectResponse positiveResponse = response as ConnectResponse;
-            if (positiveResponse.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.ConnectRequestPositive, ConnectIdentifierType.BootloaderBegin) && IsNewDevice)
+            if (positiveResponse.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.StartBootloader) && IsNewDevice)
             {
                 IFUProgress = 75;
                 stmflash.Flash();
@@ -2593,7 +2591,7 @@ namespace Ixdalin.Exact.ScrewDriver
             try
             {
                 ComPattern = ScrewDriverComPattern.Finished;
-                if ((response.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.NGReadings, DataIdentifierType.OkNokReadingWires)))
+                if ((response.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.ParameterReadPositive, DataIdentifierType.CheckOkNok)))
                 {
                     OKNOKStatusvalue = response.UserData[0];
                     if (OKNOKParameterValueChanged != null)
@@ -2662,7 +2660,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     //Out of 64 bytes 5 bytes are utilized to store DID:0x89 and 0x00 NRC and 2 bytes length and 1 byte seqno.
                     //Remaining 59 bytes should be accounted to the filepointer
                     add = 59;
-                    byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.BeginDataTransfer);
+                    byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareDataMcu);
                     McuSendDataRequest request_SMR = new McuSendDataRequest(filePointer) { DataIdentifier = did };
                     McuSendDataResponse response_SMR = new McuSendDataResponse { DataIdentifier = did };
                     DiagSequencer.AddService(request_SMR, response_SMR);
@@ -2708,7 +2706,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     {
                         Console.WriteLine("Screwdriver:: Length of file::" + lengthofBinFile);
                         Console.WriteLine("Screwdriver:: File Pointer VAlue::" + filePointer.ToString());
-                        byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.BeginDataTransfer);
+                        byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareDataMcu);
                         McuSendDataRequest request_SMR = new McuSendDataRequest(filePointer) { DataIdentifier = did };
                         McuSendDataResponse response_SMR = new McuSendDataResponse { DataIdentifier = did };
                         DiagSequencer.AddService(request_SMR, response_SMR);
@@ -2717,7 +2715,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     }
                     else if (((lengthofBinFile - filePointer) < 59) && ((lengthofBinFile - filePointer) >= 0))
                     {
-                        byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.TransferLastData);
+                        byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareLastDataMcu);
                         McuSendLastDataRequest request_SMR = new McuSendLastDataRequest(filePointer) { DataIdentifier = did };
                         McuSendLastDataResponse response_SMR = new McuSendLastDataResponse { DataIdentifier = did };
                         DiagSequencer.AddService(request_SMR, response_SMR);
@@ -2730,7 +2728,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     (response.ToString().Equals("消息：McuUpdateMessageResponse（SID：SoftwareUpdateRequestMcuPositive，DID：SoftwareLastDataMcu）")) ||
                     (response.ToString().Equals("Mensaje: McuUpdateMessageResponse (SID: SoftwareUpdateRequestMcuPositive, DID: SoftwareLastDataMcu)")))
                 {
-                    byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.McuUpdateProgress);
+                    byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareUpdatePercentageCompletionMcu);
                     McuUpdateProgressRequest request_MUP = new McuUpdateProgressRequest { DataIdentifier = did };
                     McuUpdateProgressResponse response_MUP = new McuUpdateProgressResponse { DataIdentifier = did };
                     DiagSequencer.AddService(request_MUP, response_MUP);
@@ -2804,7 +2802,7 @@ namespace Ixdalin.Exact.ScrewDriver
                         }
                         else//if the percentage is less than 100% request the progress again so that it gets the response from the tool
                         {
-                            byte did = IdentifierManager.Getdid(ServiceIdentifierType.TransferDataChecksumContinuousRequest, DataIdentifierType.McuUpdateProgress);
+                            byte did = IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareUpdatePercentageCompletionMcu);
                             McuUpdateProgressRequest request_MUP = new McuUpdateProgressRequest { DataIdentifier = did };
                             McuUpdateProgressResponse response_MUP = new McuUpdateProgressResponse { DataIdentifier = did };
                             DiagSequencer.AddService(request_MUP, response_MUP);

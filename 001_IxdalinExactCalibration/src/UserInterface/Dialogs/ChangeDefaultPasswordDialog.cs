@@ -3,7 +3,7 @@ using AppLocalizer = Ixdalin.Exact.Calibration.Localization.LocalizableStrings;
 
 namespace Ixdalin.Exact.Calibration.UserInterface.Dialogs
 {
-	partial class ChangeDefaultPasswordDialog : Form
+	public partial class ChangeDefaultPasswordDialog : Form
 	{
 		public ChangeDefaultPasswordDialog()
 		{
@@ -26,6 +26,26 @@ namespace Ixdalin.Exact.Calibration.UserInterface.Dialogs
 			maskedTextBoxOldPassword.Enabled = false;
 			maskedTextBoxNewPassword.Enabled = false;
 			maskedTextBoxReenterPassword.Enabled = false;
+			buttonOk.Enabled = false;
+			maskedTextBoxNewPassword.TextChanged += PasswordTextChanged;
+			maskedTextBoxReenterPassword.TextChanged += PasswordTextChanged;
+		}
+
+		/// <summary>
+		/// The new password, valid after the dialog closed with OK.
+		/// </summary>
+		public string NewDevPassword
+		{
+			get { return maskedTextBoxNewPassword.Text; }
+		}
+
+		/// <summary>
+		/// OK is offered only for a new password that was entered twice alike.
+		/// </summary>
+		void PasswordTextChanged(object sender, System.EventArgs e)
+		{
+			buttonOk.Enabled = checkBoxNewPasswordToBeLocked.Checked && maskedTextBoxNewPassword.Text.Length > 0
+				&& maskedTextBoxNewPassword.Text == maskedTextBoxReenterPassword.Text;
 		}
 
 		/// <summary>
@@ -36,6 +56,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface.Dialogs
 			maskedTextBoxOldPassword.Enabled = checkBoxNewPasswordToBeLocked.Checked;
 			maskedTextBoxNewPassword.Enabled = checkBoxNewPasswordToBeLocked.Checked;
 			maskedTextBoxReenterPassword.Enabled = checkBoxNewPasswordToBeLocked.Checked;
+			PasswordTextChanged(sender, e);
 		}
 	}
 }

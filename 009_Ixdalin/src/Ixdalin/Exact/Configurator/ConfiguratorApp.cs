@@ -103,6 +103,9 @@ namespace Ixdalin.Exact.Configurator
             Application.SetCompatibleTextRenderingDefault(false);
             DataPath = Application.UserAppDataPath;
             LogPath = Path.Combine(DataPath, Settings.Default.LogFilename);
+            LogManager.Instance.LogFile = LogPath;
+            // "/mock" offers the simulated tools in the device selection.
+            Ixdalin.UsbLibrary.Devices.Exact.ExactDevice.MockDevicesEnabled = Array.IndexOf(Environment.GetCommandLineArgs(), "/mock") >= 0;
             MainForm = new Ixdalin.Exact.Configurator.UserInterface.MainWindow();
         }
 

@@ -182,7 +182,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         /// </summary>
         private void ParameterAccessLevelHandler_AccessLevelChanged(object sender, EventArgs e)
         {
-            toolStripMenuItemChangePassword.Enabled = ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.EXPERT_ENGINEER_ACCESS_LEVEL;
+            toolStripMenuItemChangePassword.Enabled = ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.User;
         }
 
         /// <summary>
@@ -212,7 +212,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                 {
                     System.Windows.Forms.MessageBox.Show("Please Select the File for Updating Firmware");
                     
-                    if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.SUPPLIER_ENGINEER_ACCESS_LEVEL)
+                    if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.Admin)
                     {
                         toolStripButtonMcuIfuTogether.Visible = true;
                     }
@@ -551,7 +551,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
             if (screwDriverLib.Calibration.IsGenericInterface == true)
             {
                 calibrationUserControl.ChangeColourTab += CalibrationUpdateDictionary;
-                if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.SUPPLIER_ENGINEER_ACCESS_LEVEL)
+                if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.Admin)
                 {
                     updateOldFirmwareToolStripMenuItem.Visible = false;
                     toolStripButtonOldFirmwareUpdate.Visible = false;
@@ -573,7 +573,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                 calibrationUserControl.ChangeColourTab += CalibrationUpdateDictionary;
                 // On the specific interfaces at supplier level and above, only the old firmware
                 // update actions stay visible.
-                if (ParameterAccessLevelHandler.AccessLevel >= ParameterAccessLevel.SUPPLIER_ENGINEER_ACCESS_LEVEL)
+                if (ParameterAccessLevelHandler.AccessLevel >= ParameterAccessLevel.Admin)
                 {
                     toolStripButtonUpdateFirmware.Visible = false;
                     toolStripMenuItemUpdateFirmware.Visible = false;
@@ -587,7 +587,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                     toolStripButtonOldFirmwareUpdate.Visible = true;
                     
                 }
-                else if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.SUPPLIER_ENGINEER_ACCESS_LEVEL)
+                else if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.Admin)
                 {
                     toolStripButtonMcuIfuTogether.Visible = false;
 
@@ -1639,7 +1639,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         /// </summary>
         private bool ShowDefaultPasswordChangeDialog(ParameterAccessLevel AccessLevel)
         {
-            ChangeDefaultPassword defaultUserPasswordWindow = new ChangeDefaultPassword();
+            Calibration.UserInterface.Dialogs.ChangeDefaultPasswordDialog defaultUserPasswordWindow = new Calibration.UserInterface.Dialogs.ChangeDefaultPasswordDialog();
             defaultUserPasswordWindow.StartPosition = FormStartPosition.CenterParent;
             Console.WriteLine(ParameterAccessLevelHandler.AccessLevel);
             if (defaultUserPasswordWindow.ShowDialog(this) == DialogResult.OK)
@@ -1650,12 +1650,12 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                 byte[] hash = new SHA512Managed().ComputeHash(Encoding.ASCII.GetBytes(defaultUserPasswordWindow.NewDevPassword));
                 switch (AccessLevel)
                 {
-                    case ParameterAccessLevel.EXPERT_ENGINEER_ACCESS_LEVEL:
+                    case ParameterAccessLevel.User:
                         Settings.Default.UserPassword = Convert.ToBase64String(hash);
                         Settings.Default.Save();
                         break;
 
-                    case ParameterAccessLevel.SUPPLIER_ENGINEER_ACCESS_LEVEL:
+                    case ParameterAccessLevel.Admin:
                         Settings.Default.AdminPassword = Convert.ToBase64String(hash);
                         Settings.Default.Save();
                         break;
@@ -1686,13 +1686,13 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                 ParameterAccessLevel AccessLevel = ParameterAccessLevelHandler.AccessLevel;
                 switch (AccessLevel)
                 {
-                    case ParameterAccessLevel.EXPERT_ENGINEER_ACCESS_LEVEL:
+                    case ParameterAccessLevel.User:
                         Console.WriteLine("Password Of access level:" + ParameterAccessLevelHandler.AccessLevel.ToString() + " is changed");
                         Settings.Default.UserPassword = Convert.ToBase64String(hash);
                         Settings.Default.Save();
                         break;
 
-                    case ParameterAccessLevel.SUPPLIER_ENGINEER_ACCESS_LEVEL:
+                    case ParameterAccessLevel.Admin:
                         Console.WriteLine("Password Of access level:" + ParameterAccessLevelHandler.AccessLevel.ToString() + " is changed");
                         Settings.Default.AdminPassword = Convert.ToBase64String(hash);
                         Settings.Default.Save();

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+namespace Ixdalin.Exact.ScrewDriver.UserInterface
+{
+    /// <summary>
+    /// Loading window shown on its own thread while the parameters of an EXACT 12V tool are
+    /// transferred; ScrewDriverLib ends the thread when the transfer is done
+    /// </summary>
+    public partial class Form2 : Form
+    {
+        /// <summary>
+        /// Default ctor
+        /// </summary>
+        public Form2()
+        {
+            InitializeComponent();
+        }
+    }
+}

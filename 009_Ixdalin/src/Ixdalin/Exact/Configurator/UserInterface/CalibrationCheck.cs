@@ -1,0 +1,3 @@
+namespace Ixdalin.Exact.Configurator.UserInterface.CalibrationCheck
+{
+}
