@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Ixdalin.Exact.Li.Properties;
 using Ixdalin.Exact.Tools.Languange;
 using Ixdalin.Logging;
+using Ixdalin.UsbLibrary.Devices.Exact;
 using Ixdalin.Exact.Li.UserInterface;
 
 namespace Ixdalin.Exact.Li
@@ -36,6 +37,7 @@ namespace Ixdalin.Exact.Li
         [STAThread]
         public static void Main()
         {
+            ExactDevice.MockDevicesEnabled = Array.IndexOf(Environment.GetCommandLineArgs(), "/mock") > 0;
             LanguageManager.CurrentLanguage = Settings.Default.DefaultLanguage;
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
