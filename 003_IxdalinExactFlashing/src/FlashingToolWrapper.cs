@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Ixdalin.Exact.Flashing.Localization;
+using Ixdalin.Exact.Tools.Languange;
 using Ixdalin.Logging;
 
 #endregion
@@ -25,6 +26,9 @@ namespace Ixdalin.Exact.Flashing
 		public void Flash()
 		{
 			var flashProcess = new Process();
+			// A thread that has not taken the application's language yet (the sequencer's) would
+			// pass an empty culture name.
+			LanguageManager.ApplyLanguageToCurrentThread();
 			// The hex path is quoted so spaces survive; the culture name, such as "de-DE", lets
 			// the helper localize its messages.
 			flashProcess.StartInfo.Arguments = "\"" + HexFile + "\" " + Thread.CurrentThread.CurrentCulture.Name;

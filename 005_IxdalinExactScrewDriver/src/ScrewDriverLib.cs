@@ -2009,9 +2009,35 @@ namespace Ixdalin.Exact.ScrewDriver
             ChangeState(ScrewDriverState.Connected);
         }
 
+        /// <summary>
+        /// Body of the loading thread. With the main window open (the message box owner), Form2 is
+        /// shown on the main window's thread and disposed there when this thread is aborted: a second
+        /// message loop (Mono/X11) takes the X events the main window waits for when it scrolls, an
+        /// aborted loop leaves its window on the screen, and Mono ignores Close while a message box
+        /// of another thread is open.
+        /// </summary>
         public static void Funct1()
         {
-            Application.Run(new Form2());
+            Control owner = ExtendedMessageBox.MessageBoxOwner as Control;
+            if (owner == null || !owner.IsHandleCreated || owner.IsDisposed)
+            {
+                Application.Run(new Form2());
+                return;
+            }
+            Form2 form2 = null;
+            Thread.CurrentThread.IsBackground = true;
+            try
+            {
+                owner.BeginInvoke(new MethodInvoker(() => { form2 = new Form2(); form2.Show(); }));
+                Thread.Sleep(Timeout.Infinite);
+            }
+            finally
+            {
+                if (!owner.IsDisposed)
+                {
+                    owner.BeginInvoke(new MethodInvoker(() => form2?.Dispose()));
+                }
+            }
         }
 
         private void Calibration_ReadAllCompleted(object sender, EventArgs e)
@@ -2233,6 +2259,11 @@ namespace Ixdalin.Exact.ScrewDriver
                     iSVersion = paramOrderCode.Value;
                     CalibrationLib.SetValue(DeviceDisplayName);
 
+                    // The admin level logs in with the admin key on every tool family.
+                    if (ParameterAccessLevelHandler.AccessLevel == ParameterAccessLevel.Admin)
+                    {
+                        ParameterAccessLevelHandler.SecurityKey = (int)(587536777);
+                    }
                     if (!string.IsNullOrEmpty(DeviceDisplayName))
                     {
                         if (DeviceDisplayName.Contains("EXACT 12V") || DeviceDisplayName.Contains("ANGLE EXACT 12V"))

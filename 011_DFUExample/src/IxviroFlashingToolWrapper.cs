@@ -42,7 +42,7 @@ namespace DFU_Example
                 basePath = Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory);
                 // The helper is started with default settings, so the output handlers below are
                 // not attached to it; HexFile is not passed either.
-                DfuProcess = Process.Start(basePath + "\\" + "DFU Example.exe");
+                DfuProcess = Process.Start(Path.Combine(basePath, "DFU Example.exe"));
             }
             catch (Exception e)
             {

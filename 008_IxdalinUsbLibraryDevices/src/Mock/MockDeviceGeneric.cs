@@ -701,6 +701,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x22, 0xA2, MockCommand.ReadWorkAreaLightIntensity),
                 new MockCommandEntry(0x22, 0xA3, MockCommand.ReadMcuHardwareVersion),
                 new MockCommandEntry(0x22, 0xA4, MockCommand.ReadMcuSoftwareVersion),
+                new MockCommandEntry(0x22, 0x95, MockCommand.ReadCheckOkNok),
                 new MockCommandEntry(0x2E, 0x01, MockCommand.WriteDeviceType),
                 new MockCommandEntry(0x2E, 0x02, MockCommand.WriteOrderCode),
                 new MockCommandEntry(0x2E, 0x03, MockCommand.WriteSerialNumber),
@@ -772,6 +773,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x2E, 0xA0, MockCommand.WriteHmiLight),
                 new MockCommandEntry(0x2E, 0xA1, MockCommand.WriteBuzzerUsedIntensity),
                 new MockCommandEntry(0x2E, 0xA2, MockCommand.WriteWorkAreaLightIntensity),
+                new MockCommandEntry(0x2E, 0xDA, MockCommand.WriteLockTool),
                 new MockCommandEntry(0x2E, 0x92, MockCommand.PTID),
                 new MockCommandEntry(0x2E, 0x93, MockCommand.UUID),
                 new MockCommandEntry(0x27, 0x10, MockCommand.ReqeustSeedUser),
@@ -842,15 +844,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.RequestedSeedUser, MockCommand.ReqeustKeyUser, 9, 5, RequestKeyUser, MockState.LoggedInUser, MockState.RequestedSeedUser));
             doc.Add(new MockStateEntry(MockState.RequestedSeedUser, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
             
-            // Development answers the widest set. Only here are StartEMCTesting, PTID, UUID, the
+            // Development answers the widest set. Only here are PTID, UUID, the
             // temperature and motor current reads, the bolting time histogram, last attachments,
             // low battery level, PowerBoost and LPackAllowedStatus answered.
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadParamFirmwareVersion, 5, 6,  ReadFirmwareVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.BootloaderForIFU, 5, 6, ReadVersionNumberIFU));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.BootloaderForMCU, 5, 6, ReadVersionNumberMCU));
-            // Bootloader and software update commands are answered only in Development and
-            // Service.
+            // Bootloader commands and the MCU error message are answered only in Development and
+            // Service, the other software update commands also in Admin and User.
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.SoftwareUpdateRequestMcu, 5, 6, McuUpdateMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.SoftwareUpdateErrorMessage, 9, 7, McuProgressMessage));
             // SoftwareDataMcu frames must be exactly 64 bytes and SoftwareLastDataMcu frames 31.
@@ -1012,7 +1014,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5CoverageUnit, 6, 5, WriteG5CoverageUnit));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
-            // StartEMCTesting comes under service 0x9E and is accepted only in Development. Its
+            // StartEMCTesting comes under service 0x9E and is accepted in Development and User. Its
             // nine-byte request is echoed back by GenerateMcuPositiveResponse.
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
@@ -1163,7 +1165,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
-            // Compared with Service, Admin has no bootloader, software update, IFU version or
+            // Compared with Service, Admin has no bootloader, IFU version or
             // ErgoStopValue reads. Its writes lack ErgoStopValue, ChangeInDirectionPause and
             // RampOfRegulation.
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
@@ -1292,10 +1294,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareUpdateRequestMcu, 5, 6, McuUpdateMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareDataMcu, 64, 64, McuUpdateMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareLastDataMcu, 31, 31, McuUpdateMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareUpdatePercentageCompletionMcu, 9, 7, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // User accepts the Admin set except EmptyBatteryLevel, ReadServiceText, WriteOemCode
-            // and WriteServiceText. It adds the seven power step boost reads.
+            // and WriteServiceText. It adds the seven power step boost reads, StartEMCTesting and
+            // the lock tool and OK/NOK commands of the endurance test.
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadParamFirmwareVersion, 5, 6, ReadFirmwareVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadBatteryRecognition, 5, 6, ReadBatteryRecognition));
@@ -1425,6 +1432,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareUpdateRequestMcu, 5, 6, McuUpdateMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareDataMcu, 64, 64, McuUpdateMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareLastDataMcu, 31, 31, McuUpdateMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareUpdatePercentageCompletionMcu, 9, 7, McuProgressMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLockTool, 6, 5, WriteLockTool));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadCheckOkNok, 5, 6, ReadCheckOkNok));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             this.stateEntries = doc;
@@ -2485,6 +2499,29 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
             responseMessage.Add(this.Settings.ModeLock);
             return responseMessage;
+        }
+
+        /// <summary>
+        /// Used to create the response message for a 0x2295
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> ReadCheckOkNok(List<byte> receivedData)
+        {
+            List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
+            responseMessage.Add(this.Settings.CheckOkNok);
+            return responseMessage;
+        }
+
+        /// <summary>
+        /// Used to create the response message for a 0x2EDA
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> WriteLockTool(List<byte> receivedData)
+        {
+            this.Settings.LockTool = receivedData[4];
+            return GenerateBasicPositiveResponse(receivedData);
         }
 
         /// <summary>

@@ -107,6 +107,9 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             WorkAreaLightIntensity = 80;
             BuzzerUsedIntensity = 100;
             HmiLight = 100;
+            // 0x03 is "Unlock Tool"; the last bolting was OK (0x00).
+            LockTool = 3;
+            CheckOkNok = 0;
             // ASCII codes: 97 to 100 are "abcd", 50 to 53 are "2345", 51 to 53 and 122 are "345z";
             // BldcSoftwareVersion holds plain numbers, not characters.
             McuHardwareVersion = new List<byte>() { 97, 98, 99, 100 };
@@ -172,6 +175,12 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
 
         [Category("General")]
         public int BuzzerUsedIntensity { get; set; }
+
+        [Category("General")]
+        public byte LockTool { get; set; }
+
+        [Category("General")]
+        public byte CheckOkNok { get; set; }
 
         [Category("General")]
         public byte PowerBoost { get; set; }

@@ -410,12 +410,13 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         }
         /// <summary>
         /// Runs when the sign-in dialog asks for a default password to be replaced. The old dialog
-        /// is disposed first, and ShowAccessLevelDialog is then entered again, so the user signs in
-        /// with the new password in a fresh dialog.
+        /// is hidden first (disposing it inside its own modal loop ends the next dialog at once on
+        /// Mono), and ShowAccessLevelDialog is then entered again, so the user signs in with the
+        /// new password in a fresh dialog.
         /// </summary>
         private void ChangeDefaultPassword(ParameterAccessLevel UserAccessSelected)
         {
-            accessLevelSelectDialog.Dispose();
+            accessLevelSelectDialog.Hide();
             ShowDefaultPasswordChangeDialog(UserAccessSelected);
             ShowAccessLevelDialog();
         }
@@ -435,7 +436,9 @@ namespace Ixdalin.Exact.Configurator.UserInterface
             Settings.Default.LockTime = value;
             Settings.Default.Save();
             System.Windows.Forms.MessageBox.Show("Please try again after 2 hours!");
-            ExitApplication();
+            // The closed dialog makes ShowAccessLevelDialog exit the application. Application.Exit
+            // inside the dialog's modal loop would leave Mono's main loop running without a window.
+            accessLevelSelectDialog.Close();
         }
 
         private void ToolStripButtonSaveClick(object sender, EventArgs e)
@@ -1207,10 +1210,10 @@ namespace Ixdalin.Exact.Configurator.UserInterface
             string tempPath = Path.GetDirectoryName(Application.ExecutablePath);
             string tempCombine = Path.Combine(tempPath, "160992A47T_201712.pdf");
             // A missing manual is ignored without any message. An existing one opens with the
-            // program Windows associates with the file.
+            // program the desktop associates with the file.
             if (File.Exists(tempCombine))
             {
-                Process.Start(tempCombine);
+                OpenDocument(tempCombine);
             }
         }
 
@@ -1220,7 +1223,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
             string tempCombine = Path.Combine(tempPath, "160992A7C5_202206.pdf");
             if (File.Exists(tempCombine))
             {
-                Process.Start(tempCombine);
+                OpenDocument(tempCombine);
             }
         }
 
@@ -1231,7 +1234,24 @@ namespace Ixdalin.Exact.Configurator.UserInterface
             string tempCombine = Path.Combine(tempPath, "OSS_Bundle\\Ixdalin_EXACT_Configurator_License_attribution.pdf");
             if (File.Exists(tempCombine))
             {
-                Process.Start(tempCombine);
+                OpenDocument(tempCombine);
+            }
+        }
+
+        /// <summary>
+        /// Opens a document with the program the desktop associates with it. Mono's shell execute
+        /// starts programs only, so on Linux the document is handed to xdg-open, with the '\'
+        /// separators of the paths above turned into '/'.
+        /// </summary>
+        private static void OpenDocument(string path)
+        {
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
+            }
+            else
+            {
+                Process.Start(path);
             }
         }
 
@@ -1274,11 +1294,12 @@ namespace Ixdalin.Exact.Configurator.UserInterface
             if (MyFileDailog.ShowDialog() == DialogResult.OK)
             {
                 string[] arrAllLines = File.ReadAllLines(MyFileDailog.FileName);
-                if (!Directory.CreateDirectory("C:\\EOL_Exact\\DailyLogFile\\Result").Exists)
+                // '/' separates the folders on Windows and under Mono alike.
+                if (!Directory.CreateDirectory("C:/EOL_Exact/DailyLogFile/Result").Exists)
                 {
-                    Directory.CreateDirectory("C:\\EOL_Exact\\DailyLogFile\\Result");
+                    Directory.CreateDirectory("C:/EOL_Exact/DailyLogFile/Result");
                 }
-                string filetobesaved = "C:\\EOL_Exact\\DailyLogFile\\Result\\" + Path.GetFileName(MyFileDailog.FileName);
+                string filetobesaved = "C:/EOL_Exact/DailyLogFile/Result/" + Path.GetFileName(MyFileDailog.FileName);
                 // A file whose result file already exists is refused as a whole. Rows are appended
                 // one by one, so a run that stops partway leaves a partial result file, and that
                 // file blocks any later attempt on the same input.
@@ -1473,6 +1494,21 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         private void unlockToolToolStripMenuItem_Click(object sender, EventArgs e)
         {
             screwDriverLib.UnLockToolFromCFG();
+        }
+
+        /// <summary>
+        /// Opens the EMC monitor, which shows the requests and echoed replies of the test, then
+        /// starts the test.
+        /// </summary>
+        private void startToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new NewForm().Show(this);
+            screwDriverLib.StartEMCTesting();
+        }
+
+        private void stopToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            screwDriverLib.StopEMCTesting();
         }
 
         private void OKNOKDataDisplay(object sender, EventArgs e)
