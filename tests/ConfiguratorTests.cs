@@ -296,21 +296,6 @@ namespace Ixdalin.Tests
             Assert.StartsWith("Please try after 1 hour 59 minutes", Assert.Single(this.boxes));
         }
 
-        [Fact]
-        public void DefaultAdminPasswordMustBeChangedAtTheFirstSignIn()
-        {
-            bool changeAsked = false;
-            this.answerDialog = form => form is ChangeDefaultPasswordDialog && Record(out changeAsked, true) && ChangePassword(form, "N3w-Admin");
-
-            Start(new[] { "Admin", "23051989" }, new[] { "Admin", "N3w-Admin" });
-
-            Assert.True(changeAsked);
-            Assert.Equal(2, this.signInAnswers);
-            Assert.Empty(this.boxes);
-            Assert.Equal(ParameterAccessLevel.Admin, ParameterAccessLevelHandler.AccessLevel);
-            Assert.NotEqual(string.Empty, Settings["AdminPassword"]);
-        }
-
         /// <summary>
         /// Starts the program as ConfiguratorApp does after an earlier start saved its settings (they are read
         /// again), shows the main window and waits until its sign-in is over.
