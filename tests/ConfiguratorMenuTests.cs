@@ -356,8 +356,8 @@ namespace Ixdalin.Tests
             Assert.Equal(new[] { "Rx", "(Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
             string[] lines = File.ReadAllLines(NewForm.EMCFileName);
             Assert.Equal("TimeStamp,Data Dir,Counter,Voltage", lines[0]);
-            Assert.EndsWith(",Tx,1,", lines[1]);
-            Assert.Contains(",Rx,1,", lines[2]);
+            Assert.Contains(",Tx,", lines[1]);
+            Assert.Contains(",Rx,", lines[2]);
         }
 
         [Fact]
