@@ -2,11 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DFU_Example;
+using Ixdalin.Exact.DiagnosticHandler.Communication;
+using Ixdalin.Exact.DiagnosticHandler.Services;
+using Ixdalin.Exact.DiagnosticHandler.Services.Requests;
 using Ixdalin.Exact.ScrewDriver;
 using Ixdalin.Exact.Tools.Languange;
 using Ixdalin.Logging;
+using Ixdalin.UsbLibrary.Devices.Mock;
 using Xunit;
 
 namespace Ixdalin.Tests
@@ -80,6 +86,72 @@ namespace Ixdalin.Tests
             Assert.Equal(file, File.ReadAllBytes(Path.Combine(ProgramFolder, "ExtractValidationFiles", "UpdateIFU.bin")));
             Assert.Equal(new[] { "Warning" }, boxTitles);
             Assert.False(File.Exists(Path.Combine(ProgramFolder, "Sample.hex")));
+        }
+
+        [Fact]
+        public void McuUpdateOfTheSimulatedToolReachesHundredPercent()
+        {
+            // 3 full frames of 59 bytes and a last one of 26, as the simulated tool takes them.
+            string binFile = Path.Combine(this.folder, "mcu.bin");
+            File.WriteAllBytes(binFile, UpdateFile(Enumerable.Range(0, 59 * 3 + 26 - 16).Select(i => (byte)i).ToArray()));
+
+            string[] result = RunInConfiguratorDomain(UpdateMcuFirmware, binFile);
+
+            Assert.Equal("100", result[0]);
+        }
+
+        [Fact]
+        public void IfuUpdateStartsTheDfuProgramWithTheImageAsSampleHex()
+        {
+            string binFile = Path.Combine(this.folder, "ifu.bin");
+            File.WriteAllBytes(binFile, UpdateFile(Enumerable.Range(0, 40).Select(i => (byte)i).ToArray()));
+
+            string[] result = RunInConfiguratorDomain(UpdateIfuFirmwareOfConnectedTool, binFile);
+
+            // The stand-in ends with 0 only if it finds Sample.hex beside itself.
+            Assert.Equal("0", result[0]);
+            string[] sampleHex = File.ReadAllLines(Path.Combine(ProgramFolder, "Sample.hex"));
+            Assert.Equal(new[] { ":020000040800F2", ":10000000000102030405060708090A0B0C0D0E0F78", ":10001000101112131415161718191A1B1C1D1E1F68" }, sampleHex.Take(3));
+            Assert.Equal(":00000001FF", sampleHex.Last());
+        }
+
+        private static void UpdateMcuFirmware()
+        {
+            string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");
+            List<string> boxTitles = new List<string>();
+            ScrewDriverLib lib = ConnectGenericTool(boxTitles);
+            AnswerDialogs(arguments[0], lib.UpdateFirmwareMcu, boxTitles);
+            WaitFor(() => { CloseMessageBoxes(boxTitles); return ScrewDriverLib.Responseval == 100; }, 120000);
+            AppDomain.CurrentDomain.SetData("Result", new[] { ScrewDriverLib.Responseval.ToString() });
+        }
+
+        private static void UpdateIfuFirmwareOfConnectedTool()
+        {
+            string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");
+            List<string> boxTitles = new List<string>();
+            ScrewDriverLib lib = ConnectGenericTool(boxTitles);
+            IxviroFlashingToolWrapper dfu = (IxviroFlashingToolWrapper)typeof(ScrewDriverLib).GetField("stmflash", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lib);
+            AnswerDialogs(arguments[0], lib.UpdateFirmware, boxTitles);
+            WaitFor(() => { CloseMessageBoxes(boxTitles); return dfu.DfuProcess != null && dfu.DfuProcess.HasExited; }, 60000);
+            AppDomain.CurrentDomain.SetData("Result", new[] { dfu.DfuProcess == null ? "not started" : dfu.DfuProcess.ExitCode.ToString() });
+        }
+
+        /// <summary>
+        /// Signs in at the user level with its default password and connects the simulated generic tool, as the
+        /// Configurator does; returns once the connect's last exchange (the MCU error state) is done. Message
+        /// boxes of the connect are closed.
+        /// </summary>
+        private static ScrewDriverLib ConnectGenericTool(List<string> boxTitles)
+        {
+            ParameterAccessLevelHandler.IsValidPassword(ParameterAccessLevel.User, "CAFEAFFE", "", "", "", "");
+            ScrewDriverLib lib = new ScrewDriverLib();
+            bool mcuErrorRead = false;
+            // The main window's handler; the library raises ReadingDone without a null check.
+            lib.Calibration.ReadingDone += (sender, e) => { };
+            lib.Connect(new MockDeviceGeneric());
+            lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
+            WaitFor(() => { CloseMessageBoxes(boxTitles); return mcuErrorRead && lib.State == ScrewDriverState.Connected; }, 60000);
+            return lib;
         }
 
         private static void UpdateIonFirmware()

@@ -10,6 +10,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         UnknownDid,
         Connect,
         Disconnect,
+        StartBootloader,
         SoftwareUpdateRequestMcu,
         SoftwareDataMcu,
         SoftwareLastDataMcu,

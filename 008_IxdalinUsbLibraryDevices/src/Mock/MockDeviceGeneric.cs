@@ -101,6 +101,11 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// </summary>
         private MockState currentState;
         private List<MockStateEntry> stateEntries;
+
+        /// <summary>
+        /// Progress of the MCU programming after an update request, in percent.
+        /// </summary>
+        private int mcuUpdatePercentage;
         /// <summary>
         /// Command lookup walks this list in order and stops at the first full service id and DID
         /// match.
@@ -607,6 +612,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             this.commandEntires = new List<MockCommandEntry>()
             {
                 new MockCommandEntry(0x10, 0x00, MockCommand.Connect),
+                new MockCommandEntry(0x10, 0x02, MockCommand.StartBootloader),
                 new MockCommandEntry(0x20, 0x00, MockCommand.Disconnect),
                 new MockCommandEntry(0x9F, 0xA7, MockCommand.SoftwareUpdateRequestMcu),
                 new MockCommandEntry(0x9F, 0xA8, MockCommand.SoftwareDataMcu),
@@ -1019,6 +1025,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // Service accepts the same writes as Development except StartEMCTesting. Its reads
@@ -1163,6 +1170,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // Compared with Service, Admin has no bootloader, IFU version or
@@ -1298,6 +1306,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareDataMcu, 64, 64, McuUpdateMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareLastDataMcu, 31, 31, McuUpdateMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareUpdatePercentageCompletionMcu, 9, 7, McuProgressMessage));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             // User accepts the Admin set except EmptyBatteryLevel, ReadServiceText, WriteOemCode
@@ -1439,6 +1448,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLockTool, 6, 5, WriteLockTool));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadCheckOkNok, 5, 6, ReadCheckOkNok));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
             this.stateEntries = doc;
@@ -1493,6 +1503,11 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> McuUpdateMessage(List<byte> receivedData)
         {
+            // An update request starts the MCU programming over.
+            if (receivedData[MessageDidPosition] == 0xA7)
+            {
+                this.mcuUpdatePercentage = 0;
+            }
             // Echoes only the header. The data bytes of update frames are dropped.
             return GenerateBasicPositiveResponse(receivedData);
         }
@@ -1504,7 +1519,16 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> McuProgressMessage(List<byte> receivedData)
         {
-             return GenerateMcuPositiveResponse(receivedData);
+            List<byte> responseMessage = GenerateMcuPositiveResponse(receivedData);
+            // The percentage request (0x9FB1) gets the MCU's programming progress, which advances by
+            // 10 % with each request, as a little-endian int instead of the echo.
+            if (receivedData[MessageDidPosition] == 0xB1)
+            {
+                this.mcuUpdatePercentage = Math.Min(100, this.mcuUpdatePercentage + 10);
+                responseMessage.RemoveRange(3, 4);
+                responseMessage.AddRange(BitConverter.GetBytes(this.mcuUpdatePercentage));
+            }
+            return responseMessage;
         }
 
         /// <summary>
