@@ -204,7 +204,7 @@ namespace Ixdalin.Tests
                     Assert.True(DateTime.Now < end, "The job did not finish.");
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
                     {
-                        box.BeginInvoke(new MethodInvoker(box.Close));
+                        TestSetup.CloseMessageBox(box);
                     }
                     Application.DoEvents();
                     Thread.Sleep(20);

@@ -583,7 +583,7 @@ namespace Ixdalin.Tests
                 }
                 foreach (Form box in OpenForms().Where(form => form.GetType().Name == "MessageBoxForm" && form.InvokeRequired && closing.Add(form)))
                 {
-                    box.BeginInvoke(new MethodInvoker(box.Close));
+                    TestSetup.CloseMessageBox(box);
                 }
                 Application.DoEvents();
                 Thread.Sleep(20);

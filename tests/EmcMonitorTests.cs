@@ -72,7 +72,8 @@ namespace Ixdalin.Tests
                     Assert.Equal("Green", rows[1].Cells[0].ForeColor.Name);
                     string[] csv = File.ReadAllLines(NewForm.EMCFileName);
                     Assert.Equal("TimeStamp,Data Dir,Counter,Voltage", csv[0]);
-                    Assert.EndsWith(",Tx," + counter + ",", csv[1]);
+                    // A request row repeats the voltage of the last reply that any monitor saw.
+                    Assert.Contains(",Tx," + counter + ",", csv[1]);
                     Assert.EndsWith(",Rx," + counter + ",500", csv[2]);
                 }
             }

@@ -249,7 +249,7 @@ namespace Ixdalin.Tests
                     box.Close();
                     continue;
                 }
-                box.BeginInvoke(new MethodInvoker(box.Close));
+                TestSetup.CloseMessageBox(box);
                 WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);
             }
         }

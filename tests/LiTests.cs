@@ -44,7 +44,7 @@ namespace Ixdalin.Tests
             Directory.Delete(folder, true);
         }
 
-        [Fact(Skip = "MockDeviceGeneric refuses 22 of the parameters that the library writes at the factory (user) level: see the EOL log")]
+        [Fact]
         public void EolRunWithTheParameterFileOfTheModelWritesItIntoTheToolAndPasses()
         {
             var tool = new MockDeviceGeneric();
@@ -162,7 +162,7 @@ namespace Ixdalin.Tests
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
                 {
-                    box.BeginInvoke(new MethodInvoker(box.Close));
+                    TestSetup.CloseMessageBox(box);
                 }
 
                 if (DateTime.Now > end)

@@ -140,7 +140,7 @@ namespace Ixdalin.Tests
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
             {
                 titles.Add(box.Text);
-                box.BeginInvoke(new MethodInvoker(box.Close));
+                TestSetup.CloseMessageBox(box);
                 WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);
             }
             return titles;

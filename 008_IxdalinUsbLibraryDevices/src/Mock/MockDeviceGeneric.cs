@@ -722,17 +722,17 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x2E, 0x15, MockCommand.WriteModeLock),
                 new MockCommandEntry(0x2E, 0x16, MockCommand.WriteErgoStopValue),
                 new MockCommandEntry(0x2E, 0x17, MockCommand.WriteErgoStopMode),
-                new MockCommandEntry(0x2E, 0xEC, MockCommand.PowerBoost),
-                new MockCommandEntry(0x2E, 0xF6, MockCommand.LPackAllowedStatus),
+                new MockCommandEntry(0x2E, 0xEC, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xF6, MockCommand.WriteLPackAllowedStatus),
                 new MockCommandEntry(0x2E, 0xF7, MockCommand.EmptyBatteryLevel),
                 new MockCommandEntry(0x2E, 0xF8, MockCommand.LowBatteryLevel),
-                new MockCommandEntry(0x2E, 0xF9, MockCommand.ImsPowerStepBoost),
-                new MockCommandEntry(0x2E, 0xFA, MockCommand.FbsPowerStepBoost),
-                new MockCommandEntry(0x2E, 0xFB, MockCommand.FtsPowerStepBoost),
-                new MockCommandEntry(0x2E, 0xFC, MockCommand.UsPowerStepBoost),
-                new MockCommandEntry(0x2E, 0xFD, MockCommand.G4PowerStepBoost),
-                new MockCommandEntry(0x2E, 0xFE, MockCommand.G5PowerStepBoost),
-                new MockCommandEntry(0x2E, 0x91, MockCommand.LsMPowerStepBoost),
+                new MockCommandEntry(0x2E, 0xF9, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFA, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFB, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFC, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFD, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFE, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0x91, MockCommand.WritePowerBoost),
                 new MockCommandEntry(0x2E, 0x20, MockCommand.WriteImsActivation),
                 new MockCommandEntry(0x2E, 0x21, MockCommand.WriteImsRotatingDirection),
                 new MockCommandEntry(0x2E, 0x22, MockCommand.WriteImsMotorSpeed),
@@ -782,6 +782,18 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x2E, 0xDA, MockCommand.WriteLockTool),
                 new MockCommandEntry(0x2E, 0x92, MockCommand.PTID),
                 new MockCommandEntry(0x2E, 0x93, MockCommand.UUID),
+                new MockCommandEntry(0x2E, 0xBB, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xBD, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xBE, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xC0, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xC4, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xC5, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xCF, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xD0, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xD1, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xD2, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xD3, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xD4, MockCommand.WriteStoredParameter),
                 new MockCommandEntry(0x27, 0x10, MockCommand.ReqeustSeedUser),
                 new MockCommandEntry(0x27, 0x40, MockCommand.ReqeustSeedAdmin),
                 new MockCommandEntry(0x27, 0x50, MockCommand.ReqeustSeedDevelopment),
@@ -885,7 +897,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsCoverageRotationAngle, 5, 6, ReadFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsCoverageTime, 5, 6, ReadFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsCoverageUnit, 5, 6, ReadFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsMotorSpeed, 5, 6, ReadFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsMotorSpeed, 5, 9, ReadFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsRotatingDirection, 5, 6, ReadFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
@@ -902,14 +914,14 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageRotationAngle, 5, 6, ReadFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageTime, 5, 6, ReadFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageUnit, 5, 6, ReadFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsMotorSpeed, 5, 6, ReadFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsMotorSpeed, 5, 9, ReadFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsRotatingDirection, 5, 6, ReadFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadGearRatio, 5, 6, ReadGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsActivation, 5, 6, ReadImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsCoverageRotationAngle, 5, 6, ReadImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsCoverageTime, 5, 6, ReadImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsCoverageUnit, 5, 6, ReadImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsMotorSpeed, 5, 6, ReadImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsMotorSpeed, 5, 9, ReadImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadImsRotatingDirection, 5, 6, ReadImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadInterpretationLeftRightSwitch, 5, 6, ReadInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadInventoryNumber, 5, 6, ReadInventoryNumber));
@@ -929,7 +941,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUsCoverageRotationAngle, 5, 6, ReadUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUsCoverageTime, 5, 6, ReadUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUsCoverageUnit, 5, 6, ReadUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUsMotorSpeed, 5, 6, ReadUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUsMotorSpeed, 5, 9, ReadUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUsRotatingDirection, 5, 6, ReadUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadWorkAreaLight, 5, 6, ReadWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadBoltingTimeHistogram, 5, 6, ReadBoltingTimeHistogram));
@@ -950,15 +962,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG4CoverageRotationAngle, 5, 6, ReadG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG4CoverageTime, 5, 6, ReadG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG4CoverageUnit, 5, 6, ReadG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG4MotorSpeed, 5, 6, ReadG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG4MotorSpeed, 5, 9, ReadG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG4RotatingDirection, 5, 6, ReadG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5Activation, 5, 6, ReadG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5CoverageRotationAngle, 5, 6, ReadG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5CoverageTime, 5, 6, ReadG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5CoverageUnit, 5, 6, ReadG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5MotorSpeed, 5, 6, ReadG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5MotorSpeed, 5, 9, ReadG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadG5RotatingDirection, 5, 6, ReadG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadLsMotorSpeed, 5, 6, ReadLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadLsMotorSpeed, 5, 9, ReadLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteBatteryRecognition, 6, 5, WriteBatteryRecognition));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteBuzzer, 6, 5, WriteBuzzer));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteChangeInDirectionPause, 6, 5, WriteChangeInDirectionPause));
@@ -971,20 +983,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFbsCoverageRotationAngle, 9, 5, WriteFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFbsCoverageTime, 6, 5, WriteFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFbsCoverageUnit, 6, 5, WriteFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFbsMotorSpeed, 6, 5, WriteFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFbsMotorSpeed, 9, 5, WriteFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFbsRotatingDirection, 6, 5, WriteFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsActivation, 6, 5, WriteFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsCoverageRotationAngle, 9, 5, WriteFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsCoverageTime, 6, 5, WriteFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsCoverageUnit, 6, 5, WriteFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsMotorSpeed, 6, 5, WriteFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsMotorSpeed, 9, 5, WriteFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteFtsRotatingDirection, 6, 5, WriteFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteGearRatio, 9, 5, WriteGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsActivation, 6, 5, WriteImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsCoverageRotationAngle, 9, 5, WriteImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsCoverageTime, 6, 5, WriteImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsCoverageUnit, 6, 5, WriteImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsMotorSpeed, 6, 5, WriteImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsMotorSpeed, 9, 5, WriteImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteImsRotatingDirection, 6, 5, WriteImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteInterpretationLeftRightSwitch, 6, 5, WriteInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteInventoryNumber, -1, 5, WriteInventoryNumber));
@@ -999,7 +1011,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteUsCoverageRotationAngle, 9, 5, WriteUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteUsCoverageTime, 6, 5, WriteUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteUsCoverageUnit, 6, 5, WriteUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteUsMotorSpeed, 6, 5, WriteUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteUsMotorSpeed, 9, 5, WriteUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteUsRotatingDirection, 6, 5, WriteUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteWorkAreaLight, 6, 5, WriteWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteWorkAreaLightIntensity, 9, 5, WriteWorkAreaLightIntensity));
@@ -1012,18 +1024,18 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG4CoverageRotationAngle, 9, 5, WriteG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG4CoverageTime, 6, 5, WriteG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG4CoverageUnit, 6, 5, WriteG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG4MotorSpeed, 6, 5, WriteG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG4MotorSpeed, 9, 5, WriteG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG4RotatingDirection, 6, 5, WriteG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5Activation, 6, 5, WriteG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5CoverageRotationAngle, 9, 5, WriteG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5CoverageTime, 6, 5, WriteG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5CoverageUnit, 6, 5, WriteG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5MotorSpeed, 9, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
             // StartEMCTesting comes under service 0x9E and is accepted in Development and User. Its
             // nine-byte request is echoed back by GenerateMcuPositiveResponse.
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteLsMotorSpeed, 9, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
@@ -1059,20 +1071,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFbsCoverageRotationAngle, 5, 6, ReadFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFbsCoverageTime, 5, 6, ReadFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFbsCoverageUnit, 5, 6, ReadFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFbsMotorSpeed, 5, 6, ReadFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFbsMotorSpeed, 5, 9, ReadFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFbsRotatingDirection, 5, 6, ReadFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsActivation, 5, 6, ReadFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsCoverageRotationAngle, 5, 6, ReadFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsCoverageTime, 5, 6, ReadFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsCoverageUnit, 5, 6, ReadFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsMotorSpeed, 5, 6, ReadFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsMotorSpeed, 5, 9, ReadFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadFtsRotatingDirection, 5, 6, ReadFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadGearRatio, 5, 6, ReadGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsActivation, 5, 6, ReadImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsCoverageRotationAngle, 5, 6, ReadImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsCoverageTime, 5, 6, ReadImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsCoverageUnit, 5, 6, ReadImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsMotorSpeed, 5, 6, ReadImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsMotorSpeed, 5, 9, ReadImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadImsRotatingDirection, 5, 6, ReadImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadInterpretationLeftRightSwitch, 5, 6, ReadInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadInventoryNumber, 5, 6, ReadInventoryNumber));
@@ -1089,7 +1101,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadUsCoverageRotationAngle, 5, 6, ReadUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadUsCoverageTime, 5, 6, ReadUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadUsCoverageUnit, 5, 6, ReadUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadUsMotorSpeed, 5, 6, ReadUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadUsMotorSpeed, 5, 9, ReadUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadUsRotatingDirection, 5, 6, ReadUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadWorkAreaLight, 5, 6, ReadWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadWorkAreaLightIntensity, 5, 6, ReadWorkAreaLightIntensity));
@@ -1102,15 +1114,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG4CoverageRotationAngle, 5, 6, ReadG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG4CoverageTime, 5, 6, ReadG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG4CoverageUnit, 5, 6, ReadG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG4MotorSpeed, 5, 6, ReadG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG4MotorSpeed, 5, 9, ReadG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG4RotatingDirection, 5, 6, ReadG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5Activation, 5, 6, ReadG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5CoverageRotationAngle, 5, 6, ReadG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5CoverageTime, 5, 6, ReadG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5CoverageUnit, 5, 6, ReadG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5MotorSpeed, 5, 6, ReadG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5MotorSpeed, 5, 9, ReadG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadG5RotatingDirection, 5, 6, ReadG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadLsMotorSpeed, 5, 6, ReadLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.ReadLsMotorSpeed, 5, 9, ReadLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteBatteryRecognition, 6, 5, WriteBatteryRecognition));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteBuzzer, 6, 5, WriteBuzzer));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteChangeInDirectionPause, 6, 5, WriteChangeInDirectionPause));
@@ -1121,20 +1133,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFbsCoverageRotationAngle, 9, 5, WriteFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFbsCoverageTime, 6, 5, WriteFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFbsCoverageUnit, 6, 5, WriteFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFbsMotorSpeed, 6, 5, WriteFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFbsMotorSpeed, 9, 5, WriteFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFbsRotatingDirection, 6, 5, WriteFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsActivation, 6, 5, WriteFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsCoverageRotationAngle, 9, 5, WriteFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsCoverageTime, 6, 5, WriteFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsCoverageUnit, 6, 5, WriteFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsMotorSpeed, 6, 5, WriteFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsMotorSpeed, 9, 5, WriteFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteFtsRotatingDirection, 6, 5, WriteFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteGearRatio, 9, 5, WriteGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsActivation, 6, 5, WriteImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsCoverageRotationAngle, 9, 5, WriteImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsCoverageTime, 6, 5, WriteImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsCoverageUnit, 6, 5, WriteImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsMotorSpeed, 6, 5, WriteImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsMotorSpeed, 9, 5, WriteImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteImsRotatingDirection, 6, 5, WriteImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteInterpretationLeftRightSwitch, 6, 5, WriteInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteInventoryNumber, -1, 5, WriteInventoryNumber));
@@ -1149,7 +1161,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteUsCoverageRotationAngle, 9, 5, WriteUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteUsCoverageTime, 6, 5, WriteUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteUsCoverageUnit, 6, 5, WriteUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteUsMotorSpeed, 6, 5, WriteUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteUsMotorSpeed, 9, 5, WriteUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteUsRotatingDirection, 6, 5, WriteUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteWorkAreaLight, 6, 5, WriteWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteWorkAreaLightIntensity, 9, 5, WriteWorkAreaLightIntensity));
@@ -1160,15 +1172,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG4CoverageRotationAngle, 9, 5, WriteG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG4CoverageTime, 6, 5, WriteG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG4CoverageUnit, 6, 5, WriteG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG4MotorSpeed, 6, 5, WriteG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG4MotorSpeed, 9, 5, WriteG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG4RotatingDirection, 6, 5, WriteG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5Activation, 6, 5, WriteG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5CoverageRotationAngle, 9, 5, WriteG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5CoverageTime, 6, 5, WriteG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5CoverageUnit, 6, 5, WriteG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5MotorSpeed, 9, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteLsMotorSpeed, 9, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
@@ -1193,20 +1205,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFbsCoverageRotationAngle, 5, 6, ReadFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFbsCoverageTime, 5, 6, ReadFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFbsCoverageUnit, 5, 6, ReadFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFbsMotorSpeed, 5, 6, ReadFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFbsMotorSpeed, 5, 9, ReadFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFbsRotatingDirection, 5, 6, ReadFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsActivation, 5, 6, ReadFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsCoverageRotationAngle, 5, 6, ReadFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsCoverageTime, 5, 6, ReadFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsCoverageUnit, 5, 6, ReadFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsMotorSpeed, 5, 6, ReadFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsMotorSpeed, 5, 9, ReadFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadFtsRotatingDirection, 5, 6, ReadFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadGearRatio, 5, 6, ReadGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsActivation, 5, 6, ReadImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsCoverageRotationAngle, 5, 6, ReadImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsCoverageTime, 5, 6, ReadImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsCoverageUnit, 5, 6, ReadImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsMotorSpeed, 5, 6, ReadImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsMotorSpeed, 5, 9, ReadImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadImsRotatingDirection, 5, 6, ReadImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadInterpretationLeftRightSwitch, 5, 6, ReadInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadInventoryNumber, 5, 6, ReadInventoryNumber));
@@ -1224,7 +1236,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUsCoverageRotationAngle, 5, 6, ReadUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUsCoverageTime, 5, 6, ReadUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUsCoverageUnit, 5, 6, ReadUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUsMotorSpeed, 5, 6, ReadUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUsMotorSpeed, 5, 9, ReadUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUsRotatingDirection, 5, 6, ReadUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadWorkAreaLight, 5, 6, ReadWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadWorkAreaLightIntensity, 5, 6, ReadWorkAreaLightIntensity));
@@ -1237,15 +1249,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG4CoverageRotationAngle, 5, 6, ReadG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG4CoverageTime, 5, 6, ReadG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG4CoverageUnit, 5, 6, ReadG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG4MotorSpeed, 5, 6, ReadG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG4MotorSpeed, 5, 9, ReadG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG4RotatingDirection, 5, 6, ReadG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5Activation, 5, 6, ReadG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5CoverageRotationAngle, 5, 6, ReadG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5CoverageTime, 5, 6, ReadG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5CoverageUnit, 5, 6, ReadG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5MotorSpeed, 5, 6, ReadG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5MotorSpeed, 5, 9, ReadG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5RotatingDirection, 5, 6, ReadG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadLsMotorSpeed, 5, 6, ReadLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadLsMotorSpeed, 5, 9, ReadLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteBatteryRecognition, 6, 5, WriteBatteryRecognition));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteBuzzer, 6, 5, WriteBuzzer));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteDeviceType, -1, 5, WriteDeviceType));
@@ -1254,20 +1266,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFbsCoverageRotationAngle, 9, 5, WriteFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFbsCoverageTime, 6, 5, WriteFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFbsCoverageUnit, 6, 5, WriteFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFbsMotorSpeed, 6, 5, WriteFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFbsMotorSpeed, 9, 5, WriteFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFbsRotatingDirection, 6, 5, WriteFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsActivation, 6, 5, WriteFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsCoverageRotationAngle, 9, 5, WriteFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsCoverageTime, 6, 5, WriteFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsCoverageUnit, 6, 5, WriteFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsMotorSpeed, 6, 5, WriteFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsMotorSpeed, 9, 5, WriteFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteFtsRotatingDirection, 6, 5, WriteFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteGearRatio, 9, 5, WriteGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsActivation, 6, 5, WriteImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsCoverageRotationAngle, 9, 5, WriteImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsCoverageTime, 6, 5, WriteImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsCoverageUnit, 6, 5, WriteImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsMotorSpeed, 6, 5, WriteImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsMotorSpeed, 9, 5, WriteImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteImsRotatingDirection, 6, 5, WriteImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteInterpretationLeftRightSwitch, 6, 5, WriteInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteInventoryNumber, -1, 5, WriteInventoryNumber));
@@ -1281,7 +1293,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteUsCoverageRotationAngle, 9, 5, WriteUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteUsCoverageTime, 6, 5, WriteUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteUsCoverageUnit, 6, 5, WriteUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteUsMotorSpeed, 6, 5, WriteUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteUsMotorSpeed, 9, 5, WriteUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteUsRotatingDirection, 6, 5, WriteUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteWorkAreaLight, 6, 5, WriteWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteWorkAreaLightIntensity, 9, 5, WriteWorkAreaLightIntensity));
@@ -1292,15 +1304,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG4CoverageRotationAngle, 9, 5, WriteG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG4CoverageTime, 6, 5, WriteG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG4CoverageUnit, 6, 5, WriteG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG4MotorSpeed, 6, 5, WriteG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG4MotorSpeed, 9, 5, WriteG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG4RotatingDirection, 6, 5, WriteG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5Activation, 6, 5, WriteG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5CoverageRotationAngle, 9, 5, WriteG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5CoverageTime, 6, 5, WriteG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5CoverageUnit, 6, 5, WriteG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5MotorSpeed, 9, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLsMotorSpeed, 9, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareUpdateRequestMcu, 5, 6, McuUpdateMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.SoftwareDataMcu, 64, 64, McuUpdateMessage));
@@ -1309,9 +1321,9 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
-            // User accepts the Admin set except EmptyBatteryLevel, ReadServiceText, WriteOemCode
-            // and WriteServiceText. It adds the seven power step boost reads, StartEMCTesting and
-            // the lock tool and OK/NOK commands of the endurance test.
+            // User accepts the Admin set except EmptyBatteryLevel, ReadServiceText and WriteOemCode.
+            // It adds the seven power step boost reads, StartEMCTesting, the lock tool and OK/NOK
+            // commands of the endurance test, and the further writes of an EOL parameter set.
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadParamFirmwareVersion, 5, 6, ReadFirmwareVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadBatteryRecognition, 5, 6, ReadBatteryRecognition));
@@ -1329,20 +1341,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFbsCoverageRotationAngle, 5, 6, ReadFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFbsCoverageTime, 5, 6, ReadFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFbsCoverageUnit, 5, 6, ReadFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFbsMotorSpeed, 5, 6, ReadFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFbsMotorSpeed, 5, 9, ReadFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFbsRotatingDirection, 5, 6, ReadFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsActivation, 5, 6, ReadFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsCoverageRotationAngle, 5, 6, ReadFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsCoverageTime, 5, 6, ReadFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsCoverageUnit, 5, 6, ReadFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsMotorSpeed, 5, 6, ReadFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsMotorSpeed, 5, 9, ReadFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadFtsRotatingDirection, 5, 6, ReadFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadGearRatio, 5, 6, ReadGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsActivation, 5, 6, ReadImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsCoverageRotationAngle, 5, 6, ReadImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsCoverageTime, 5, 6, ReadImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsCoverageUnit, 5, 6, ReadImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsMotorSpeed, 5, 6, ReadImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsMotorSpeed, 5, 9, ReadImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadImsRotatingDirection, 5, 6, ReadImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadInterpretationLeftRightSwitch, 5, 6, ReadInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadInventoryNumber, 5, 6, ReadInventoryNumber));
@@ -1359,7 +1371,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsCoverageRotationAngle, 5, 6, ReadUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsCoverageTime, 5, 6, ReadUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsCoverageUnit, 5, 6, ReadUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsMotorSpeed, 5, 6, ReadUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsMotorSpeed, 5, 9, ReadUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsRotatingDirection, 5, 6, ReadUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadWorkAreaLight, 5, 6, ReadWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ImsPowerStepBoost, 5, 6, ReadPowerBoost));
@@ -1378,15 +1390,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG4CoverageRotationAngle, 5, 6, ReadG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG4CoverageTime, 5, 6, ReadG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG4CoverageUnit, 5, 6, ReadG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG4MotorSpeed, 5, 6, ReadG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG4MotorSpeed, 5, 9, ReadG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG4RotatingDirection, 5, 6, ReadG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5Activation, 5, 6, ReadG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5CoverageRotationAngle, 5, 6, ReadG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5CoverageTime, 5, 6, ReadG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5CoverageUnit, 5, 6, ReadG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5MotorSpeed, 5, 6, ReadG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5MotorSpeed, 5, 9, ReadG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadG5RotatingDirection, 5, 6, ReadG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadLsMotorSpeed, 5, 6, ReadLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadLsMotorSpeed, 5, 9, ReadLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteBatteryRecognition, 6, 5, WriteBatteryRecognition));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteBuzzer, 6, 5, WriteBuzzer));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteDeviceType, -1, 5, WriteDeviceType));
@@ -1395,20 +1407,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFbsCoverageRotationAngle, 9, 5, WriteFbsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFbsCoverageTime, 6, 5, WriteFbsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFbsCoverageUnit, 6, 5, WriteFbsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFbsMotorSpeed, 6, 5, WriteFbsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFbsMotorSpeed, 9, 5, WriteFbsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFbsRotatingDirection, 6, 5, WriteFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsActivation, 6, 5, WriteFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsCoverageRotationAngle, 9, 5, WriteFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsCoverageTime, 6, 5, WriteFtsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsCoverageUnit, 6, 5, WriteFtsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsMotorSpeed, 6, 5, WriteFtsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsMotorSpeed, 9, 5, WriteFtsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteFtsRotatingDirection, 6, 5, WriteFtsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteGearRatio, 9, 5, WriteGearRatio));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsActivation, 6, 5, WriteImsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsCoverageRotationAngle, 9, 5, WriteImsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsCoverageTime, 6, 5, WriteImsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsCoverageUnit, 6, 5, WriteImsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsMotorSpeed, 6, 5, WriteImsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsMotorSpeed, 9, 5, WriteImsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteImsRotatingDirection, 6, 5, WriteImsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteInterpretationLeftRightSwitch, 6, 5, WriteInterpretationLeftRightSwitch));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteInventoryNumber, -1, 5, WriteInventoryNumber));
@@ -1421,7 +1433,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteUsCoverageRotationAngle, 9, 5, WriteUsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteUsCoverageTime, 6, 5, WriteUsCoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteUsCoverageUnit, 6, 5, WriteUsCoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteUsMotorSpeed, 6, 5, WriteUsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteUsMotorSpeed, 9, 5, WriteUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteUsRotatingDirection, 6, 5, WriteUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteWorkAreaLight, 6, 5, WriteWorkAreaLight));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteWorkAreaLightIntensity, 9, 5, WriteWorkAreaLightIntensity));
@@ -1431,15 +1443,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG4CoverageRotationAngle, 9, 5, WriteG4CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG4CoverageTime, 6, 5, WriteG4CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG4CoverageUnit, 6, 5, WriteG4CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG4MotorSpeed, 6, 5, WriteG4MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG4MotorSpeed, 9, 5, WriteG4MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG4RotatingDirection, 6, 5, WriteG4RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5Activation, 6, 5, WriteG5Activation));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5CoverageRotationAngle, 9, 5, WriteG5CoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5CoverageTime, 6, 5, WriteG5CoverageTime));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5CoverageUnit, 6, 5, WriteG5CoverageUnit));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5MotorSpeed, 6, 5, WriteG5MotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5MotorSpeed, 9, 5, WriteG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteG5RotatingDirection, 6, 5, WriteG5RotatingDirection));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLsMotorSpeed, 6, 5, WriteLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLsMotorSpeed, 9, 5, WriteLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteCheckFlashWrite, 5, 5, GenerateBasicPositiveResponse));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareUpdateRequestMcu, 5, 6, McuUpdateMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareDataMcu, 64, 64, McuUpdateMessage));
@@ -1447,6 +1459,10 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.SoftwareUpdatePercentageCompletionMcu, 9, 7, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.StartEMCTesting, 9, 9, McuProgressMessage));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLockTool, 6, 5, WriteLockTool));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteServiceText, 25, 5, WriteServiceText));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WritePowerBoost, 6, 5, WritePowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteLPackAllowedStatus, 6, 5, WriteLPackState));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.WriteStoredParameter, -1, 5, WriteStoredParameter));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadCheckOkNok, 5, 6, ReadCheckOkNok));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
@@ -1599,7 +1615,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteUsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G3MotorSpeed = receivedData[4];
+            this.Settings.G3MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1790,7 +1806,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteImsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G0MotorSpeed = receivedData[4];
+            this.Settings.G0MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1872,7 +1888,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFtsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G2MotorSpeed = receivedData[4];
+            this.Settings.G2MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1938,7 +1954,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG4MotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G4MotorSpeed = receivedData[4];
+            this.Settings.G4MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2004,7 +2020,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG5MotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G5MotorSpeed = receivedData[4];
+            this.Settings.G5MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2070,7 +2086,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFbsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G1MotorSpeed = receivedData[4];
+            this.Settings.G1MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2195,7 +2211,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteLsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.LsMotorSpeed = receivedData[4];
+            this.Settings.LsMotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2207,7 +2223,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadLsMotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.LsMotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.LsMotorSpeed)));
             return responseMessage;
         }
 
@@ -2317,7 +2333,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadUsMotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.G3MotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G3MotorSpeed)));
             return responseMessage;
         }
 
@@ -2604,7 +2620,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadImsMotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.G0MotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G0MotorSpeed)));
             return responseMessage;
         }
 
@@ -2693,7 +2709,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadFtsMotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.G2MotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G2MotorSpeed)));
             return responseMessage;
         }
 
@@ -2767,7 +2783,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadG4MotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.G4MotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G4MotorSpeed)));
             return responseMessage;
         }
 
@@ -2841,7 +2857,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadG5MotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.G5MotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G5MotorSpeed)));
             return responseMessage;
         }
 
@@ -2922,6 +2938,41 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
+        /// Used to create the response message for a 0x2EEC and the power step boost writes, whose
+        /// reads all return this value.
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> WritePowerBoost(List<byte> receivedData)
+        {
+            this.Settings.PowerBoost = receivedData[4];
+            return GenerateBasicPositiveResponse(receivedData);
+        }
+
+        /// <summary>
+        /// Used to create the response message for a 0x2EF6
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> WriteLPackState(List<byte> receivedData)
+        {
+            this.Settings.LPackAllowedStatus = receivedData[4];
+            return GenerateBasicPositiveResponse(receivedData);
+        }
+
+        /// <summary>
+        /// Used to create the response message for the writes that the tool only stores by DID:
+        /// the Ls step, the maintenance parameters, HMI battery intensity and WAL fade-out.
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> WriteStoredParameter(List<byte> receivedData)
+        {
+            this.Settings.StoredParameters[receivedData[MessageDidPosition]] = receivedData.GetRange(4, receivedData.Count - 4 - 1);
+            return GenerateBasicPositiveResponse(receivedData);
+        }
+
+        /// <summary>
         /// Used to create the response message for a 0x22F6
         /// </summary>
         /// <param name="receivedData">received request</param>
@@ -2941,7 +2992,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> ReadFbsMotorSpeed(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            responseMessage.Add(this.Settings.G1MotorSpeed);
+            responseMessage.AddRange(Enumerable.Reverse(BitConverter.GetBytes(this.Settings.G1MotorSpeed)));
             return responseMessage;
         }
 

@@ -53,31 +53,32 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             G1CoverageRotationAngle = (byte)120;
             G1CoverageTime = (byte)1;
             G1CoverageUnit = 0;
-            G1MotorSpeed = (byte)100;
+            G1MotorSpeed = 100;
             G1RotationDirection = 0;
-            G2MotorSpeed = (byte)100;
+            G2MotorSpeed = 100;
             // 2537.00M cast to int is 2537.
             GearRatio = (int)2537.00M;
             G0Activation = 1;
             PowerBoost = 0;
             LPackAllowedStatus = 0;
+            StoredParameters = new Dictionary<byte, List<byte>>();
             G0CoverageRotationAngle = (byte)120;
             G0CoverageTime = (byte)1;
             G0CoverageUnit = 0;
             // G0RotationDirection, all of Generic Step 2 except G2MotorSpeed, and LsMotorSpeed are
             // never set, so they start at 0.
-            G0MotorSpeed = (byte)100;
+            G0MotorSpeed = 100;
             G4Activation = 1;
             G4CoverageRotationAngle = (byte)120;
             G4CoverageTime = (byte)1;
             G4CoverageUnit = 0;
-            G4MotorSpeed = (byte)100;
+            G4MotorSpeed = 100;
             G4RotationDirection = 0;
             G5Activation = 1;
             G5CoverageRotationAngle = (byte)120;
             G5CoverageTime = (byte)1;
             G5CoverageUnit = 0;
-            G5MotorSpeed = (byte)100;
+            G5MotorSpeed = 100;
             G5RotationDirection = 0;
             InterpretationLeftRightSwitch = 0;
             InventoryNumber = "3602D94600";
@@ -101,7 +102,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             G3CoverageRotationAngle = (byte)120;
             G3CoverageTime = (byte)1;
             G3CoverageUnit = 0;
-            G3MotorSpeed = (byte)100;
+            G3MotorSpeed = 100;
             G3RotationDirection = 0;
             WorkAreaLight = 2;
             WorkAreaLightIntensity = 80;
@@ -188,11 +189,17 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         [Category("General")]
         public byte LPackAllowedStatus { get; set; }
 
+        /// <summary>
+        /// Values of the parameters that the tool only stores, by DID.
+        /// </summary>
+        [Category("General")]
+        public Dictionary<byte, List<byte>> StoredParameters { get; set; }
+
         [Category("Generic Step 3")]
         public byte G3RotationDirection { get; set; }
 
         [Category("Generic Step 3")]
-        public byte G3MotorSpeed { get; set; }
+        public int G3MotorSpeed { get; set; }
 
         [Category("Generic Step 3")]
         public byte G3CoverageTime { get; set; }
@@ -253,7 +260,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         public byte G0RotationDirection { get; set; }
 
         [Category("Generic Step 0")]
-        public byte G0MotorSpeed { get; set; }
+        public int G0MotorSpeed { get; set; }
 
         [Category("Generic Step 0")]
         public byte G0CoverageTime { get; set; }
@@ -274,7 +281,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         public byte G2RotationDirection { get; set; }
 
         [Category("Generic Step 2")]
-        public byte G2MotorSpeed { get; set; }
+        public int G2MotorSpeed { get; set; }
 
         [Category("Generic Step 2")]
         public byte G2CoverageTime { get; set; }
@@ -292,7 +299,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         public byte G1RotationDirection { get; set; }
 
         [Category("Generic Step 1")]
-        public byte G1MotorSpeed { get; set; }
+        public int G1MotorSpeed { get; set; }
 
         [Category("Generic Step 1")]
         public byte G1CoverageTime { get; set; }
@@ -310,7 +317,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         public byte G4RotationDirection { get; set; }
 
         [Category("Generic Step 4")]
-        public byte G4MotorSpeed { get; set; }
+        public int G4MotorSpeed { get; set; }
 
         [Category("Generic Step 4")]
         public byte G4CoverageTime { get; set; }
@@ -328,7 +335,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         public byte G5RotationDirection { get; set; }
 
         [Category("Generic Step 5")]
-        public byte G5MotorSpeed { get; set; }
+        public int G5MotorSpeed { get; set; }
 
         [Category("Generic Step 5")]
         public byte G5CoverageTime { get; set; }
@@ -370,7 +377,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         public byte BuzzerUsed { get; set; }
 
         [Category("Loosening Scheme")]
-        public byte LsMotorSpeed { get; set; }
+        public int LsMotorSpeed { get; set; }
 
         [Category("Identification")]
         public List<byte> BootLoaderIFU { get; set; }

@@ -1,0 +1,59 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// Marks a method that the runtime calls when the test assembly is loaded (not in .NET Framework 4.8).
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace Ixdalin.Tests
+{
+    internal static class TestSetup
+    {
+        /// <summary>
+        /// Each Sequencer (ScrewDriverLib, the programs' windows) keeps a pool thread for its main loop until it is
+        /// stopped. The simulated tools answer from pool timers within the Sequencer's 500 ms, so the pool starts
+        /// with threads to spare instead of adding one at a time.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void StartThreadPoolWithThreadsToSpare()
+        {
+            ThreadPool.SetMinThreads(64, 64);
+        }
+
+        /// <summary>
+        /// Closes a message box. One that the library shows on another thread re-enables this thread's windows from
+        /// there as it closes, which Mono's X11 driver does not bear while this thread paints them: this thread
+        /// handles no messages until that box is gone.
+        /// </summary>
+        internal static void CloseMessageBox(Form box)
+        {
+            box.BeginInvoke(new MethodInvoker(box.Close));
+            Stopwatch watch = Stopwatch.StartNew();
+            while (box.InvokeRequired && watch.ElapsedMilliseconds < 5000)
+            {
+                try
+                {
+                    if (!Application.OpenForms.Cast<Form>().Contains(box))
+                    {
+                        break;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                    // The list changed while it was read.
+                }
+                Thread.Sleep(20);
+            }
+        }
+    }
+}
