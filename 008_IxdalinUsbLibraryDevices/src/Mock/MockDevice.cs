@@ -702,27 +702,20 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
 
         private List<byte> WriteWorkAreaLightIntensity(List<byte> receivedData)
         {
-            // Four bytes at 4..7, most significant first. Reversing suits a little-endian host.
-            // Example: 00 00 01 F4 stores 500.
-            List<byte> intensityBytes = receivedData.GetRange(4, 4);
-            intensityBytes.Reverse();
-            this.Settings.WorkAreaLightIntensity = BitConverter.ToInt32(intensityBytes.ToArray(), 0);
+            // Four bytes at 4..7, most significant first. Example: 00 00 01 F4 stores 500.
+            this.Settings.WorkAreaLightIntensity = MockDeviceGeneric.GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
         private List<byte> WriteHmiLight(List<byte> receivedData)
         {
-            List<byte> intensityBytes = receivedData.GetRange(4, 4);
-            intensityBytes.Reverse();
-            this.Settings.HmiLight = BitConverter.ToInt32(intensityBytes.ToArray(), 0);
+            this.Settings.HmiLight = MockDeviceGeneric.GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
         private List<byte> WriteBuzzerUsedIntensity(List<byte> receivedData)
         {
-            List<byte> intensityBytes = receivedData.GetRange(4, 4);
-            intensityBytes.Reverse();
-            this.Settings.BuzzerUsedIntensity = BitConverter.ToInt32(intensityBytes.ToArray(), 0);
+            this.Settings.BuzzerUsedIntensity = MockDeviceGeneric.GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -772,9 +765,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             // Same four-byte, most-significant-first layout as the intensity writes. This is why
             // the gear-ratio entries expect a 9-byte request.
-            List<byte> ratioBytes = receivedData.GetRange(4, 4);
-            ratioBytes.Reverse();
-            this.Settings.GearRatio = BitConverter.ToInt32(ratioBytes.ToArray(), 0);
+            this.Settings.GearRatio = MockDeviceGeneric.GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -810,7 +801,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
 
         private List<byte> WriteFbsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.FbsCoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.FbsCoverageRotationAngle = MockDeviceGeneric.GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 

@@ -310,6 +310,21 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
+        /// The four payload bytes of a write request as a number; MockDevice decodes its writes
+        /// with it too. GetRange copies them into a new
+        /// list, so reversing it leaves receivedData intact for the reply header. On the wire the
+        /// most significant byte comes first, while BitConverter uses the machine's little-endian
+        /// order. Example: 00 00 01 F4 becomes 500. A first byte of 0x80 or more gives a negative
+        /// value.
+        /// </summary>
+        internal static int GetPayloadInt32(List<byte> receivedData)
+        {
+            List<byte> payload = receivedData.GetRange(4, 4);
+            payload.Reverse();
+            return BitConverter.ToInt32(payload.ToArray(), 0);
+        }
+
+        /// <summary>
         /// Used to generate the positive response to a write MCU message
         /// </summary>
         /// <param name="receivedData">received request</param>
@@ -1554,14 +1569,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteWorkAreaLightIntensity(List<byte> receivedData)
         {
-            // GetRange copies the four payload bytes into a new list, so reversing it leaves
-            // receivedData intact for the reply header built below. On the wire the most
-            // significant byte comes first, while BitConverter uses the machine's little-endian
-            // order. Example: 00 00 01 F4 becomes 500. A first byte of 0x80 or more gives a
-            // negative value.
-            List<byte> updateRates = receivedData.GetRange(4, 4);
-            updateRates.Reverse();
-            this.Settings.WorkAreaLightIntensity = BitConverter.ToInt32(updateRates.ToArray(), 0);
+            this.Settings.WorkAreaLightIntensity = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1572,11 +1580,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteHmiLight(List<byte> receivedData)
         {
-            // Decoded the same way as WriteWorkAreaLightIntensity: four bytes, most significant
-            // first.
-            List<byte> updateRates = receivedData.GetRange(4, 4);
-            updateRates.Reverse();
-            this.Settings.HmiLight = BitConverter.ToInt32(updateRates.ToArray(), 0);
+            this.Settings.HmiLight = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1587,11 +1591,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteBuzzerUsedIntensity(List<byte> receivedData)
         {
-            // Decoded the same way as WriteWorkAreaLightIntensity: four bytes, most significant
-            // first.
-            List<byte> updateRates = receivedData.GetRange(4, 4);
-            updateRates.Reverse();
-            this.Settings.BuzzerUsedIntensity = BitConverter.ToInt32(updateRates.ToArray(), 0);
+            this.Settings.BuzzerUsedIntensity = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1615,7 +1615,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteUsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G3MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G3MotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1648,7 +1648,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteUsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G3CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G3CoverageRotationAngle = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1806,7 +1806,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteImsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G0MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G0MotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1839,7 +1839,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteImsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G0CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G0CoverageRotationAngle = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1861,12 +1861,8 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteGearRatio(List<byte> receivedData)
         {
-            // Four payload bytes, most significant first: 00 00 00 2A stores 42. The table
-            // requires a 9-byte request.
-            List<byte> gearRatio = receivedData.GetRange(4, 4);
-            gearRatio.Reverse();
-
-            this.Settings.GearRatio = BitConverter.ToInt32(gearRatio.ToArray(), 0);
+            // The table requires a 9-byte request: 00 00 00 2A stores 42.
+            this.Settings.GearRatio = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1888,7 +1884,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFtsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G2MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G2MotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1921,7 +1917,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFtsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G2CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G2CoverageRotationAngle = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1954,7 +1950,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG4MotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G4MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G4MotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -1987,7 +1983,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG4CoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G4CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G4CoverageRotationAngle = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2020,7 +2016,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG5MotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G5MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G5MotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2053,7 +2049,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteG5CoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G5CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G5CoverageRotationAngle = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2086,7 +2082,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFbsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.G1MotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G1MotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2119,7 +2115,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteFbsCoverageRotationAngle(List<byte> receivedData)
         {
-            this.Settings.G1CoverageRotationAngle = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.G1CoverageRotationAngle = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
@@ -2211,7 +2207,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <returns>generated response message</returns>
         private List<byte> WriteLsMotorSpeed(List<byte> receivedData)
         {
-            this.Settings.LsMotorSpeed = (receivedData[4] << 24) | (receivedData[5] << 16) | (receivedData[6] << 8) | receivedData[7];
+            this.Settings.LsMotorSpeed = GetPayloadInt32(receivedData);
             return GenerateBasicPositiveResponse(receivedData);
         }
 
