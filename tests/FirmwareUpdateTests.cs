@@ -14,6 +14,7 @@ using Ixdalin.Exact.Tools.Languange;
 using Ixdalin.Logging;
 using Ixdalin.UsbLibrary.Devices.Mock;
 using Xunit;
+using static Ixdalin.Tests.TestSetup;
 
 namespace Ixdalin.Tests
 {
@@ -234,38 +235,6 @@ namespace Ixdalin.Tests
                 timer.Start();
                 job();
             }
-        }
-
-        /// <summary>
-        /// Closes the open message boxes, also those the library shows on its sequencer thread, noting their titles.
-        /// </summary>
-        private static void CloseMessageBoxes(List<string> boxTitles)
-        {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
-            {
-                boxTitles.Add(box.Text);
-                if (!box.InvokeRequired)
-                {
-                    box.Close();
-                    continue;
-                }
-                TestSetup.CloseMessageBox(box);
-                WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);
-            }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Thread.Sleep(50);
-            }
-            return true;
         }
     }
 }

@@ -12,6 +12,7 @@ using Ixdalin.Exact.ScrewDriver;
 using Ixdalin.Exact.ScrewDriver.UserInterface;
 using Ixdalin.UsbLibrary.Devices.Mock;
 using Xunit;
+using static Ixdalin.Tests.TestSetup;
 
 namespace Ixdalin.Tests
 {
@@ -129,21 +130,9 @@ namespace Ixdalin.Tests
             // last exchange of the connect.
             lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
 
-            Assert.True(WaitFor(() => { titles.AddRange(CloseMessageBoxes()); return boxesBeforeReadResult >= 0 && titles.Count > boxesBeforeReadResult; }, 60000));
+            Assert.True(WaitFor(() => { CloseMessageBoxes(titles); return boxesBeforeReadResult >= 0 && titles.Count > boxesBeforeReadResult; }, 60000));
             Assert.True(WaitFor(() => mcuErrorRead && lib.State == ScrewDriverState.Connected, 10000));
             return change;
-        }
-
-        private static List<string> CloseMessageBoxes()
-        {
-            List<string> titles = new List<string>();
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
-            {
-                titles.Add(box.Text);
-                TestSetup.CloseMessageBox(box);
-                WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);
-            }
-            return titles;
         }
 
         private static bool ChooseNewConfiguration(ScrewDriverLib lib, string tool)
@@ -187,20 +176,6 @@ namespace Ixdalin.Tests
                 timer.Start();
                 return job();
             }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Thread.Sleep(50);
-            }
-            return true;
         }
 
         private static string NewFileName(string extension)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
@@ -28,6 +29,41 @@ namespace Ixdalin.Tests
         internal static void StartThreadPoolWithThreadsToSpare()
         {
             ThreadPool.SetMinThreads(64, 64);
+        }
+
+        /// <summary>
+        /// Polls the condition without handling this thread's messages; false when it did not hold in time.
+        /// </summary>
+        internal static bool WaitFor(Func<bool> condition, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                {
+                    return false;
+                }
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Closes the open message boxes, also those the library shows on its sequencer thread, noting their titles.
+        /// </summary>
+        internal static void CloseMessageBoxes(List<string> boxTitles)
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToArray())
+            {
+                boxTitles.Add(box.Text);
+                if (!box.InvokeRequired)
+                {
+                    box.Close();
+                    continue;
+                }
+                CloseMessageBox(box);
+                WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box), 5000);
+            }
         }
 
         /// <summary>
