@@ -112,28 +112,14 @@ namespace Ixdalin.Tests
         /// signed in at the user level, as ScrewDriverLib connects: connect, read the OEM code and
         /// the device type, log in with seed and key, then choose the generic interface.
         /// </summary>
-        private sealed class Configurator : IDisposable
+        private sealed class Configurator : ToolSession
         {
-            private readonly AutoResetEvent replied = new AutoResetEvent(false);
-            private readonly Sequencer sequencer;
             private readonly Form window = new Form { Size = new Size(900, 600) };
-            private Service reply;
             private bool writingCompleted;
 
             public Configurator()
+                : base(new MockDeviceGeneric())
             {
-                this.sequencer = new Sequencer(new UsbTransportProtocol(new MockDeviceGeneric()));
-                this.sequencer.OnSequenceProgress += this.SequencerOnSequenceProgress;
-                this.Transact(new ConnectRequest(), new ConnectResponse());
-                var oemCode = new ParamOemCode();
-                this.Transact(new ParameterReadRequest(oemCode), new ParameterReadResponse(oemCode));
-                var deviceType = new ParamDeviceType { CheckForValidValue = false };
-                this.Transact(new ParameterReadRequest(deviceType), new ParameterReadResponse(deviceType));
-                ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
-                ParameterAccessLevelHandler.SecurityKey = -889278466;
-                var seed = (SeedResponse)this.Transact(new SeedRequest(), new SeedResponse()).Response;
-                Assert.IsType<KeyResponse>(this.Transact(new KeyRequest(seed.Seed), new KeyResponse(0)).Response);
-
                 this.Tabbed = new TabbedCalibrationUserControl { Dock = DockStyle.Fill };
                 this.Calibration = this.Tabbed.calibrationLib;
                 this.window.Controls.Add(this.Tabbed);
@@ -150,13 +136,11 @@ namespace Ixdalin.Tests
                 this.Calibration.SetGenericInterface();
                 this.Tabbed.SetDrawableMode("GenericInterface");
                 this.Calibration.softwareVersion = "12";
-                this.Calibration.UpdatedSequencer(this.sequencer);
+                this.Calibration.UpdatedSequencer(this.Sequencer);
                 this.Tabbed.LoadSettings(this.Calibration.Parameters);
             }
 
             public TabbedCalibrationUserControl Tabbed { get; private set; }
-
-            public CalibrationLib Calibration { get; private set; }
 
             public IEnumerable<BaseParameterUserControl> Editors
             {
@@ -168,68 +152,22 @@ namespace Ixdalin.Tests
                 return this.Editors.Single(editor => editor.CurrentParameter.ToString() == dataIdentifier);
             }
 
-            public Service Transact(BaseRequest request, BaseResponse response)
-            {
-                this.sequencer.AddService(request, response);
-                Assert.True(this.replied.WaitOne(5000), "The tool did not answer.");
-                return this.reply;
-            }
-
             public void ReadAll()
             {
                 this.Calibration.ReadAllParameters();
-                this.PumpUntil(() => CalibrationLib.initailReadingDonevariable);
+                PumpUntil(() => CalibrationLib.initailReadingDonevariable);
             }
 
             public void WriteAll()
             {
                 this.Calibration.WriteAllParameters();
-                this.PumpUntil(() => this.writingCompleted && this.Calibration.State == CalibrationState.Idle);
+                PumpUntil(() => this.writingCompleted && this.Calibration.State == CalibrationState.Idle);
             }
 
-            public void Dispose()
+            public override void Dispose()
             {
-                this.sequencer.Stop();
+                base.Dispose();
                 this.window.Dispose();
-            }
-
-            /// <summary>
-            /// Keeps the window responsive and confirms the result boxes the library shows.
-            /// </summary>
-            private void PumpUntil(Func<bool> done)
-            {
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (!done())
-                {
-                    Assert.True(DateTime.Now < end, "The job did not finish.");
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        TestSetup.CloseMessageBox(box);
-                    }
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-            }
-
-            /// <summary>
-            /// While the library reads or writes, the replies go to it, as ScrewDriverLib hands them
-            /// on; the other replies answer Transact.
-            /// </summary>
-            private void SequencerOnSequenceProgress(object sender, SequencerEventArgs args)
-            {
-                if (args.Action != SequencerAction.Receive || args.State != SequencerState.Success)
-                {
-                    return;
-                }
-                if (this.Calibration != null && this.Calibration.State != CalibrationState.Idle)
-                {
-                    this.Calibration.EvaluateService(args.CurrentService);
-                }
-                else
-                {
-                    this.reply = args.CurrentService;
-                    this.replied.Set();
-                }
             }
         }
     }

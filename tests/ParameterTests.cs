@@ -134,27 +134,13 @@ namespace Ixdalin.Tests
         /// read the OEM code and device type, log in at the user level, choose the interface, and
         /// hand the replies on to the library while it reads or writes.
         /// </summary>
-        private sealed class Tool : IDisposable
+        private sealed class Tool : ToolSession
         {
-            private readonly AutoResetEvent replied = new AutoResetEvent(false);
-            private readonly Sequencer sequencer;
-            private Service reply;
             private bool done;
 
             public Tool(IHidDevice device, Action<CalibrationLib> chooseInterface)
+                : base(device)
             {
-                this.sequencer = new Sequencer(new UsbTransportProtocol(device));
-                this.sequencer.OnSequenceProgress += this.SequencerOnSequenceProgress;
-                this.Transact(new ConnectRequest(), new ConnectResponse());
-                var oemCode = new ParamOemCode();
-                this.Transact(new ParameterReadRequest(oemCode), new ParameterReadResponse(oemCode));
-                var deviceType = new ParamDeviceType { CheckForValidValue = false };
-                this.Transact(new ParameterReadRequest(deviceType), new ParameterReadResponse(deviceType));
-                ParameterAccessLevelHandler.AccessLevel = ParameterAccessLevel.User;
-                ParameterAccessLevelHandler.SecurityKey = -889278466;
-                var seed = (SeedResponse)this.Transact(new SeedRequest(), new SeedResponse()).Response;
-                Assert.IsType<KeyResponse>(this.Transact(new KeyRequest(seed.Seed), new KeyResponse(0)).Response);
-
                 var calibration = new CalibrationLib();
                 calibration.ReadingDone += (sender, e) => this.done = true;
                 calibration.WritingCompleted += (sender, e) => this.done = true;
@@ -162,72 +148,23 @@ namespace Ixdalin.Tests
                 calibration.savingstarteventnew += (sender, e) => { };
                 chooseInterface(calibration);
                 calibration.softwareVersion = "12";
-                calibration.UpdatedSequencer(this.sequencer);
+                calibration.UpdatedSequencer(this.Sequencer);
                 calibration.UpdateCalibrationParameters(calibration.Parameters);
                 this.Calibration = calibration;
-            }
-
-            public CalibrationLib Calibration { get; private set; }
-
-            public Service Transact(BaseRequest request, BaseResponse response)
-            {
-                this.sequencer.AddService(request, response);
-                Assert.True(this.replied.WaitOne(5000), "The tool did not answer.");
-                return this.reply;
             }
 
             public void ReadAll()
             {
                 this.done = false;
                 this.Calibration.ReadAllParameters();
-                this.PumpUntilIdle();
+                PumpUntil(() => this.done && this.Calibration.State == CalibrationState.Idle);
             }
 
             public void WriteAll()
             {
                 this.done = false;
                 this.Calibration.WriteAllParameters();
-                this.PumpUntilIdle();
-            }
-
-            public void Dispose()
-            {
-                this.sequencer.Stop();
-            }
-
-            /// <summary>
-            /// Confirms the result boxes the library shows until its run has finished.
-            /// </summary>
-            private void PumpUntilIdle()
-            {
-                DateTime end = DateTime.Now.AddSeconds(60);
-                while (!this.done || this.Calibration.State != CalibrationState.Idle)
-                {
-                    Assert.True(DateTime.Now < end, "The job did not finish.");
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        TestSetup.CloseMessageBox(box);
-                    }
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-            }
-
-            private void SequencerOnSequenceProgress(object sender, SequencerEventArgs args)
-            {
-                if (args.Action != SequencerAction.Receive || args.State != SequencerState.Success)
-                {
-                    return;
-                }
-                if (this.Calibration != null && this.Calibration.State != CalibrationState.Idle)
-                {
-                    this.Calibration.EvaluateService(args.CurrentService);
-                }
-                else
-                {
-                    this.reply = args.CurrentService;
-                    this.replied.Set();
-                }
+                PumpUntil(() => this.done && this.Calibration.State == CalibrationState.Idle);
             }
         }
     }
