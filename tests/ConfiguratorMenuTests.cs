@@ -352,8 +352,8 @@ namespace Ixdalin.Tests
                 return quiet.ElapsedMilliseconds > 3000;
             }, 60000));
 
-            Assert.Equal(new[] { "Tx", "(Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
-            Assert.Equal(new[] { "Rx", "(Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
+            Assert.Equal(new[] { "Tx", "EMCTesting: StartEMCTesting (Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
+            Assert.Equal(new[] { "Rx", "EMCTestingPositive: StartEMCTesting (Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
             string[] lines = File.ReadAllLines(NewForm.EMCFileName);
             Assert.Equal("TimeStamp,Data Dir,Counter,Voltage", lines[0]);
             Assert.Contains(",Tx,", lines[1]);
@@ -371,8 +371,8 @@ namespace Ixdalin.Tests
 
             RowCollection rows = RowsOf(trace);
             Assert.True(WaitFor(() => rows.Count >= 10, 10000));
-            Assert.Equal(new[] { "Tx", "(Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
-            Assert.Equal(new[] { "Rx", "(Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
+            Assert.Equal(new[] { "Tx", "Connect: Connect (Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
+            Assert.Equal(new[] { "Rx", "ConnectPositive: Connect (Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
             Assert.Equal("Green", rows[1].Cells[0].ForeColor.Name);
         }
 

@@ -24,6 +24,8 @@ namespace Ixdalin.Tests
         [Fact]
         public void TraceWindowShowsTheTrafficWithTheTool()
         {
+            EventHandler<LogItem> at33071 = (sender, item) => TestSetup.SetTimestamp(item, 22, 6, 33, 71);
+            LogManager.Instance.OnNewLogAvailable += at33071;
             using (var traceForm = new TraceForm())
             {
                 traceForm.Show();
@@ -38,8 +40,10 @@ namespace Ixdalin.Tests
                 }
 
                 sequencer.Stop();
-                Assert.Equal(new[] { "Tx", "(Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
-                Assert.Equal(new[] { "Rx", "(Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
+                LogManager.Instance.OnNewLogAvailable -= at33071;
+                Assert.Equal("22:06:33.071", rows[0].Cells[0].Text);
+                Assert.Equal(new[] { "Tx", "Connect: Connect (Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
+                Assert.Equal(new[] { "Rx", "ConnectPositive: Connect (Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
                 Assert.Equal("Green", rows[1].Cells[0].ForeColor.Name);
             }
         }
@@ -68,7 +72,7 @@ namespace Ixdalin.Tests
 
                     RowCollection rows = RowsOf(monitor);
                     Assert.Equal(2, rows.Count);
-                    Assert.Equal(new[] { "Rx", "(Pos. Response)", counter.ToString() }, rows[1].Cells.Skip(1).Select(cell => cell.Text));
+                    Assert.Equal(new[] { "Rx", "EMCTestingPositive: StartEMCTesting (Pos. Response)", counter.ToString() }, rows[1].Cells.Skip(1).Select(cell => cell.Text));
                     Assert.Equal("Green", rows[1].Cells[0].ForeColor.Name);
                     string[] csv = File.ReadAllLines(NewForm.EMCFileName);
                     Assert.Equal("TimeStamp,Data Dir,Counter,Voltage", csv[0]);

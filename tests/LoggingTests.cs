@@ -35,7 +35,7 @@ namespace Ixdalin.Tests
             string[] rows = RunInOwnDomain(ShowLogTable);
 
             Assert.Equal(3, rows.Length);
-            Assert.Matches(@"^\d\d:\d\d:\d\d\.\d+\|Connected\|Black$", rows[0]);
+            Assert.Equal("22:06:33.071|Connected|Black", rows[0]);
             Assert.EndsWith("|Write failed|Red", rows[1]);
             Assert.EndsWith("|Reading|Black", rows[2]);
         }
@@ -71,6 +71,7 @@ namespace Ixdalin.Tests
         {
             FindCheckBox(LogManager.Instance, "checkBoxLogErrorMessages").Checked = true;
             FindCheckBox(LogManager.Instance, "checkBoxLogInfoMessages").Checked = true;
+            LogManager.Instance.OnNewLogAvailable += (sender, item) => TestSetup.SetTimestamp(item, 22, 6, 33, 71);
             using (var form = new Form())
             {
                 var table = new LogTableUserControl(LogManager.Instance) { Dock = DockStyle.Fill };

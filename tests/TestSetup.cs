@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Ixdalin.Logging;
 
 namespace System.Runtime.CompilerServices
 {
@@ -29,6 +30,14 @@ namespace Ixdalin.Tests
         internal static void StartThreadPoolWithThreadsToSpare()
         {
             ThreadPool.SetMinThreads(64, 64);
+        }
+
+        /// <summary>
+        /// Gives a log item the time of day that a handler subscribed before the view shows.
+        /// </summary>
+        internal static void SetTimestamp(LogItem item, int hour, int minute, int second, int millisecond)
+        {
+            typeof(LogItem).GetProperty("Timestamp").SetValue(item, item.Timestamp.Date + new TimeSpan(0, hour, minute, second, millisecond));
         }
 
         /// <summary>

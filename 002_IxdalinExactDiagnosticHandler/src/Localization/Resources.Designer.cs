@@ -78,7 +78,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Localization
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0:00}:{1:00}:{2:00}.{3:##0}.
+        ///   Looks up a localized string similar to {0:00}:{1:00}:{2:00}.{3:000}.
         /// </summary>
         internal static string FormatLogTimestamp
         {
@@ -177,7 +177,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Localization
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to (Neg. Response).
+        ///   Looks up a localized string similar to {0} (Neg. Response).
         /// </summary>
         internal static string TraceInterpretationNegativeResponse
         {
@@ -188,7 +188,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Localization
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to (Pos. Response).
+        ///   Looks up a localized string similar to {0} (Pos. Response).
         /// </summary>
         internal static string TraceInterpretationPositiveResponse
         {
@@ -199,7 +199,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Localization
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to (Request).
+        ///   Looks up a localized string similar to {0} (Request).
         /// </summary>
         internal static string TraceInterpretationRequest
         {

@@ -48,7 +48,7 @@ namespace Ixdalin.Logging.Localization {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to {0:00}:{1:00}:{2:00}.{3:##0}.
+        ///   Looks up a localized string similar to {0:00}:{1:00}:{2:00}.{3:000}.
         /// </summary>
         internal static string FormatLogTimestamp {
             get {
