@@ -63,7 +63,7 @@ namespace Ixdalin.Tests
         }
 
         [Fact]
-        public void SettingsWindowAppliesAChangedLogFilterAndKeepsIt()
+        public void SettingsWindowAppliesAChangedLogFilterAndCancelTakesBackTheNext()
         {
             SignIn("User");
             bool logInfo = ((CheckBox)LogManager.Instance.SettingsUserInterface.Controls.Find("checkBoxLogInfoMessages", true).Single()).Checked;
@@ -78,6 +78,7 @@ namespace Ixdalin.Tests
                 bool shownAgain = logInfo;
                 Answer(() => Click("toolStripMenuItemSettings"), Reply<SettingsWindow>(settings =>
                 {
+                    ((CheckBox)settings.Controls.Find("checkBoxLogInfoMessages", true).Single()).Checked = logInfo;
                     ((Button)settings.CancelButton).PerformClick();
                     shownAgain = ((CheckBox)LogManager.Instance.SettingsUserInterface.Controls.Find("checkBoxLogInfoMessages", true).Single()).Checked;
                 }));

@@ -56,8 +56,7 @@ namespace Ixdalin.Logging
         private LogManagerSettings settings = new LogManagerSettings();
 
         /// <summary>
-        /// LoadSettings assigns a new settings object, so it must run before the panel is built.
-        /// The panel edits the object it is handed here.
+        /// The panel edits the settings object it is handed here; LoadSettings fills that same object.
         /// </summary>
         private LogManager()
         {
@@ -375,16 +374,14 @@ namespace Ixdalin.Logging
             xmlSettings.Deserialize(isoFile, LogManager.ConfigFileName);
 
             // A null Model means nothing was deserialized, and the manager then starts with
-            // default filters.
-            if (xmlSettings.Model != null)
-            {
-                this.settings = xmlSettings.Model;
-            }
-            else
-            {
-                // Create new configuration if not exists
-                this.settings = new LogManagerSettings();
-            }
+            // default filters. The values go into the same object, which the settings panel keeps
+            // and refreshes from through SettingsChanged.
+            LogManagerSettings loaded = xmlSettings.Model ?? new LogManagerSettings();
+            this.settings.LogDebug = loaded.LogDebug;
+            this.settings.LogErrors = loaded.LogErrors;
+            this.settings.LogInfo = loaded.LogInfo;
+            this.settings.LogMock = loaded.LogMock;
+            this.settings.LogTrace = loaded.LogTrace;
         }
 
         /// <summary>
