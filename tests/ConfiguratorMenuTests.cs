@@ -126,8 +126,16 @@ namespace Ixdalin.Tests
             Settings["AdminPassword"] = Hash("Torque#1");
             SignIn("Admin", "Torque#1");
 
-            Answer(() => Click("changePasswordToolStripMenuItem"), Reply<ChangePasswordWindow>(dialog => EnterNewPassword(dialog, "Torque#2")));
+            bool emptyOffered = true;
+            Answer(() => Click("changePasswordToolStripMenuItem"), Reply<ChangePasswordWindow>(dialog =>
+            {
+                dialog.Controls.Find("textBoxNewPassword", true).Single().Text = "T";
+                dialog.Controls.Find("textBoxNewPassword", true).Single().Text = string.Empty;
+                emptyOffered = ((Button)dialog.AcceptButton).Enabled;
+                EnterNewPassword(dialog, "Torque#2");
+            }));
 
+            Assert.False(emptyOffered);
             Assert.Equal(Hash("Torque#2"), Settings["AdminPassword"]);
             Assert.True(SignInAgain("Admin", "Torque#2"));
         }

@@ -11,6 +11,15 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         public UserPasswordWindow()
         {
             InitializeComponent();
+            buttonOk.Enabled = EmptyPasswordAllowed;
+        }
+
+        /// <summary>
+        /// Whether OK is offered for an empty new password.
+        /// </summary>
+        protected virtual bool EmptyPasswordAllowed
+        {
+            get { return true; }
         }
 
         /// <summary>
@@ -23,7 +32,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
 
         private void TextBoxPasswordTextChanged(object sender, EventArgs e)
         {
-            buttonOk.Enabled = textBoxNewPassword.Text == textBoxReenterPassword.Text;
+            buttonOk.Enabled = textBoxNewPassword.Text == textBoxReenterPassword.Text && (EmptyPasswordAllowed || textBoxNewPassword.Text.Length > 0);
         }
     }
 }
