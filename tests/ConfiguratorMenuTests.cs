@@ -145,18 +145,28 @@ namespace Ixdalin.Tests
         {
             Settings["AdminPassword"] = string.Empty;
 
-            SignIn("Admin", DefaultAdminPassword, Reply<ChangeDefaultPasswordDialog>(dialog =>
-            {
-                ((CheckBox)dialog.Controls.Find("checkBoxNewPasswordToBeLocked", true).Single()).Checked = true;
-                dialog.Controls.Find("maskedTextBoxOldPassword", true).Single().Text = DefaultAdminPassword;
-                dialog.Controls.Find("maskedTextBoxNewPassword", true).Single().Text = "Clutch#5";
-                dialog.Controls.Find("maskedTextBoxReenterPassword", true).Single().Text = "Clutch#5";
-                ((Button)dialog.AcceptButton).PerformClick();
-            }), SignInReply("Admin", "Clutch#5"));
+            SignIn("Admin", DefaultAdminPassword, ChangeDefaultPasswordReply("Clutch#5"), SignInReply("Admin", "Clutch#5"));
 
             Assert.Equal(Hash("Clutch#5"), Settings["AdminPassword"]);
             Assert.Equal(ParameterAccessLevel.Admin, ParameterAccessLevelHandler.AccessLevel);
             Assert.False(window.IsDisposed);
+        }
+
+        [Fact]
+        public void CancelOfTheSignInAfterTheDefaultPasswordChangeEndsTheProgram()
+        {
+            SignIn("User");
+            Settings["AdminPassword"] = string.Empty;
+
+            bool signedIn = true;
+            Answer(() => signedIn = (bool)typeof(MainWindow).GetMethod("ShowAccessLevelDialog", NonPublic).Invoke(window, null),
+                SignInReply("Admin", DefaultAdminPassword), ChangeDefaultPasswordReply("Clutch#5"),
+                new DialogReply(form => form is AccessLevelSelectDialog, form => form.DialogResult = DialogResult.Cancel));
+            // The end of the program leaves a quit message for this thread, which the next test's dialogs must not get.
+            Application.DoEvents();
+
+            Assert.False(signedIn);
+            Assert.True(window.IsDisposed);
         }
 
         [Fact]
@@ -642,6 +652,18 @@ namespace Ixdalin.Tests
                     dialog.Controls.Find("maskedTextBoxPassword", true).Single().Text = password;
                 }
                 ((Button)dialog.Controls.Find("buttonOK", true).Single()).PerformClick();
+            });
+        }
+
+        private static DialogReply ChangeDefaultPasswordReply(string password)
+        {
+            return Reply<ChangeDefaultPasswordDialog>(dialog =>
+            {
+                ((CheckBox)dialog.Controls.Find("checkBoxNewPasswordToBeLocked", true).Single()).Checked = true;
+                dialog.Controls.Find("maskedTextBoxOldPassword", true).Single().Text = DefaultAdminPassword;
+                dialog.Controls.Find("maskedTextBoxNewPassword", true).Single().Text = password;
+                dialog.Controls.Find("maskedTextBoxReenterPassword", true).Single().Text = password;
+                ((Button)dialog.AcceptButton).PerformClick();
             });
         }
 

@@ -58,6 +58,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         String interval;
         private Parameters paramWindow;
         private AccessLevelSelectDialog accessLevelSelectDialog;
+        private bool defaultPasswordChanged;
         private List<string> parametersSend=new List<string>();
         public MainWindow()
         {
@@ -387,6 +388,11 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                     ExitApplication();
                     return false;
                 }
+                if (defaultPasswordChanged)
+                {
+                    defaultPasswordChanged = false;
+                    return ShowAccessLevelDialog();
+                }
                 // A successful sign-in resets the retry count and lock time, so earlier failed
                 // attempts no longer count towards a lock.
                 Settings.Default.Retries = 0;
@@ -411,14 +417,14 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         /// <summary>
         /// Runs when the sign-in dialog asks for a default password to be replaced. The old dialog
         /// is hidden first (disposing it inside its own modal loop ends the next dialog at once on
-        /// Mono), and ShowAccessLevelDialog is then entered again, so the user signs in with the
-        /// new password in a fresh dialog.
+        /// Mono). Once it has closed, ShowAccessLevelDialog asks again, so the user signs in with
+        /// the new password in a fresh dialog whose Cancel ends the program like the first one's.
         /// </summary>
         private void ChangeDefaultPassword(ParameterAccessLevel UserAccessSelected)
         {
             accessLevelSelectDialog.Hide();
             ShowDefaultPasswordChangeDialog(UserAccessSelected);
-            ShowAccessLevelDialog();
+            defaultPasswordChanged = true;
         }
 
         private void AUserControl1_CustomEvent(int value)
