@@ -100,7 +100,7 @@ namespace Ixdalin.Tests
                 Directory.CreateDirectory(settings);
                 Directory.CreateDirectory(other);
                 var installer = new CustomInstaller.CustomInstaller();
-                installer.Context = new InstallContext(null, new[] { "/folder=" + folder });
+                installer.Context = new InstallContext(null, new[] { "folder=" + folder });
 
                 installer.Uninstall(new Hashtable());
 
