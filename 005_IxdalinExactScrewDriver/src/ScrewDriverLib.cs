@@ -2010,32 +2010,43 @@ namespace Ixdalin.Exact.ScrewDriver
         }
 
         /// <summary>
-        /// Body of the loading thread. With the main window open (the message box owner), Form2 is
-        /// shown on the main window's thread and disposed there when this thread is aborted: a second
-        /// message loop (Mono/X11) takes the X events the main window waits for when it scrolls, an
-        /// aborted loop leaves its window on the screen, and Mono ignores Close while a message box
-        /// of another thread is open.
+        /// Body of the loading thread.
         /// </summary>
         public static void Funct1()
+        {
+            ShowOnMainWindowThread(() => new Form2());
+        }
+
+        /// <summary>
+        /// Body of a window's thread (loading, MCU update and complete update progress). With the main
+        /// window open (the message box owner), the window is shown on the main window's thread, this
+        /// thread runs until it is closed, and the window is disposed there when this thread is
+        /// aborted: a second message loop (Mono/X11) takes the X events the main window waits for when
+        /// it scrolls, an aborted loop leaves its window on the screen, and Mono ignores Close while a
+        /// message box of another thread is open.
+        /// </summary>
+        /// <param name="createForm">makes the window</param>
+        private static void ShowOnMainWindowThread(Func<Form> createForm)
         {
             Control owner = ExtendedMessageBox.MessageBoxOwner as Control;
             if (owner == null || !owner.IsHandleCreated || owner.IsDisposed)
             {
-                Application.Run(new Form2());
+                Application.Run(createForm());
                 return;
             }
-            Form2 form2 = null;
+            Form form = null;
+            ManualResetEvent closed = new ManualResetEvent(false);
             Thread.CurrentThread.IsBackground = true;
             try
             {
-                owner.BeginInvoke(new MethodInvoker(() => { form2 = new Form2(); form2.Show(); }));
-                Thread.Sleep(Timeout.Infinite);
+                owner.BeginInvoke(new MethodInvoker(() => { form = createForm(); form.FormClosed += (sender, e) => closed.Set(); form.Show(); }));
+                closed.WaitOne();
             }
             finally
             {
                 if (!owner.IsDisposed)
                 {
-                    owner.BeginInvoke(new MethodInvoker(() => form2?.Dispose()));
+                    owner.BeginInvoke(new MethodInvoker(() => form?.Dispose()));
                 }
             }
         }
@@ -2117,7 +2128,7 @@ namespace Ixdalin.Exact.ScrewDriver
                             
                             IFUProgress = 100;
                             Thread.Sleep(2000);
-                            if (_thread2.ThreadState.ToString() == "Running")
+                            if (_thread2.IsAlive)
                             {
                                 _thread2.Abort();
                                 progressBarStillThere = false;
@@ -2133,12 +2144,12 @@ namespace Ixdalin.Exact.ScrewDriver
                     {
                         try
                         {
-                            if (_thread.ThreadState.ToString() == "Running")
+                            if (_thread.IsAlive)
                             {
                                 _thread.Abort();
                             }
 
-                            if (_thread2.ThreadState.ToString() == "Running")
+                            if (_thread2.IsAlive)
                             {
                                 _thread2.Abort();
                             }
@@ -2157,7 +2168,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     {
                         try
                         {
-                            if (_thread.ThreadState.ToString() == "Running")
+                            if (_thread.IsAlive)
                             {
                                 _thread.Abort();
                             }
@@ -2465,7 +2476,7 @@ namespace Ixdalin.Exact.ScrewDriver
                             AfterFirmwareUpdateStateChange(this, new EventArgs());
                             IFUProgress = 100;
                             Thread.Sleep(2000);
-                            if (_thread2.ThreadState.ToString() == "Running")
+                            if (_thread2.IsAlive)
                             {
                                 _thread2.Abort();
                             }
@@ -2482,12 +2493,12 @@ namespace Ixdalin.Exact.ScrewDriver
                     {
                         try
                         {
-                            if (_thread.ThreadState.ToString() == "Running")
+                            if (_thread.IsAlive)
                             {
                                 _thread.Abort();
                             }
 
-                            if (_thread2.ThreadState.ToString() == "Running")
+                            if (_thread2.IsAlive)
                             {
                                 _thread2.Abort();
                             }
@@ -2503,7 +2514,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     {
                         try
                         {
-                            if (_thread.ThreadState.ToString() == "Running")
+                            if (_thread.IsAlive)
                             {
                                 _thread.Abort();
                             }
@@ -2588,7 +2599,17 @@ namespace Ixdalin.Exact.ScrewDriver
             }
             else
             {
-                flashLib.Flash();
+                // Called on the sequencer's thread: the flasher's run pumps the main window's messages,
+                // so it runs on that thread.
+                Control owner = ExtendedMessageBox.MessageBoxOwner as Control;
+                if (owner != null && owner.IsHandleCreated && !owner.IsDisposed)
+                {
+                    owner.BeginInvoke(new MethodInvoker(flashLib.Flash));
+                }
+                else
+                {
+                    flashLib.Flash();
+                }
                 _IsRightAfterFlash = true;
             }
         }
@@ -2699,7 +2720,7 @@ namespace Ixdalin.Exact.ScrewDriver
                     {
                         _thread = new Thread(() =>
                         {
-                            Application.Run(new McuUpdateProgress());
+                            ShowOnMainWindowThread(() => new McuUpdateProgress());
                         });
                         _thread.SetApartmentState(ApartmentState.STA);
                         _thread.Start();
@@ -2709,7 +2730,7 @@ namespace Ixdalin.Exact.ScrewDriver
                         progressBarStillThere = true;
                         _thread2 = new Thread(() =>
                         {
-                            Application.Run(new CompleteProgress());
+                            ShowOnMainWindowThread(() => new CompleteProgress());
 
                         });
                         _thread2.SetApartmentState(ApartmentState.STA);

@@ -42,6 +42,16 @@ namespace Ixdalin.UsbLibrary.Devices
 
         private readonly Collection<HidDevice> devices = new Collection<HidDevice>();
 
+        /// <summary>
+        /// The simulated tools that have arrived (restarted after an update) and not left yet.
+        /// </summary>
+        private readonly List<IHidDevice> simulatedDevices = new List<IHidDevice>();
+
+        /// <summary>
+        /// The window whose messages report arrival and removal.
+        /// </summary>
+        private static IntPtr registeredWindow;
+
         public static DeviceManager Instance => instance;
 
         /// <summary>
@@ -53,6 +63,20 @@ namespace Ixdalin.UsbLibrary.Devices
         /// The opened devices that are still present.
         /// </summary>
         internal Collection<HidDevice> Devices => devices;
+
+        /// <summary>
+        /// The simulated tools that are present.
+        /// </summary>
+        internal IHidDevice[] SimulatedDevices
+        {
+            get
+            {
+                lock (simulatedDevices)
+                {
+                    return simulatedDevices.ToArray();
+                }
+            }
+        }
 
         #region Public methods
 
@@ -70,6 +94,7 @@ namespace Ixdalin.UsbLibrary.Devices
             notificationFilter.ClassGuid = hidGuid;
 
             NativeMethods.RegisterDeviceNotification(windowHandle, ref notificationFilter, DeviceNotifyWindowHandle);
+            registeredWindow = windowHandle;
         }
 
         /// <summary>
@@ -152,6 +177,48 @@ namespace Ixdalin.UsbLibrary.Devices
             if (!filters.Contains(filter))
             {
                 filters.Add(filter);
+            }
+        }
+
+        /// <summary>
+        /// A simulated tool arrives as a plugged-in tool does: on the registered window's thread, where
+        /// WndProc handles arrivals, it joins the present tools and OnDeviceArrived is raised (without
+        /// that window, on this thread).
+        /// </summary>
+        internal void AddSimulatedDevice(IHidDevice device)
+        {
+            MethodInvoker arrive = () =>
+            {
+                lock (simulatedDevices)
+                {
+                    simulatedDevices.Add(device);
+                }
+
+                if (OnDeviceArrived != null)
+                {
+                    OnDeviceArrived(this, EventArgs.Empty);
+                }
+            };
+            var window = Control.FromHandle(registeredWindow);
+
+            if (window != null && !window.IsDisposed)
+            {
+                window.BeginInvoke(arrive);
+            }
+            else
+            {
+                arrive();
+            }
+        }
+
+        /// <summary>
+        /// A simulated tool leaves when it restarts or is disconnected.
+        /// </summary>
+        internal void RemoveSimulatedDevice(IHidDevice device)
+        {
+            lock (simulatedDevices)
+            {
+                simulatedDevices.Remove(device);
             }
         }
 

@@ -32,11 +32,11 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
         }
 
         /// <summary>
-        /// The tools that are open and present.
+        /// The tools that are open and present, simulated tools that have arrived included.
         /// </summary>
-        public static Collection<HidDevice> GetAvailableDevices()
+        public static Collection<IHidDevice> GetAvailableDevices()
         {
-            var availableDevices = new Collection<HidDevice>();
+            var availableDevices = new Collection<IHidDevice>();
 
             foreach (var device in DeviceManager.Instance.Devices)
             {
@@ -44,6 +44,11 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
                 {
                     availableDevices.Add(device);
                 }
+            }
+
+            foreach (var device in DeviceManager.Instance.SimulatedDevices)
+            {
+                availableDevices.Add(device);
             }
 
             return availableDevices;

@@ -45,13 +45,13 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
         {
             listBoxUsbDevices.Items.Clear();
             // Get all available exact devices
-            Collection<HidDevice> devices = ExactDevice.GetAvailableDevices();
+            Collection<IHidDevice> devices = ExactDevice.GetAvailableDevices();
 
-            List<HidDevice> listedList = new List<HidDevice>();
-            foreach (HidDevice item in devices)
+            List<IHidDevice> listedList = new List<IHidDevice>();
+            foreach (IHidDevice item in devices)
             {
                 bool alreadyAdded = false;
-                foreach (HidDevice alreadyListedItem in listedList)
+                foreach (IHidDevice alreadyListedItem in listedList)
                 {
                     // The first device seen for a serial number wins; later ones with the same
                     // serial are neither listed nor subscribed to removal.
@@ -67,8 +67,9 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
                 }
             }
 
-            // The simulated tools follow the real ones.
-            if (ExactDevice.MockDevicesEnabled)
+            // The simulated tools follow the real ones, unless one has restarted after an update and is
+            // listed among them.
+            if (ExactDevice.MockDevicesEnabled && DeviceManager.Instance.SimulatedDevices.Length == 0)
             {
                 listBoxUsbDevices.Items.Add(new MockDeviceGeneric());
                 listBoxUsbDevices.Items.Add(new MockDevice());
@@ -78,6 +79,22 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
             // to return.
             if (listBoxUsbDevices.Items.Count > 0)
                 listBoxUsbDevices.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// A closed dialog follows no more arrivals and removals: a listed tool that leaves later
+        /// (a simulated tool restarting) would otherwise call into the closed window.
+        /// </summary>
+        /// <param name="e">passed on</param>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            DeviceManager.Instance.OnDeviceArrived -= DeviceManagerOnDeviceArrived;
+            foreach (object item in listBoxUsbDevices.Items)
+            {
+                ((IHidDevice)item).OnDeviceRemoved -= AvailableDeviceOnDeviceRemoved;
+            }
+
+            base.OnFormClosed(e);
         }
 
         /// <summary>
@@ -115,8 +132,8 @@ namespace Ixdalin.UsbLibrary.Devices.Exact
                 return;
             }
 
-            Collection<HidDevice> devices = ExactDevice.GetAvailableDevices();
-            foreach (HidDevice item in devices)
+            Collection<IHidDevice> devices = ExactDevice.GetAvailableDevices();
+            foreach (IHidDevice item in devices)
             {
                 // Contains uses the items' Equals, so an item already listed is not added or
                 // subscribed a second time.

@@ -40,6 +40,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> responseData;
         private const int DefaultResponseDelay = 10;
         /// <summary>
+        /// Milliseconds from the reply before a restart until the tool leaves, and until it is back.
+        /// </summary>
+        private const int RestartLeaveDelay = 500;
+        private const int RestartBootTime = 2000;
+        /// <summary>
+        /// Set when the pending answer is the last before a restart.
+        /// </summary>
+        private bool restartAfterReply;
+        /// <summary>
         /// Request byte 2 holds the service id and byte 3 the DID. The handlers use these indexes
         /// as literals.
         /// </summary>
@@ -81,11 +90,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
-        /// Only raises OnDeviceRemoved. currentState is left as it is, so a later Connect is only
+        /// Leaves the present tools (a restarted tool is plugged in for one connection) and raises
+        /// OnDeviceRemoved. currentState is left as it is, so a later Connect is only
         /// accepted if the protocol state is already Disconnected.
         /// </summary>
         public void Disconnect()
         {
+            DeviceManager.Instance.RemoveSimulatedDevice(this);
             if (this.OnDeviceRemoved != null)
             {
                 this.OnDeviceRemoved(this, new System.EventArgs());
@@ -163,6 +174,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                                     else
                                     {
                                         this.currentState = stateEntry.NextStatePositive;
+                                        this.restartAfterReply = receivedCommand == MockCommand.StartBootloader;
                                     }
                                 }
                                 // Set for both the length-mismatch answer and a handled command,
@@ -436,7 +448,28 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 // ReceiveData frames responseData in place, so the list passed here must not be
                 // framed a second time.
                 this.ReceiveData(this.responseData);
+                if (this.restartAfterReply)
+                {
+                    this.restartAfterReply = false;
+                    this.Restart();
+                }
             }
+        }
+
+        /// <summary>
+        /// The tool restarts into its bootloader, where the flasher programs it, and then into its
+        /// firmware: a moment after that reply it leaves USB (Remove, the program sees it disconnected), and once it has booted it
+        /// arrives again as a new device with the stored settings.
+        /// </summary>
+        private void Restart()
+        {
+            new Thread(() =>
+            {
+                Thread.Sleep(RestartLeaveDelay);
+                this.Remove();
+                Thread.Sleep(RestartBootTime);
+                DeviceManager.Instance.AddSimulatedDevice(new MockDevice { Settings = this.Settings });
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>

@@ -29,6 +29,11 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// </summary>
         private const int DefaultResponseDelay = 10;
         /// <summary>
+        /// Milliseconds from the reply before a restart until the tool leaves, and until it is back.
+        /// </summary>
+        private const int RestartLeaveDelay = 500;
+        private const int RestartBootTime = 2000;
+        /// <summary>
         /// Frame layout every handler relies on. Byte 0 is the length field, which on requests is
         /// only counted into the checksum. Byte 1 is copied unchanged into every reply. Byte 2 is
         /// the service id, byte 3 the DID, the payload starts at byte 4 and the last byte is the
@@ -107,6 +112,10 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// </summary>
         private int mcuUpdatePercentage;
         /// <summary>
+        /// Set when the pending reply is the last before a restart.
+        /// </summary>
+        private bool restartAfterReply;
+        /// <summary>
         /// Command lookup walks this list in order and stops at the first full service id and DID
         /// match.
         /// </summary>
@@ -142,11 +151,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
-        /// Only raises OnDeviceRemoved. currentState, Settings and any pending reply are kept, so a
+        /// Leaves the present tools (a restarted tool is plugged in for one connection) and raises
+        /// OnDeviceRemoved. currentState, Settings and any pending reply are kept, so a
         /// queued reply still arrives and the next request is judged against the old state.
         /// </summary>
         public void Disconnect()
         {
+            DeviceManager.Instance.RemoveSimulatedDevice(this);
             if (OnDeviceRemoved != null)
                 OnDeviceRemoved(this, new EventArgs());
         }
@@ -231,6 +242,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                             else
                             {
                                 currentState = stateEntry.NextStatePositive;
+                                restartAfterReply |= command == MockCommand.StartBootloader;
                             }
                             
                         }
@@ -590,11 +602,32 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                     return;
                 ResponseDelay.Enabled = false;
                 ReceiveData(responseData);
+                if (restartAfterReply)
+                {
+                    restartAfterReply = false;
+                    Restart();
+                }
             }
             finally
             {
                 Monitor.Exit(ResponseDelay);
             }
+        }
+
+        /// <summary>
+        /// A tool restarts after entering its bootloader or completing an MCU update: a moment after that
+        /// reply it leaves USB (Remove, the program sees it disconnected), and once it has booted it
+        /// arrives again as a new device with the stored settings.
+        /// </summary>
+        private void Restart()
+        {
+            new Thread(() =>
+            {
+                Thread.Sleep(RestartLeaveDelay);
+                Remove();
+                Thread.Sleep(RestartBootTime);
+                DeviceManager.Instance.AddSimulatedDevice(new MockDeviceGeneric { Settings = this.Settings });
+            }) { IsBackground = true }.Start();
         }
          
         /// <summary>
@@ -1556,6 +1589,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             if (receivedData[MessageDidPosition] == 0xB1)
             {
                 this.mcuUpdatePercentage = Math.Min(100, this.mcuUpdatePercentage + 10);
+                this.restartAfterReply = this.mcuUpdatePercentage == 100;
                 responseMessage.RemoveRange(3, 4);
                 responseMessage.AddRange(BitConverter.GetBytes(this.mcuUpdatePercentage));
             }

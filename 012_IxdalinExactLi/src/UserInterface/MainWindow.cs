@@ -109,7 +109,7 @@ namespace Ixdalin.Exact.Li.UserInterface
 
         private void DeviceManagerOnDeviceArrived(object sender, EventArgs e)
         {
-            Collection<HidDevice> availableDevices = ExactDevice.GetAvailableDevices();
+            Collection<IHidDevice> availableDevices = ExactDevice.GetAvailableDevices();
             if ((availableDevices != null) && (availableDevices.Count > 0))
             {
                 ConnectDevice(availableDevices[0]);

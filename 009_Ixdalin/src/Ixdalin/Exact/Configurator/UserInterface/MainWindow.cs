@@ -650,7 +650,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         /// </summary>
         private void DeviceManagerOnDeviceArrived(object sender, EventArgs e)
         {
-           Collection<HidDevice> availableDevices = ExactDevice.GetAvailableDevices();
+           Collection<IHidDevice> availableDevices = ExactDevice.GetAvailableDevices();
 
             if ((screwDriverLib.State == ScrewDriverState.NoConnection)
                 && (availableDevices != null) && (availableDevices.Count > 0))
