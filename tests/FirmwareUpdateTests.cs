@@ -10,8 +10,12 @@ using Ixdalin.Exact.DiagnosticHandler.Communication;
 using Ixdalin.Exact.DiagnosticHandler.Services;
 using Ixdalin.Exact.DiagnosticHandler.Services.Requests;
 using Ixdalin.Exact.ScrewDriver;
+using Ixdalin.Exact.ScrewDriver.UserInterface;
+using Ixdalin.Exact.Tools.MessageBox;
 using Ixdalin.Exact.Tools.Languange;
 using Ixdalin.Logging;
+using Ixdalin.UsbLibrary.Devices;
+using Ixdalin.UsbLibrary.Devices.Exact;
 using Ixdalin.UsbLibrary.Devices.Mock;
 using Xunit;
 using static Ixdalin.Tests.TestSetup;
@@ -22,7 +26,8 @@ namespace Ixdalin.Tests
     /// The firmware update jobs of ScrewDriverLib (005) as the Configurator's main window runs them. Each job runs
     /// in an application domain laid out like the Configurator's: its base folder is this output folder, where the
     /// build puts the console flasher, the DFU program and the firmware scripts (stand-ins), and its entry assembly
-    /// lies in that folder. The library's file dialogs and message boxes are answered through their controls.
+    /// lies in that folder. The library's file dialogs and message boxes are answered through their controls. A plain
+    /// window on the job's thread stands for the main window where the Configurator's would be.
     /// </summary>
     public class FirmwareUpdateTests : IDisposable
     {
@@ -51,21 +56,23 @@ namespace Ixdalin.Tests
         public void Dispose()
         {
             Directory.Delete(this.folder, true);
-            foreach (string file in new[] { "Sample.hex", "UpdateMCU.bin", "ExtractValidationFiles/UpdateIFU.bin", "ExtractValidationFiles/UpdateIFU.hex", "ExtractMCUValidationFiles/UpdateMCU.bin" })
+            foreach (string file in new[] { "Sample.hex", "UpdateMCU.bin", "SingleFirmwareUpdateFile/UpdateMCUOriginal.bin", "SingleFirmwareUpdateFile/UpdateIFUOriginal.bin", "ExtractValidationFiles/UpdateIFU.bin", "ExtractValidationFiles/UpdateIFU.hex", "ExtractMCUValidationFiles/UpdateMCU.bin" })
             {
                 File.Delete(Path.Combine(ProgramFolder, file));
             }
         }
 
         [Fact]
-        public void IonUpdateFlashesTheChosenHexFileAndTheFlasherReportsSuccessInTheLog()
+        public void IonUpdateOfTheConnectedToolFlashesTheChosenHexFileAndTheFlasherReportsSuccessInTheLog()
         {
-            // A tool already in its bootloader: without a connection the library starts the flasher at once.
+            // The library starts the tool's bootloader and runs the flasher from the sequencer's reply, on the main
+            // window's thread; the tool restarts afterwards.
             string hexFile = Path.Combine(this.folder, "ion.hex");
             File.WriteAllLines(hexFile, new[] { ":04010000DEADBEEFC3", ":00000001FF" });
 
-            string[] log = RunInConfiguratorDomain(UpdateIonFirmware, hexFile, Path.Combine(this.folder, "device"));
+            string[] log = RunInConfiguratorDomain(UpdateIonFirmwareOfConnectedTool, hexFile, Path.Combine(this.folder, "device"));
 
+            Assert.Equal("restarted", log[0]);
             Assert.Contains(log, line => line.Contains("Programming flash done with success (FLASHING OK)"));
             Assert.Contains(log, line => line.Contains("Verifying flash done with success(FLASH OK)"));
             Assert.Contains(log, line => line.Contains("Switching to application done with success"));
@@ -98,87 +105,224 @@ namespace Ixdalin.Tests
 
             string[] result = RunInConfiguratorDomain(UpdateMcuFirmware, binFile);
 
-            Assert.Equal("100", result[0]);
+            // The progress window runs on the main window's thread (a second message loop freezes Mono's windows)
+            // and closes at 100 %; then the tool restarts: it leaves and arrives again.
+            Assert.Equal(new[] { "100", "window on the main window's thread", "closed", "restarted" }, result);
         }
 
         [Fact]
-        public void IfuUpdateStartsTheDfuProgramWithTheImageAsSampleHex()
+        public void IfuUpdatesInARowStartTheDfuProgramWithTheImageAsSampleHex()
         {
             string binFile = Path.Combine(this.folder, "ifu.bin");
             File.WriteAllBytes(binFile, UpdateFile(Enumerable.Range(0, 40).Select(i => (byte)i).ToArray()));
 
             string[] result = RunInConfiguratorDomain(UpdateIfuFirmwareOfConnectedTool, binFile);
 
-            // The stand-in ends with 0 only if it finds Sample.hex beside itself.
-            Assert.Equal("0", result[0]);
+            // The stand-in ends with 0 only if it finds Sample.hex beside itself. The tool restarts after each update
+            // and the main window connects it again, so the second update runs too.
+            Assert.Equal(new[] { "0", "0" }, result);
             string[] sampleHex = File.ReadAllLines(Path.Combine(ProgramFolder, "Sample.hex"));
             Assert.Equal(new[] { ":020000040800F2", ":10000000000102030405060708090A0B0C0D0E0F78", ":10001000101112131415161718191A1B1C1D1E1F68" }, sampleHex.Take(3));
             Assert.Equal(":00000001FF", sampleHex.Last());
+        }
+
+        [Fact]
+        public void McuAndIfuUpdateTogetherRunsTheIfuHalfOnceTheToolHasRestartedAndEndsAtHundredPercent()
+        {
+            byte[] mcu = UpdateFile(Enumerable.Range(0, 59 * 3 + 26 - 16).Select(i => (byte)i).ToArray());
+            byte[] ifu = UpdateFile(Enumerable.Range(0, 40).Select(i => (byte)i).ToArray());
+            string binFile = Path.Combine(this.folder, "together.bin");
+            File.WriteAllBytes(binFile, UpdateFile(mcu.Concat(ifu).ToArray()));
+
+            string[] result = RunInConfiguratorDomain(UpdateMcuAndIfuTogether, binFile);
+
+            Assert.Equal(new[] { "window on the main window's thread", "0", "100", "closed" }, result);
         }
 
         private static void UpdateMcuFirmware()
         {
             string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");
             List<string> boxTitles = new List<string>();
-            ScrewDriverLib lib = ConnectGenericTool(boxTitles);
-            AnswerDialogs(arguments[0], lib.UpdateFirmwareMcu, boxTitles);
-            WaitFor(() => { CloseMessageBoxes(boxTitles); return ScrewDriverLib.Responseval == 100; }, 120000);
-            AppDomain.CurrentDomain.SetData("Result", new[] { ScrewDriverLib.Responseval.ToString() });
+            Form mainWindow = OpenMainWindow();
+            try
+            {
+                ScrewDriverLib lib = ConnectTool(new MockDeviceGeneric(), boxTitles, out _);
+                bool left = false;
+                lib.ConnectionStateChanged += (sender, e) => left |= e.NewState == ScrewDriverState.NotConnected;
+                McuUpdateProgress window = null;
+                AnswerDialogs(arguments[0], lib.UpdateFirmwareMcu, boxTitles);
+                PumpUntil(() => (window = window ?? Application.OpenForms.OfType<McuUpdateProgress>().FirstOrDefault()) != null, 30000, boxTitles);
+                bool onMainThread = window != null && !window.InvokeRequired;
+                PumpUntil(() => ScrewDriverLib.Responseval == 100 && window.IsDisposed && left && ExactDevice.GetAvailableDevices().Count == 1, 30000, boxTitles);
+                AppDomain.CurrentDomain.SetData("Result", new[] { ScrewDriverLib.Responseval.ToString(), onMainThread ? "window on the main window's thread" : "window on another thread", window != null && window.IsDisposed ? "closed" : "open", left && ExactDevice.GetAvailableDevices().Count == 1 ? "restarted" : "not restarted" });
+            }
+            finally
+            {
+                CloseMainWindow(mainWindow);
+            }
         }
 
         private static void UpdateIfuFirmwareOfConnectedTool()
         {
             string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");
             List<string> boxTitles = new List<string>();
-            ScrewDriverLib lib = ConnectGenericTool(boxTitles);
-            IxviroFlashingToolWrapper dfu = (IxviroFlashingToolWrapper)typeof(ScrewDriverLib).GetField("stmflash", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lib);
-            AnswerDialogs(arguments[0], lib.UpdateFirmware, boxTitles);
-            WaitFor(() => { CloseMessageBoxes(boxTitles); return dfu.DfuProcess != null && dfu.DfuProcess.HasExited; }, 60000);
-            AppDomain.CurrentDomain.SetData("Result", new[] { dfu.DfuProcess == null ? "not started" : dfu.DfuProcess.ExitCode.ToString() });
+            List<string> exitCodes = new List<string>();
+            Form mainWindow = OpenMainWindow();
+            try
+            {
+                Func<int> connects;
+                ScrewDriverLib lib = ConnectTool(new MockDeviceGeneric(), boxTitles, out connects);
+                IxviroFlashingToolWrapper dfu = (IxviroFlashingToolWrapper)typeof(ScrewDriverLib).GetField("stmflash", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lib);
+                for (int update = 1; update <= 2; update++)
+                {
+                    System.Diagnostics.Process started = dfu.DfuProcess;
+                    AnswerDialogs(arguments[0], lib.UpdateFirmware, boxTitles);
+                    PumpUntil(() => dfu.DfuProcess != started && dfu.DfuProcess.HasExited && connects() == update + 1, 30000, boxTitles);
+                    exitCodes.Add(dfu.DfuProcess == started ? "not started" : dfu.DfuProcess.ExitCode.ToString());
+                }
+            }
+            finally
+            {
+                CloseMainWindow(mainWindow);
+            }
+            AppDomain.CurrentDomain.SetData("Result", exitCodes.ToArray());
         }
 
-        /// <summary>
-        /// Signs in at the user level with its default password and connects the simulated generic tool, as the
-        /// Configurator does; returns once the connect's last exchange (the MCU error state) is done. Message
-        /// boxes of the connect are closed.
-        /// </summary>
-        private static ScrewDriverLib ConnectGenericTool(List<string> boxTitles)
+        private static void UpdateMcuAndIfuTogether()
         {
-            ParameterAccessLevelHandler.IsValidPassword(ParameterAccessLevel.User, "CAFEAFFE", "", "", "", "");
-            ScrewDriverLib lib = new ScrewDriverLib();
-            bool mcuErrorRead = false;
-            // The main window's handler; the library raises ReadingDone without a null check.
-            lib.Calibration.ReadingDone += (sender, e) => { };
-            lib.Connect(new MockDeviceGeneric());
-            lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
-            WaitFor(() => { CloseMessageBoxes(boxTitles); return mcuErrorRead && lib.State == ScrewDriverState.Connected; }, 60000);
-            return lib;
+            string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");
+            List<string> boxTitles = new List<string>();
+            Form mainWindow = OpenMainWindow();
+            try
+            {
+                ScrewDriverLib lib = ConnectTool(new MockDeviceGeneric(), boxTitles, out _);
+                IxviroFlashingToolWrapper dfu = (IxviroFlashingToolWrapper)typeof(ScrewDriverLib).GetField("stmflash", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lib);
+                CompleteProgress window = null;
+                int shownValue = 0;
+                AnswerDialogs(arguments[0], lib.StartUpdateTogether, boxTitles);
+                PumpUntil(() => (window = window ?? Application.OpenForms.OfType<CompleteProgress>().FirstOrDefault()) != null, 30000, boxTitles);
+                bool onMainThread = window != null && !window.InvokeRequired;
+                // The MCU half, the tool's restart and reconnect, the IFU half (DFU program) and its restart and reconnect.
+                PumpUntil(() =>
+                {
+                    shownValue = window.IsDisposed ? shownValue : ((ProgressBar)window.Controls.Find("progressBarUpdate", true).Single()).Value;
+                    return window.IsDisposed;
+                }, 60000, boxTitles);
+                AppDomain.CurrentDomain.SetData("Result", new[] { onMainThread ? "window on the main window's thread" : "window on another thread", dfu.DfuProcess == null ? "not started" : dfu.DfuProcess.ExitCode.ToString(), shownValue.ToString(), window != null && window.IsDisposed ? "closed" : "open" });
+            }
+            finally
+            {
+                CloseMainWindow(mainWindow);
+            }
         }
 
-        private static void UpdateIonFirmware()
+        private static void UpdateIonFirmwareOfConnectedTool()
         {
             string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");
             List<string> log = new List<string>();
+            List<string> boxTitles = new List<string>();
             // As ConfiguratorApp.InitializeApplication; the flasher gets the culture name as its second argument.
             LanguageManager.CurrentLanguage = "en-US";
             LogManager.Instance.OnNewLogAvailable += (sender, item) => { lock (log) { log.Add(item.Content.ToString()); } };
             // The flasher's output comes as info messages, which the user's log filter may hide (not saved here).
             ((CheckBox)LogManager.Instance.SettingsUserInterface.Controls.Find("checkBoxLogInfoMessages", true).Single()).Checked = true;
             Environment.SetEnvironmentVariable("ATJNIISP_DEVICE_DIR", arguments[1]);
+            Form mainWindow = OpenMainWindow();
             try
             {
-                ScrewDriverLib lib = new ScrewDriverLib();
-                AnswerDialogs(arguments[0], lib.UpdateIONFirmware, new List<string>());
+                ScrewDriverLib lib = ConnectTool(new MockDevice(), boxTitles, out _);
+                AnswerDialogs(arguments[0], lib.UpdateIONFirmware, boxTitles);
                 // The last lines of the flasher's output may arrive after it has exited.
-                WaitFor(() => { lock (log) { return log.Any(line => line.Contains("Switching to application")); } }, 30000);
+                PumpUntil(() => { lock (log) { return log.Any(line => line.Contains("Switching to application")) && ExactDevice.GetAvailableDevices().Count == 1; } }, 30000, boxTitles);
+                lock (log)
+                {
+                    log.Insert(0, ExactDevice.GetAvailableDevices().Count == 1 ? "restarted" : "not restarted");
+                    AppDomain.CurrentDomain.SetData("Result", log.ToArray());
+                }
             }
             finally
             {
                 Environment.SetEnvironmentVariable("ATJNIISP_DEVICE_DIR", null);
+                CloseMainWindow(mainWindow);
             }
-            lock (log)
+        }
+
+        /// <summary>
+        /// Signs in at the user level with its default password and connects the simulated tool, as the Configurator
+        /// does, and connects it again whenever it arrives, as the main window does. Returns once the connect's last
+        /// exchange (the MCU error state of the generic tool, the old tool's parameter read) is done; connects counts
+        /// the connects done so far. Message boxes of the connect are closed.
+        /// </summary>
+        private static ScrewDriverLib ConnectTool(IHidDevice tool, List<string> boxTitles, out Func<int> connects)
+        {
+            ParameterAccessLevelHandler.IsValidPassword(ParameterAccessLevel.User, "CAFEAFFE", "", "", "", "");
+            ScrewDriverLib lib = new ScrewDriverLib();
+            int done = 0;
+            // The main window's handler; the library raises ReadingDone without a null check.
+            lib.Calibration.ReadingDone += (sender, e) => done += lib.interfaceSpecific ? 1 : 0;
+            lib.ConnectionStateChanged += (sender, e) =>
             {
-                AppDomain.CurrentDomain.SetData("Result", log.ToArray());
+                if (e.NewState == ScrewDriverState.Connected)
+                {
+                    lib.DiagSequencer.OnSequenceProgress += (s, args) => done += args.Action == SequencerAction.Receive && args.CurrentService.Request is McuErrorMessageRequest ? 1 : 0;
+                }
+            };
+            DeviceManager.Instance.OnDeviceArrived += (sender, e) =>
+            {
+                if (lib.State == ScrewDriverState.NoConnection && ExactDevice.GetAvailableDevices().Count > 0)
+                {
+                    lib.Connect();
+                }
+            };
+            lib.Connect(tool);
+            PumpUntil(() => done == 1 && lib.State == ScrewDriverState.Connected, 60000, boxTitles);
+            connects = () => done;
+            return lib;
+        }
+
+        /// <summary>
+        /// A window on this thread in the main window's part: the library's message box owner and the window
+        /// DeviceManager reports arrivals to.
+        /// </summary>
+        private static Form OpenMainWindow()
+        {
+            Form mainWindow = new Form();
+            mainWindow.Show();
+            ExtendedMessageBox.MessageBoxOwner = mainWindow;
+            DeviceManager.RegisterHandle(mainWindow.Handle);
+            return mainWindow;
+        }
+
+        /// <summary>
+        /// Unplugs the tools that have arrived and closes the main window; the arrival handlers of the job go too.
+        /// </summary>
+        private static void CloseMainWindow(Form mainWindow)
+        {
+            typeof(DeviceManager).GetField("OnDeviceArrived", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(DeviceManager.Instance, null);
+            foreach (IHidDevice tool in ExactDevice.GetAvailableDevices())
+            {
+                tool.Remove();
+            }
+            ExtendedMessageBox.MessageBoxOwner = null;
+            mainWindow.Dispose();
+        }
+
+        /// <summary>
+        /// Handles this thread's messages, as the main window's thread does, until the condition holds or the time is
+        /// up; a timer in the message loop closes message boxes, also those shown modally from it.
+        /// </summary>
+        private static void PumpUntil(Func<bool> condition, int milliseconds, List<string> boxTitles)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) => CloseMessageBoxes(boxTitles);
+                timer.Start();
+                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+                while (!condition() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
             }
         }
 
