@@ -8,6 +8,7 @@ using Ixdalin.Exact.Calibration.Parameter.Identification.OemCode;
 using Ixdalin.Exact.Calibration.Parameter.Identification.ParamDevice;
 using Ixdalin.Exact.Calibration.Parameter.ModeLock;
 using Ixdalin.Exact.Calibration.Parameter.WorkingScheme.UnboltingStep;
+using Ixdalin.Exact.Calibration.ParameterGeneric.IdentificationGeneric;
 using Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.GenericStep;
 using Ixdalin.Exact.DiagnosticHandler.Communication;
 using Ixdalin.Exact.DiagnosticHandler.Services;
@@ -84,6 +85,25 @@ namespace Ixdalin.Tests
             Assert.Equal(30, angle.PhysicalValue);
             Assert.Equal(0, modeLock.Value);
             Assert.False(taken);
+        }
+
+        [Fact]
+        public void VersionOfFourBytesIsKeptAndGivesThemBackWhileOtherCountsFallBack()
+        {
+            var firmware = new ParamFirmwareVersion();
+            bool taken = firmware.UpdateParameterValue(new List<byte> { 50, 51, 52, 53 });
+            List<byte> bytes = firmware.ToByteArray();
+            var hardware = new ParamMcuHardwareVersion();
+            hardware.UpdateParameterValue(new List<byte> { 97, 98, 99, 100 });
+            List<byte> hardwareBytes = hardware.ToByteArray();
+            hardware.Value = "a.b.c";
+            hardware.ToByteArray();
+
+            Assert.True(taken);
+            Assert.Equal("53.52.51.50", firmware.Value);
+            Assert.Equal(new List<byte> { 50, 51, 52, 53 }, bytes);
+            Assert.Equal(new List<byte> { 97, 98, 99, 100 }, hardwareBytes);
+            Assert.Equal(string.Empty, hardware.Value);
         }
 
         [Fact]

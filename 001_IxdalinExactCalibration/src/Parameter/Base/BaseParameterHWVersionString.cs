@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
 using Ixdalin.Exact.Calibration.Localization;
@@ -9,8 +10,8 @@ using Ixdalin.Exact.DiagnosticHandler.Services.Identifiers;
 namespace Ixdalin.Exact.Calibration.Parameter.Base
 {
     /// <summary>
-    /// Base for version strings read from four bytes as characters and written back as ASCII padded
-    /// with zero bytes.
+    /// Base for version strings read from four bytes as characters and written back as those ASCII
+    /// bytes, padded with zero bytes.
     /// </summary>
     public abstract class BaseParameterHWVersionString : BaseTypedParameter<string>
     {
@@ -48,7 +49,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
             CheckValueValidity();
             List<Byte> bytes = new List<Byte>();
 
-            byte[] stringBytes = new ASCIIEncoding().GetBytes(Value);
+            byte[] stringBytes = new ASCIIEncoding().GetBytes(string.Concat(Value.Split('.').Reverse()));
 
             bytes.AddRange(stringBytes);
 
@@ -142,12 +143,13 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
         }
 
         /// <summary>
-        /// A length outside MinLength to MaxLength puts the default back and logs the rejected
-        /// value.
+        /// A byte count outside MinLength to MaxLength puts the default back and logs the rejected
+        /// value; each byte is one part of the dotted text.
         /// </summary>
         protected override void CheckValueValidity()
         {
-            if ((Value.Length > MaxLength) || (Value.Length < MinLength))
+            int byteCount = Value.Split('.').Length;
+            if ((byteCount > MaxLength) || (byteCount < MinLength))
             {
                 string value = Value;
 
