@@ -34,7 +34,9 @@ namespace Ixdalin.Tests
         [Fact]
         public void ReadAllShowsOneTabPerGroupAndOneEditorPerParameter()
         {
-            using (var configurator = new Configurator())
+            var tool = new MockDeviceGeneric();
+            tool.Settings.StoredParameters.Remove(0xD4);
+            using (var configurator = new Configurator(tool))
             {
                 configurator.ReadAll();
 
@@ -44,9 +46,9 @@ namespace Ixdalin.Tests
                 Assert.Equal(groups.SelectMany(group => group.Parameters).Select(parameter => parameter.ToString()), configurator.Editors.Select(editor => editor.CurrentParameter.ToString()));
                 Assert.Equal("ANGLE EXACT 12V-12-400", configurator.Editor("DeviceType").Controls.OfType<TextBox>().Single().Text);
                 Assert.Equal(0.7M, configurator.Editor("RestartProtection").Controls.OfType<NumericUpDown>().Single().Value);
-                // The simulated tool does not know the PTID: its editor is greyed out.
-                Assert.Contains("PTID", CalibrationLib.FailReadParameters);
-                Assert.False(configurator.Editor("PTID").Enabled);
+                // The simulated tool lacks the WAL fade-out: its editor is greyed out.
+                Assert.Equal(new[] { "WorkAreaLightFadeOut" }, CalibrationLib.FailReadParameters);
+                Assert.False(configurator.Editor("WorkAreaLightFadeOut").Enabled);
                 Assert.True(configurator.Editor("DeviceType").Enabled);
             }
         }
@@ -117,8 +119,8 @@ namespace Ixdalin.Tests
             private readonly Form window = new Form { Size = new Size(900, 600) };
             private bool writingCompleted;
 
-            public Configurator()
-                : base(new MockDeviceGeneric())
+            public Configurator(MockDeviceGeneric tool = null)
+                : base(tool ?? new MockDeviceGeneric())
             {
                 this.Tabbed = new TabbedCalibrationUserControl { Dock = DockStyle.Fill };
                 this.Calibration = this.Tabbed.calibrationLib;

@@ -50,6 +50,7 @@ namespace Ixdalin.Tests
         private readonly IWin32Window savedMessageBoxOwner = ExtendedMessageBox.MessageBoxOwner;
         private readonly bool savedMockDevicesEnabled = ExactDevice.MockDevicesEnabled;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "ConfiguratorMenuTests-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> connectLog = new List<string>();
         private MainWindow window;
 
         public ConfiguratorMenuTests()
@@ -160,6 +161,9 @@ namespace Ixdalin.Tests
 
             Assert.Equal("ANGLE EXACT 12V-12-400", lib.DeviceDisplayName);
             Assert.Equal(ParameterAccessLevel.Admin, ParameterAccessLevelHandler.AccessLevel);
+            // Every parameter that the Admin level reads is answered with a valid value.
+            Assert.Contains("Output: All parameters were read successfully.", connectLog);
+            Assert.Equal(new string[0], connectLog.Where(line => line.StartsWith("Error")));
         }
 
         [Fact]
@@ -488,6 +492,7 @@ namespace Ixdalin.Tests
         private ScrewDriverLib Connect()
         {
             ScrewDriverLib lib = Field<ScrewDriverLib>(window, "screwDriverLib");
+            LogManager.Instance.OnNewLogAvailable += KeepConnectLog;
             Answer(() => Click("toolStripMenuItemConnect"), Reply<ExactDeviceSelectDialog>(dialog =>
             {
                 ListBox devices = (ListBox)dialog.Controls.Find("listBoxUsbDevices", true).Single();
@@ -497,7 +502,16 @@ namespace Ixdalin.Tests
             bool mcuErrorRead = false;
             lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
             Assert.True(WaitFor(() => mcuErrorRead && lib.State == ScrewDriverState.Connected && lib.Calibration.State == CalibrationState.Idle, 120000));
+            LogManager.Instance.OnNewLogAvailable -= KeepConnectLog;
             return lib;
+        }
+
+        private void KeepConnectLog(object sender, LogItem item)
+        {
+            lock (connectLog)
+            {
+                connectLog.Add(item.LogType + ": " + item.Content);
+            }
         }
 
         private void Click(string item)

@@ -47,6 +47,9 @@ namespace Ixdalin.Tests
         /// <summary>Texts of the message boxes answered, in order.</summary>
         private readonly List<string> boxes = new List<string>();
 
+        /// <summary>Errors logged while the test runs (unread parameters, invalid values read).</summary>
+        private readonly List<string> errors = new List<string>();
+
         /// <summary>Access level and password for each sign-in dialog, in order (null password: the one prefilled).</summary>
         private readonly Queue<string[]> signIns = new Queue<string[]>();
 
@@ -65,6 +68,7 @@ namespace Ixdalin.Tests
             ExactDevice.MockDevicesEnabled = true;
             this.answerer.Tick += this.Answer;
             this.answerer.Start();
+            LogManager.Instance.OnNewLogAvailable += this.KeepError;
         }
 
         public void Dispose()
@@ -84,6 +88,7 @@ namespace Ixdalin.Tests
                 ParameterAccessLevelHandler.AccessLevelChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), ended, "ParameterAccessLevelHandler_AccessLevelChanged");
             }
             Application.DoEvents();
+            LogManager.Instance.OnNewLogAvailable -= this.KeepError;
             typeof(LogManager).GetProperty("State").SetValue(LogManager.Instance, LogState.Running);
             this.answerer.Dispose();
             ExactDevice.MockDevicesEnabled = false;
@@ -131,9 +136,10 @@ namespace Ixdalin.Tests
 
             Assert.Equal(new[] { "1234567890: Vector, MockDevice V2", "1234567890: Vector, MockDevice" }, listed);
             Assert.Equal("ANGLE EXACT 12V-12-400", Lib.DeviceDisplayName);
-            // The simulated tool runs firmware 1.3, older than this configurator expects, and lacks some newer parameters.
+            // The simulated tool runs firmware 1.3, older than this configurator expects, and answers every parameter.
             Assert.Equal("The configurator is newer than the firmware of the tool. Please update the firmware of the tool.", this.boxes[0]);
-            Assert.Contains("The parameters were not read successfully.", this.boxes);
+            Assert.Contains("The parameters were read successfully.", this.boxes);
+            Assert.Empty(this.errors);
             TabControl tabs = Field<TabbedCalibrationUserControl>(this.window, "calibrationUserControl").tabControlParameters;
             Assert.Same(this.window, tabs.FindForm());
             Assert.Contains("Generic Step 1", tabs.TabPages.Cast<TabPage>().Select(page => page.Text));
@@ -276,8 +282,27 @@ namespace Ixdalin.Tests
             Connect("MockDevice");
 
             Assert.Equal("ANGLE EXACT ION 8-1100", Lib.DeviceDisplayName);
-            Assert.True(Lib.Calibration.IsSpecificInterface);
-            Assert.Equal("1234567891", ((CalibrationParametersGeneric)Lib.Calibration.Parameters).IdentificationData.SerialNumber.Value);
+            Assert.True(Lib.Calibration.IsSpecificOldInterface);
+            Assert.Equal("1234567891", ((CalibrationParameters)Lib.Calibration.Parameters).IdentificationData.SerialNumber.Value);
+            Assert.Contains("The parameters were read successfully.", this.boxes);
+            Assert.Empty(this.errors);
+        }
+
+        [Fact]
+        public void SetFtsMotorSpeedToMaxIsWrittenIntoTheConnectedOldTool()
+        {
+            Start(new[] { "User", null });
+            Connect("MockDevice");
+            MockSettings tool = ((MockDevice)Lib.UsedHidDevice).Settings;
+
+            Click("toolStripMenuItemSetFtsMotorSpeedToMax");
+            Click("toolStripButtonWriteParameters");
+            WaitFor(() => this.boxes.Contains("The parameters were written successfully.") && Lib.Calibration.State == CalibrationState.Idle, "the write");
+            FtsMotorSpeed().PhysicalValue = FtsMotorSpeed().PhysicalMinimum;
+            ReadAll("toolStripButtonReadParameters");
+
+            Assert.Equal(127, tool.FtsMotorSpeed);
+            Assert.Equal(FtsMotorSpeed().PhysicalMaximum, FtsMotorSpeed().PhysicalValue);
         }
 
         [Fact]
@@ -406,6 +431,17 @@ namespace Ixdalin.Tests
                 else if (this.answerDialog(form))
                 {
                     this.answered.Add(form);
+                }
+            }
+        }
+
+        private void KeepError(object sender, LogItem item)
+        {
+            if (item.LogType == LogEventType.Error)
+            {
+                lock (this.errors)
+                {
+                    this.errors.Add(item.Content.ToString());
                 }
             }
         }

@@ -176,6 +176,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         WritePowerBoost,
         WriteLPackAllowedStatus,
         WriteStoredParameter,
+        ReadStoredParameter,
         ReqeustSeedUser,
         ReqeustSeedAdmin,
         ReqeustSeedDevelopment,

@@ -619,11 +619,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// </summary>
         private void InitCommandEntries()
         {
-            // Maps a service id and DID pair to a MockCommand. PowerBoost, LPackAllowedStatus,
-            // EmptyBatteryLevel, LowBatteryLevel, PTID and UUID are listed under both 0x22 and
-            // 0x2E and come back as the same MockCommand. The state table therefore sees a read
-            // and a write of these as one command, with one handler and one length. Seed and key
-            // requests share service 0x27 and differ only in the DID.
+            // Maps a service id and DID pair to a MockCommand. EmptyBatteryLevel, LowBatteryLevel,
+            // PTID and UUID are listed under both 0x22 and 0x2E and come back as the same
+            // MockCommand. The state table therefore sees a read and a write of these as one
+            // command, with one handler and one length. The DIDs that the tool only stores (the
+            // Ls step, the power step boosts, maintenance, HMI battery intensity, WAL fade-out and
+            // the EOL tool status) are read back by ReadStoredParameter. Seed and key requests
+            // share service 0x27 and differ only in the DID.
             this.commandEntires = new List<MockCommandEntry>()
             {
                 new MockCommandEntry(0x10, 0x00, MockCommand.Connect),
@@ -644,7 +646,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x22, 0x04, MockCommand.ReadInventoryNumber),
                 new MockCommandEntry(0x22, 0x05, MockCommand.ReadGearRatio),
                 new MockCommandEntry(0x22, 0x06, MockCommand.ReadBldcHardwareVersion),
-                new MockCommandEntry(0x22, 0xD6, MockCommand.ReadParamFirmwareVersion),
+                new MockCommandEntry(0x22, 0xD6, MockCommand.ReadStoredParameter),
                 new MockCommandEntry(0x22, 0x07, MockCommand.ReadBldcSoftwareVersion),
                 new MockCommandEntry(0x22, 0xC2, MockCommand.ReadIFUSoftwareVersion),
                 new MockCommandEntry(0x22, 0xC3, MockCommand.ReadIFUHardwareVersion),
@@ -693,6 +695,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x22, 0xF6, MockCommand.LPackAllowedStatus),
                 new MockCommandEntry(0x22, 0xF7, MockCommand.EmptyBatteryLevel),
                 new MockCommandEntry(0x22, 0xF8, MockCommand.LowBatteryLevel),
+                new MockCommandEntry(0x22, 0xF9, MockCommand.ImsPowerStepBoost),
+                new MockCommandEntry(0x22, 0xFA, MockCommand.FbsPowerStepBoost),
+                new MockCommandEntry(0x22, 0xFB, MockCommand.FtsPowerStepBoost),
+                new MockCommandEntry(0x22, 0xFC, MockCommand.UsPowerStepBoost),
+                new MockCommandEntry(0x22, 0xFD, MockCommand.G4PowerStepBoost),
+                new MockCommandEntry(0x22, 0xFE, MockCommand.G5PowerStepBoost),
+                new MockCommandEntry(0x22, 0x91, MockCommand.LsMPowerStepBoost),
                 new MockCommandEntry(0x22, 0x70, MockCommand.ReadG5Activation),
                 new MockCommandEntry(0x22, 0x71, MockCommand.ReadG5RotatingDirection),
                 new MockCommandEntry(0x22, 0x72, MockCommand.ReadG5MotorSpeed),
@@ -723,6 +732,18 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x22, 0xA3, MockCommand.ReadMcuHardwareVersion),
                 new MockCommandEntry(0x22, 0xA4, MockCommand.ReadMcuSoftwareVersion),
                 new MockCommandEntry(0x22, 0x95, MockCommand.ReadCheckOkNok),
+                new MockCommandEntry(0x22, 0xBB, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xBD, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xBE, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xC0, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xC4, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xC5, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xCF, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xD0, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xD1, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xD2, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xD3, MockCommand.ReadStoredParameter),
+                new MockCommandEntry(0x22, 0xD4, MockCommand.ReadStoredParameter),
                 new MockCommandEntry(0x2E, 0x01, MockCommand.WriteDeviceType),
                 new MockCommandEntry(0x2E, 0x02, MockCommand.WriteOrderCode),
                 new MockCommandEntry(0x2E, 0x03, MockCommand.WriteSerialNumber),
@@ -741,13 +762,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x2E, 0xF6, MockCommand.WriteLPackAllowedStatus),
                 new MockCommandEntry(0x2E, 0xF7, MockCommand.EmptyBatteryLevel),
                 new MockCommandEntry(0x2E, 0xF8, MockCommand.LowBatteryLevel),
-                new MockCommandEntry(0x2E, 0xF9, MockCommand.WritePowerBoost),
-                new MockCommandEntry(0x2E, 0xFA, MockCommand.WritePowerBoost),
-                new MockCommandEntry(0x2E, 0xFB, MockCommand.WritePowerBoost),
-                new MockCommandEntry(0x2E, 0xFC, MockCommand.WritePowerBoost),
-                new MockCommandEntry(0x2E, 0xFD, MockCommand.WritePowerBoost),
-                new MockCommandEntry(0x2E, 0xFE, MockCommand.WritePowerBoost),
-                new MockCommandEntry(0x2E, 0x91, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xF9, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xFA, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xFB, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xFC, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xFD, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xFE, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0x91, MockCommand.WriteStoredParameter),
                 new MockCommandEntry(0x2E, 0x20, MockCommand.WriteImsActivation),
                 new MockCommandEntry(0x2E, 0x21, MockCommand.WriteImsRotatingDirection),
                 new MockCommandEntry(0x2E, 0x22, MockCommand.WriteImsMotorSpeed),
@@ -877,9 +898,8 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.RequestedSeedUser, MockCommand.ReqeustKeyUser, 9, 5, RequestKeyUser, MockState.LoggedInUser, MockState.RequestedSeedUser));
             doc.Add(new MockStateEntry(MockState.RequestedSeedUser, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
             
-            // Development answers the widest set. Only here are PTID, UUID, the
-            // temperature and motor current reads, the bolting time histogram, last attachments,
-            // low battery level, PowerBoost and LPackAllowedStatus answered.
+            // Development answers the widest set. Only here are the motor temperature and motor
+            // current reads answered.
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadParamFirmwareVersion, 5, 6,  ReadFirmwareVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.BootloaderForIFU, 5, 6, ReadVersionNumberIFU));
@@ -916,15 +936,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsRotatingDirection, 5, 6, ReadFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
-            // The seven power step boost DIDs exist only under 0x2E in the command table. Here
-            // they take a 5-byte request and all return the one Settings.PowerBoost byte.
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ImsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FbsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FtsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.UsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G4PowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G5PowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LsMPowerStepBoost, 5, 6, ReadPowerBoost));
+            // The seven power step boost reads take a 5-byte request and return the byte stored
+            // for their own DID.
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ImsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FbsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FtsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.UsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G4PowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G5PowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LsMPowerStepBoost, 5, 6, ReadStoredParameter));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsActivation, 5, 6, ReadFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageRotationAngle, 5, 6, ReadFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageTime, 5, 6, ReadFtsCoverageTime));
@@ -1200,9 +1220,9 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInService, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
-            // Compared with Service, Admin has no bootloader, IFU version or
+            // Compared with Service, Admin has no bootloader, IFU software version or
             // ErgoStopValue reads. Its writes lack ErgoStopValue, ChangeInDirectionPause and
-            // RampOfRegulation.
+            // RampOfRegulation. It answers every parameter that the Admin level reads.
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadParamFirmwareVersion, 5, 6, ReadFirmwareVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadBatteryRecognition, 5, 6, ReadBatteryRecognition));
@@ -1273,6 +1293,26 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5MotorSpeed, 5, 9, ReadG5MotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5RotatingDirection, 5, 6, ReadG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadLsMotorSpeed, 5, 9, ReadLsMotorSpeed));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LowBatteryLevel, 5, 6, ReadLowBatteryValue));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ImsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.FbsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.FtsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.UsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.G4PowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.G5PowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LsMPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.PTID, 5, 6, ReadPTID));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.UUID, 5, 6, ReadUUID));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LastAttachmentsPlugged, 5, 6, ReadLastAttachment));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadBatteryTemperature, 5, 6, ReadBatteryTemperature));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadBoltingTimeHistogram, 5, 6, ReadBoltingTimeHistogram));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadIFUHardwareVersion, 5, 6, ReadIFUHardwareVersion));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadStoredParameter, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WritePowerBoost, 6, 5, WritePowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLPackAllowedStatus, 6, 5, WriteLPackState));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteStoredParameter, -1, 5, WriteStoredParameter));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteBatteryRecognition, 6, 5, WriteBatteryRecognition));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteBuzzer, 6, 5, WriteBuzzer));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteDeviceType, -1, 5, WriteDeviceType));
@@ -1336,9 +1376,10 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.StartBootloader, 5, 5, GenerateBasicPositiveResponse, MockState.Disconnected));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.Disconnect, 5, 5, AcceptDisconnectCommand, MockState.Disconnected));
 
-            // User accepts the Admin set except EmptyBatteryLevel, ReadServiceText and WriteOemCode.
-            // It adds the seven power step boost reads, StartEMCTesting, the lock tool and OK/NOK
-            // commands of the endurance test, and the further writes of an EOL parameter set.
+            // User accepts the Admin set except the battery levels and WriteOemCode, and answers
+            // every parameter that the User level reads. It adds StartEMCTesting, the lock tool
+            // and OK/NOK commands of the endurance test, and the further writes of an EOL
+            // parameter set.
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUIVersion, 5, 8, ReadUIVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadParamFirmwareVersion, 5, 6, ReadFirmwareVersion));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadBatteryRecognition, 5, 6, ReadBatteryRecognition));
@@ -1389,13 +1430,23 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsMotorSpeed, 5, 9, ReadUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsRotatingDirection, 5, 6, ReadUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadWorkAreaLight, 5, 6, ReadWorkAreaLight));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ImsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FbsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FtsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.UsPowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G4PowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G5PowerStepBoost, 5, 6, ReadPowerBoost));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LsMPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ImsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FbsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FtsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.UsPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G4PowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G5PowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LsMPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadServiceText, 5, 25, ReadServiceText));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.PTID, 5, 6, ReadPTID));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.UUID, 5, 6, ReadUUID));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LastAttachmentsPlugged, 5, 6, ReadLastAttachment));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadBatteryTemperature, 5, 6, ReadBatteryTemperature));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadBoltingTimeHistogram, 5, 6, ReadBoltingTimeHistogram));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadIFUHardwareVersion, 5, 6, ReadIFUHardwareVersion));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadStoredParameter, 5, 6, ReadStoredParameter));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadWorkAreaLightIntensity, 5, 6, ReadWorkAreaLightIntensity));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadHmiLight, 5, 6, ReadHmiLight));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadBuzzerUsedIntensity, 5, 6, ReadBuzzerUsedIntensity));
@@ -2920,22 +2971,19 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
-        /// Used to create the response message for a 0x22EC and the power step boost DIDs
+        /// Used to create the response message for a 0x22EC
         /// </summary>
         /// <param name="receivedData">received request</param>
         /// <returns>generated response message</returns>
         private List<byte> ReadPowerBoost(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
-            // Every DID routed here returns the same Settings.PowerBoost byte, so the power step
-            // boost DIDs cannot report different values.
             responseMessage.Add(this.Settings.PowerBoost);
             return responseMessage;
         }
 
         /// <summary>
-        /// Used to create the response message for a 0x2EEC and the power step boost writes, whose
-        /// reads all return this value.
+        /// Used to create the response message for a 0x2EEC
         /// </summary>
         /// <param name="receivedData">received request</param>
         /// <returns>generated response message</returns>
@@ -2958,7 +3006,8 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
 
         /// <summary>
         /// Used to create the response message for the writes that the tool only stores by DID:
-        /// the Ls step, the maintenance parameters, HMI battery intensity and WAL fade-out.
+        /// the Ls step, the power step boosts, the maintenance parameters, HMI battery intensity
+        /// and WAL fade-out.
         /// </summary>
         /// <param name="receivedData">received request</param>
         /// <returns>generated response message</returns>
@@ -2966,6 +3015,25 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         {
             this.Settings.StoredParameters[receivedData[MessageDidPosition]] = receivedData.GetRange(4, receivedData.Count - 4 - 1);
             return GenerateBasicPositiveResponse(receivedData);
+        }
+
+        /// <summary>
+        /// Used to create the response message for the reads of the DIDs that the tool only
+        /// stores: the bytes last written, or those Settings starts with. A DID missing from
+        /// StoredParameters is one the tool lacks, and its read is refused.
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> ReadStoredParameter(List<byte> receivedData)
+        {
+            List<byte> stored;
+            if (!this.Settings.StoredParameters.TryGetValue(receivedData[MessageDidPosition], out stored))
+            {
+                return NegativeResponseDidNotSupported(receivedData);
+            }
+            List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
+            responseMessage.AddRange(stored);
+            return responseMessage;
         }
 
         /// <summary>

@@ -58,14 +58,16 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             UsMotorSpeed = (byte) 100;
             UsRotatingDirection = 0;
             WorkAreaLight = 2;
-            WorkAreaLightIntensity = 16;
-            BuzzerUsedIntensity = 16;
+            // In tens of percent: 10 is 100 %, the most these two take.
+            WorkAreaLightIntensity = 10;
+            BuzzerUsedIntensity = 10;
             HmiLight = 16;
             McuHardwareVersion = "A.B.C";
             McuSoftwareVersion = "1.2.3";
             BldcHardwareVersion = "A.B.C";
             BldcSoftwareVersion = "1.2.3";
-            UIVersion = "420";
+            // A 1.x interface: the 4-step tool that the tables hold.
+            UIVersion = "120";
         }
 
         #region GUI Handling

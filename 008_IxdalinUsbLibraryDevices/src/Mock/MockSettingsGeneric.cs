@@ -53,32 +53,66 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             G1CoverageRotationAngle = (byte)120;
             G1CoverageTime = (byte)1;
             G1CoverageUnit = 0;
-            G1MotorSpeed = 100;
+            G1MotorSpeed = 500;
             G1RotationDirection = 0;
-            G2MotorSpeed = 100;
+            G2Activation = 1;
+            G2CoverageRotationAngle = (byte)120;
+            G2CoverageTime = (byte)1;
+            G2CoverageUnit = 0;
+            G2MotorSpeed = 500;
+            G2RotationDirection = 0;
+            LsMotorSpeed = 500;
             // 2537.00M cast to int is 2537.
             GearRatio = (int)2537.00M;
             G0Activation = 1;
             PowerBoost = 0;
             LPackAllowedStatus = 0;
-            StoredParameters = new Dictionary<byte, List<byte>>();
+            // What the tool holds under the DIDs it only stores, in the byte layout the program
+            // writes: the Ls step (0xD2 activation, 0xD3 direction, 0xCF unit, 0xD0 angle, 0xBB
+            // time), the seven power step boosts (0xF9 to 0xFE, 0x91), HMI battery intensity
+            // (0xBD), the maintenance counter, warning, reset, tool lock and HMI (0xBE, 0xC4, 0xD1,
+            // 0xC0, 0xC5; 100000 is 00 01 86 A0), WAL fade-out (0xD4) and the EOL tool status
+            // (0xD6).
+            StoredParameters = new Dictionary<byte, List<byte>>()
+            {
+                { 0xD2, new List<byte>() { 1 } },
+                { 0xD3, new List<byte>() { 0 } },
+                { 0xCF, new List<byte>() { 0 } },
+                { 0xD0, new List<byte>() { 0, 0, 0, 120 } },
+                { 0xBB, new List<byte>() { 1 } },
+                { 0xF9, new List<byte>() { 0 } },
+                { 0xFA, new List<byte>() { 0 } },
+                { 0xFB, new List<byte>() { 0 } },
+                { 0xFC, new List<byte>() { 0 } },
+                { 0xFD, new List<byte>() { 0 } },
+                { 0xFE, new List<byte>() { 0 } },
+                { 0x91, new List<byte>() { 0 } },
+                { 0xBD, new List<byte>() { 0, 0, 0, 10 } },
+                { 0xBE, new List<byte>() { 0, 1, 0x86, 0xA0 } },
+                { 0xC4, new List<byte>() { 0, 0, 0x03, 0xE8 } },
+                { 0xD1, new List<byte>() { 0, 1, 0x86, 0xA0 } },
+                { 0xC0, new List<byte>() { 0 } },
+                { 0xC5, new List<byte>() { 2 } },
+                { 0xD4, new List<byte>() { 0 } },
+                { 0xD6, new List<byte>() { 0 } },
+            };
             G0CoverageRotationAngle = (byte)120;
             G0CoverageTime = (byte)1;
             G0CoverageUnit = 0;
-            // G0RotationDirection, all of Generic Step 2 except G2MotorSpeed, and LsMotorSpeed are
-            // never set, so they start at 0.
-            G0MotorSpeed = 100;
+            // G0RotationDirection is never set, so it starts at 0. The motor speeds lie within
+            // 134 to 670, the range at the gear ratio 25.37.
+            G0MotorSpeed = 500;
             G4Activation = 1;
             G4CoverageRotationAngle = (byte)120;
             G4CoverageTime = (byte)1;
             G4CoverageUnit = 0;
-            G4MotorSpeed = 100;
+            G4MotorSpeed = 500;
             G4RotationDirection = 0;
             G5Activation = 1;
             G5CoverageRotationAngle = (byte)120;
             G5CoverageTime = (byte)1;
             G5CoverageUnit = 0;
-            G5MotorSpeed = 100;
+            G5MotorSpeed = 500;
             G5RotationDirection = 0;
             InterpretationLeftRightSwitch = 0;
             InventoryNumber = "3602D94600";
@@ -102,12 +136,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             G3CoverageRotationAngle = (byte)120;
             G3CoverageTime = (byte)1;
             G3CoverageUnit = 0;
-            G3MotorSpeed = 100;
+            G3MotorSpeed = 500;
             G3RotationDirection = 0;
             WorkAreaLight = 2;
-            WorkAreaLightIntensity = 80;
-            BuzzerUsedIntensity = 100;
-            HmiLight = 100;
+            // The EXACT 12V models take 0 to 10 for the three intensities.
+            WorkAreaLightIntensity = 8;
+            BuzzerUsedIntensity = 10;
+            HmiLight = 10;
             // 0x03 is "Unlock Tool"; the last bolting was OK (0x00).
             LockTool = 3;
             CheckOkNok = 0;
