@@ -50,7 +50,7 @@ namespace Ixdalin.Tests
         private readonly IWin32Window savedMessageBoxOwner = ExtendedMessageBox.MessageBoxOwner;
         private readonly bool savedMockDevicesEnabled = ExactDevice.MockDevicesEnabled;
         private readonly string folder = Path.Combine(Path.GetTempPath(), "ConfiguratorMenuTests-" + Guid.NewGuid().ToString("N"));
-        private readonly List<string> connectLog = new List<string>();
+        private readonly List<string> connectErrors = new List<string>();
         private MainWindow window;
 
         public ConfiguratorMenuTests()
@@ -162,8 +162,8 @@ namespace Ixdalin.Tests
             Assert.Equal("ANGLE EXACT 12V-12-400", lib.DeviceDisplayName);
             Assert.Equal(ParameterAccessLevel.Admin, ParameterAccessLevelHandler.AccessLevel);
             // Every parameter that the Admin level reads is answered with a valid value.
-            Assert.Contains("Output: All parameters were read successfully.", connectLog);
-            Assert.Equal(new string[0], connectLog.Where(line => line.StartsWith("Error")));
+            Assert.Empty(CalibrationLib.FailReadParameters);
+            Assert.Empty(connectErrors);
         }
 
         [Fact]
@@ -487,12 +487,13 @@ namespace Ixdalin.Tests
 
         /// <summary>
         /// Connects MockDeviceGeneric through Device > Connect and waits until the connect chain,
-        /// the reading of all parameters and the final MCU error query are done.
+        /// the reading of all parameters and the final MCU error query are done; the errors logged
+        /// meanwhile are kept.
         /// </summary>
         private ScrewDriverLib Connect()
         {
             ScrewDriverLib lib = Field<ScrewDriverLib>(window, "screwDriverLib");
-            LogManager.Instance.OnNewLogAvailable += KeepConnectLog;
+            LogManager.Instance.OnNewLogAvailable += KeepConnectError;
             Answer(() => Click("toolStripMenuItemConnect"), Reply<ExactDeviceSelectDialog>(dialog =>
             {
                 ListBox devices = (ListBox)dialog.Controls.Find("listBoxUsbDevices", true).Single();
@@ -502,15 +503,18 @@ namespace Ixdalin.Tests
             bool mcuErrorRead = false;
             lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
             Assert.True(WaitFor(() => mcuErrorRead && lib.State == ScrewDriverState.Connected && lib.Calibration.State == CalibrationState.Idle, 120000));
-            LogManager.Instance.OnNewLogAvailable -= KeepConnectLog;
+            LogManager.Instance.OnNewLogAvailable -= KeepConnectError;
             return lib;
         }
 
-        private void KeepConnectLog(object sender, LogItem item)
+        private void KeepConnectError(object sender, LogItem item)
         {
-            lock (connectLog)
+            if (item.LogType == LogEventType.Error)
             {
-                connectLog.Add(item.LogType + ": " + item.Content);
+                lock (connectErrors)
+                {
+                    connectErrors.Add(item.Content.ToString());
+                }
             }
         }
 

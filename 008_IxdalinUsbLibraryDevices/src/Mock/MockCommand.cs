@@ -177,6 +177,8 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         WriteLPackAllowedStatus,
         WriteStoredParameter,
         ReadStoredParameter,
+        WriteEmptyBatteryLevel,
+        WriteLowBatteryLevel,
         ReqeustSeedUser,
         ReqeustSeedAdmin,
         ReqeustSeedDevelopment,

@@ -619,13 +619,12 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// </summary>
         private void InitCommandEntries()
         {
-            // Maps a service id and DID pair to a MockCommand. EmptyBatteryLevel, LowBatteryLevel,
-            // PTID and UUID are listed under both 0x22 and 0x2E and come back as the same
-            // MockCommand. The state table therefore sees a read and a write of these as one
-            // command, with one handler and one length. The DIDs that the tool only stores (the
-            // Ls step, the power step boosts, maintenance, HMI battery intensity, WAL fade-out and
-            // the EOL tool status) are read back by ReadStoredParameter. Seed and key requests
-            // share service 0x27 and differ only in the DID.
+            // Maps a service id and DID pair to a MockCommand. PTID and UUID are listed under both
+            // 0x22 and 0x2E and come back as the same MockCommand. The state table therefore sees
+            // a read and a write of these as one command, with one handler and one length. The DIDs that the tool only stores (the
+            // Ls step, maintenance, HMI battery intensity, WAL fade-out and the EOL tool status)
+            // are read back by ReadStoredParameter. Seed and key requests share service 0x27 and
+            // differ only in the DID.
             this.commandEntires = new List<MockCommandEntry>()
             {
                 new MockCommandEntry(0x10, 0x00, MockCommand.Connect),
@@ -760,15 +759,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 new MockCommandEntry(0x2E, 0x17, MockCommand.WriteErgoStopMode),
                 new MockCommandEntry(0x2E, 0xEC, MockCommand.WritePowerBoost),
                 new MockCommandEntry(0x2E, 0xF6, MockCommand.WriteLPackAllowedStatus),
-                new MockCommandEntry(0x2E, 0xF7, MockCommand.EmptyBatteryLevel),
-                new MockCommandEntry(0x2E, 0xF8, MockCommand.LowBatteryLevel),
-                new MockCommandEntry(0x2E, 0xF9, MockCommand.WriteStoredParameter),
-                new MockCommandEntry(0x2E, 0xFA, MockCommand.WriteStoredParameter),
-                new MockCommandEntry(0x2E, 0xFB, MockCommand.WriteStoredParameter),
-                new MockCommandEntry(0x2E, 0xFC, MockCommand.WriteStoredParameter),
-                new MockCommandEntry(0x2E, 0xFD, MockCommand.WriteStoredParameter),
-                new MockCommandEntry(0x2E, 0xFE, MockCommand.WriteStoredParameter),
-                new MockCommandEntry(0x2E, 0x91, MockCommand.WriteStoredParameter),
+                new MockCommandEntry(0x2E, 0xF7, MockCommand.WriteEmptyBatteryLevel),
+                new MockCommandEntry(0x2E, 0xF8, MockCommand.WriteLowBatteryLevel),
+                new MockCommandEntry(0x2E, 0xF9, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFA, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFB, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFC, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFD, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0xFE, MockCommand.WritePowerBoost),
+                new MockCommandEntry(0x2E, 0x91, MockCommand.WritePowerBoost),
                 new MockCommandEntry(0x2E, 0x20, MockCommand.WriteImsActivation),
                 new MockCommandEntry(0x2E, 0x21, MockCommand.WriteImsRotatingDirection),
                 new MockCommandEntry(0x2E, 0x22, MockCommand.WriteImsMotorSpeed),
@@ -936,15 +935,15 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFbsRotatingDirection, 5, 6, ReadFbsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
-            // The seven power step boost reads take a 5-byte request and return the byte stored
-            // for their own DID.
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ImsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FbsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FtsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.UsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G4PowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G5PowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LsMPowerStepBoost, 5, 6, ReadStoredParameter));
+            // The seven power step boosts follow the main power boost: their reads take a 5-byte
+            // request and all return the one Settings.PowerBoost byte.
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ImsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FbsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.FtsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.UsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G4PowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.G5PowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.LsMPowerStepBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsActivation, 5, 6, ReadFtsActivation));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageRotationAngle, 5, 6, ReadFtsCoverageRotationAngle));
             doc.Add(new MockStateEntry(MockState.LoggedInDevelopment, MockCommand.ReadFtsCoverageTime, 5, 6, ReadFtsCoverageTime));
@@ -1294,13 +1293,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadG5RotatingDirection, 5, 6, ReadG5RotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ReadLsMotorSpeed, 5, 9, ReadLsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LowBatteryLevel, 5, 6, ReadLowBatteryValue));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ImsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.FbsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.FtsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.UsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.G4PowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.G5PowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LsMPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.ImsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.FbsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.FtsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.UsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.G4PowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.G5PowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LsMPowerStepBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.PTID, 5, 6, ReadPTID));
@@ -1313,6 +1312,8 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WritePowerBoost, 6, 5, WritePowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLPackAllowedStatus, 6, 5, WriteLPackState));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteStoredParameter, -1, 5, WriteStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteEmptyBatteryLevel, 7, 5, WriteEmptyBatteryValue));
+            doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteLowBatteryLevel, 7, 5, WriteLowBatteryValue));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteBatteryRecognition, 6, 5, WriteBatteryRecognition));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteBuzzer, 6, 5, WriteBuzzer));
             doc.Add(new MockStateEntry(MockState.LoggedInAdmin, MockCommand.WriteDeviceType, -1, 5, WriteDeviceType));
@@ -1430,13 +1431,13 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsMotorSpeed, 5, 9, ReadUsMotorSpeed));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadUsRotatingDirection, 5, 6, ReadUsRotatingDirection));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadWorkAreaLight, 5, 6, ReadWorkAreaLight));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ImsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FbsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FtsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.UsPowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G4PowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G5PowerStepBoost, 5, 6, ReadStoredParameter));
-            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LsMPowerStepBoost, 5, 6, ReadStoredParameter));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ImsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FbsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.FtsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.UsPowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G4PowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.G5PowerStepBoost, 5, 6, ReadPowerBoost));
+            doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LsMPowerStepBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.ReadServiceText, 5, 25, ReadServiceText));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.PowerBoost, 5, 6, ReadPowerBoost));
             doc.Add(new MockStateEntry(MockState.LoggedInUser, MockCommand.LPackAllowedStatus, 5, 6, ReadLPackState));
@@ -2529,6 +2530,29 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
+        /// Used to create the response message for a 0x2EF7: two payload bytes, the most
+        /// significant first, as the read gives them back.
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> WriteEmptyBatteryValue(List<byte> receivedData)
+        {
+            this.Settings.EmptyBatteryLevel = (short)((receivedData[4] << 8) | receivedData[5]);
+            return GenerateBasicPositiveResponse(receivedData);
+        }
+
+        /// <summary>
+        /// Used to create the response message for a 0x2EF8, laid out as the 0x2EF7 write.
+        /// </summary>
+        /// <param name="receivedData">received request</param>
+        /// <returns>generated response message</returns>
+        private List<byte> WriteLowBatteryValue(List<byte> receivedData)
+        {
+            this.Settings.LowBatteryLevel = (short)((receivedData[4] << 8) | receivedData[5]);
+            return GenerateBasicPositiveResponse(receivedData);
+        }
+
+        /// <summary>
         /// Used to create the response message for a 0x2283
         /// </summary>
         /// <param name="receivedData">received request</param>
@@ -2971,19 +2995,22 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         }
 
         /// <summary>
-        /// Used to create the response message for a 0x22EC
+        /// Used to create the response message for a 0x22EC and the power step boost DIDs
         /// </summary>
         /// <param name="receivedData">received request</param>
         /// <returns>generated response message</returns>
         private List<byte> ReadPowerBoost(List<byte> receivedData)
         {
             List<byte> responseMessage = GenerateBasicPositiveResponse(receivedData);
+            // Every DID routed here returns the same Settings.PowerBoost byte, so the power step
+            // boost DIDs cannot report different values.
             responseMessage.Add(this.Settings.PowerBoost);
             return responseMessage;
         }
 
         /// <summary>
-        /// Used to create the response message for a 0x2EEC
+        /// Used to create the response message for a 0x2EEC and the power step boost writes, whose
+        /// reads all return this value.
         /// </summary>
         /// <param name="receivedData">received request</param>
         /// <returns>generated response message</returns>
@@ -3006,8 +3033,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
 
         /// <summary>
         /// Used to create the response message for the writes that the tool only stores by DID:
-        /// the Ls step, the power step boosts, the maintenance parameters, HMI battery intensity
-        /// and WAL fade-out.
+        /// the Ls step, the maintenance parameters, HMI battery intensity and WAL fade-out.
         /// </summary>
         /// <param name="receivedData">received request</param>
         /// <returns>generated response message</returns>

@@ -69,10 +69,9 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
             LPackAllowedStatus = 0;
             // What the tool holds under the DIDs it only stores, in the byte layout the program
             // writes: the Ls step (0xD2 activation, 0xD3 direction, 0xCF unit, 0xD0 angle, 0xBB
-            // time), the seven power step boosts (0xF9 to 0xFE, 0x91), HMI battery intensity
-            // (0xBD), the maintenance counter, warning, reset, tool lock and HMI (0xBE, 0xC4, 0xD1,
-            // 0xC0, 0xC5; 100000 is 00 01 86 A0), WAL fade-out (0xD4) and the EOL tool status
-            // (0xD6).
+            // time), HMI battery intensity (0xBD), the maintenance counter, warning, reset, tool
+            // lock and HMI (0xBE, 0xC4, 0xD1, 0xC0, 0xC5; 100000 is 00 01 86 A0), WAL fade-out
+            // (0xD4) and the EOL tool status (0xD6).
             StoredParameters = new Dictionary<byte, List<byte>>()
             {
                 { 0xD2, new List<byte>() { 1 } },
@@ -80,13 +79,6 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 { 0xCF, new List<byte>() { 0 } },
                 { 0xD0, new List<byte>() { 0, 0, 0, 120 } },
                 { 0xBB, new List<byte>() { 1 } },
-                { 0xF9, new List<byte>() { 0 } },
-                { 0xFA, new List<byte>() { 0 } },
-                { 0xFB, new List<byte>() { 0 } },
-                { 0xFC, new List<byte>() { 0 } },
-                { 0xFD, new List<byte>() { 0 } },
-                { 0xFE, new List<byte>() { 0 } },
-                { 0x91, new List<byte>() { 0 } },
                 { 0xBD, new List<byte>() { 0, 0, 0, 10 } },
                 { 0xBE, new List<byte>() { 0, 1, 0x86, 0xA0 } },
                 { 0xC4, new List<byte>() { 0, 0, 0x03, 0xE8 } },
