@@ -303,6 +303,7 @@ namespace Ixdalin.Tests
 
             Assert.Equal(127, tool.FtsMotorSpeed);
             Assert.Equal(FtsMotorSpeed().PhysicalMaximum, FtsMotorSpeed().PhysicalValue);
+            Assert.Empty(this.errors);
         }
 
         [Fact]
