@@ -40,11 +40,6 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         private List<byte> responseData;
         private const int DefaultResponseDelay = 10;
         /// <summary>
-        /// Milliseconds from the reply before a restart until the tool leaves, and until it is back.
-        /// </summary>
-        private const int RestartLeaveDelay = 500;
-        private const int RestartBootTime = 2000;
-        /// <summary>
         /// Set when the pending answer is the last before a restart.
         /// </summary>
         private bool restartAfterReply;
@@ -451,25 +446,11 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 if (this.restartAfterReply)
                 {
                     this.restartAfterReply = false;
-                    this.Restart();
+                    // The tool restarts into its bootloader, where the flasher programs it, and then
+                    // into its firmware.
+                    MockDeviceGeneric.Restart(this, () => new MockDevice { Settings = this.Settings });
                 }
             }
-        }
-
-        /// <summary>
-        /// The tool restarts into its bootloader, where the flasher programs it, and then into its
-        /// firmware: a moment after that reply it leaves USB (Remove, the program sees it disconnected), and once it has booted it
-        /// arrives again as a new device with the stored settings.
-        /// </summary>
-        private void Restart()
-        {
-            new Thread(() =>
-            {
-                Thread.Sleep(RestartLeaveDelay);
-                this.Remove();
-                Thread.Sleep(RestartBootTime);
-                DeviceManager.Instance.AddSimulatedDevice(new MockDevice { Settings = this.Settings });
-            }) { IsBackground = true }.Start();
         }
 
         /// <summary>

@@ -605,7 +605,7 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
                 if (restartAfterReply)
                 {
                     restartAfterReply = false;
-                    Restart();
+                    Restart(this, () => new MockDeviceGeneric { Settings = this.Settings });
                 }
             }
             finally
@@ -617,16 +617,17 @@ namespace Ixdalin.UsbLibrary.Devices.Mock
         /// <summary>
         /// A tool restarts after entering its bootloader or completing an MCU update: a moment after that
         /// reply it leaves USB (Remove, the program sees it disconnected), and once it has booted it
-        /// arrives again as a new device with the stored settings.
+        /// arrives again as the new device that restarted makes, with the stored settings. MockDevice
+        /// restarts this way too.
         /// </summary>
-        private void Restart()
+        internal static void Restart(IHidDevice tool, Func<IHidDevice> restarted)
         {
             new Thread(() =>
             {
                 Thread.Sleep(RestartLeaveDelay);
-                Remove();
+                tool.Remove();
                 Thread.Sleep(RestartBootTime);
-                DeviceManager.Instance.AddSimulatedDevice(new MockDeviceGeneric { Settings = this.Settings });
+                DeviceManager.Instance.AddSimulatedDevice(restarted());
             }) { IsBackground = true }.Start();
         }
          
