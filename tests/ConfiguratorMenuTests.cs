@@ -59,7 +59,8 @@ namespace Ixdalin.Tests
             {
                 savedSettings[property.Name] = Settings[property.Name];
             }
-            Directory.CreateDirectory(folder);
+            // The desktop where the file dialogs open (TestSetup.MakeTheDesktop).
+            Directory.CreateDirectory(Path.Combine(folder, "Desktop"));
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(folder, "Desktop"));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -30,6 +31,17 @@ namespace Ixdalin.Tests
         internal static void StartThreadPoolWithThreadsToSpare()
         {
             ThreadPool.SetMinThreads(64, 64);
+        }
+
+        /// <summary>
+        /// Mono's file dialogs open in the folder used last (kept in ~/.mono/mwf_config) or, where that is gone, in
+        /// the desktop. A missing desktop (a new machine) is reported in a message box from inside the click that
+        /// opens the chosen file, where the tests' answering timers would wait on it, so the desktop is made.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void MakeTheDesktop()
+        {
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
         }
 
         /// <summary>
