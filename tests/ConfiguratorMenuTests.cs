@@ -513,7 +513,8 @@ namespace Ixdalin.Tests
         private ScrewDriverLib Connect()
         {
             ScrewDriverLib lib = Field<ScrewDriverLib>(window, "screwDriverLib");
-            LogManager.Instance.OnNewLogAvailable += KeepConnectError;
+            EventHandler<LogItem> keepError = TestSetup.KeepErrors(connectErrors);
+            LogManager.Instance.OnNewLogAvailable += keepError;
             Answer(() => Click("toolStripMenuItemConnect"), Reply<ExactDeviceSelectDialog>(dialog =>
             {
                 ListBox devices = (ListBox)dialog.Controls.Find("listBoxUsbDevices", true).Single();
@@ -523,19 +524,8 @@ namespace Ixdalin.Tests
             bool mcuErrorRead = false;
             lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
             Assert.True(WaitFor(() => mcuErrorRead && lib.State == ScrewDriverState.Connected && lib.Calibration.State == CalibrationState.Idle, 120000));
-            LogManager.Instance.OnNewLogAvailable -= KeepConnectError;
+            LogManager.Instance.OnNewLogAvailable -= keepError;
             return lib;
-        }
-
-        private void KeepConnectError(object sender, LogItem item)
-        {
-            if (item.LogType == LogEventType.Error)
-            {
-                lock (connectErrors)
-                {
-                    connectErrors.Add(item.Content.ToString());
-                }
-            }
         }
 
         private void Click(string item)

@@ -50,6 +50,8 @@ namespace Ixdalin.Tests
         /// <summary>Errors logged while the test runs (unread parameters, invalid values read).</summary>
         private readonly List<string> errors = new List<string>();
 
+        private readonly EventHandler<LogItem> keepError;
+
         /// <summary>Access level and password for each sign-in dialog, in order (null password: the one prefilled).</summary>
         private readonly Queue<string[]> signIns = new Queue<string[]>();
 
@@ -68,7 +70,8 @@ namespace Ixdalin.Tests
             ExactDevice.MockDevicesEnabled = true;
             this.answerer.Tick += this.Answer;
             this.answerer.Start();
-            LogManager.Instance.OnNewLogAvailable += this.KeepError;
+            this.keepError = TestSetup.KeepErrors(this.errors);
+            LogManager.Instance.OnNewLogAvailable += this.keepError;
         }
 
         public void Dispose()
@@ -88,7 +91,7 @@ namespace Ixdalin.Tests
                 ParameterAccessLevelHandler.AccessLevelChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), ended, "ParameterAccessLevelHandler_AccessLevelChanged");
             }
             Application.DoEvents();
-            LogManager.Instance.OnNewLogAvailable -= this.KeepError;
+            LogManager.Instance.OnNewLogAvailable -= this.keepError;
             typeof(LogManager).GetProperty("State").SetValue(LogManager.Instance, LogState.Running);
             this.answerer.Dispose();
             ExactDevice.MockDevicesEnabled = false;
@@ -432,17 +435,6 @@ namespace Ixdalin.Tests
                 else if (this.answerDialog(form))
                 {
                     this.answered.Add(form);
-                }
-            }
-        }
-
-        private void KeepError(object sender, LogItem item)
-        {
-            if (item.LogType == LogEventType.Error)
-            {
-                lock (this.errors)
-                {
-                    this.errors.Add(item.Content.ToString());
                 }
             }
         }

@@ -307,25 +307,6 @@ namespace Ixdalin.Tests
             mainWindow.Dispose();
         }
 
-        /// <summary>
-        /// Handles this thread's messages, as the main window's thread does, until the condition holds or the time is
-        /// up; a timer in the message loop closes message boxes, also those shown modally from it.
-        /// </summary>
-        private static void PumpUntil(Func<bool> condition, int milliseconds, List<string> boxTitles)
-        {
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
-            {
-                timer.Tick += (sender, e) => CloseMessageBoxes(boxTitles);
-                timer.Start();
-                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-                while (!condition() && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-            }
-        }
-
         private static void UpdateIfuFirmware()
         {
             string[] arguments = (string[])AppDomain.CurrentDomain.GetData("Arguments");

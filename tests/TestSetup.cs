@@ -53,6 +53,47 @@ namespace Ixdalin.Tests
         }
 
         /// <summary>
+        /// A log listener that notes the errors logged (unread parameters, invalid values read) in the list.
+        /// </summary>
+        internal static EventHandler<LogItem> KeepErrors(List<string> errors)
+        {
+            return (sender, item) =>
+            {
+                if (item.LogType == LogEventType.Error)
+                {
+                    lock (errors)
+                    {
+                        errors.Add(item.Content.ToString());
+                    }
+                }
+            };
+        }
+
+        /// <summary>
+        /// Handles this thread's messages, as the main window's thread does, until the condition holds or the time is
+        /// up (false); a timer in the message loop closes message boxes, also those shown modally from it.
+        /// </summary>
+        internal static bool PumpUntil(Func<bool> condition, int milliseconds, List<string> boxTitles)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) => CloseMessageBoxes(boxTitles);
+                timer.Start();
+                DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+                while (!condition())
+                {
+                    if (DateTime.Now >= end)
+                    {
+                        return false;
+                    }
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Polls the condition without handling this thread's messages; false when it did not hold in time.
         /// </summary>
         internal static bool WaitFor(Func<bool> condition, int milliseconds)

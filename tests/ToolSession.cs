@@ -1,7 +1,6 @@
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using System.Threading;
-using System.Windows.Forms;
 using Ixdalin.Exact.Calibration;
 using Ixdalin.Exact.Calibration.Parameter.Identification.OemCode;
 using Ixdalin.Exact.Calibration.Parameter.Identification.ParamDevice;
@@ -60,17 +59,7 @@ namespace Ixdalin.Tests
         /// </summary>
         protected static void PumpUntil(Func<bool> done)
         {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "The job did not finish.");
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    TestSetup.CloseMessageBox(box);
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            Assert.True(TestSetup.PumpUntil(done, 60000, new List<string>()), "The job did not finish.");
         }
 
         /// <summary>
