@@ -184,34 +184,39 @@ namespace Ixdalin.Tests
             // Every parameter that the Admin level reads is answered with a valid value.
             Assert.Empty(CalibrationLib.FailReadParameters);
             Assert.Empty(connectErrors);
+            // The combined update button, shown at the Admin level, stands after the other toolbar buttons.
+            Assert.True(Field<ToolStripItem>(window, "toolStripButtonMcuIfuTogether").Bounds.Left > Field<ToolStripItem>(window, "toolStripButtonRestoreParameters").Bounds.Right);
         }
 
-        [Fact]
-        public void RestoreFactoryParametersWritesTheFileOfTheDeviceType()
+        [Theory]
+        [InlineData(typeof(MockDeviceGeneric), "ANGLE EXACT 12V-12-400.xml6")]
+        [InlineData(typeof(MockDevice), "ANGLE EXACT ION 8-1100.xml")]
+        public void RestoreFactoryParametersWritesTheFileOfTheDeviceType(Type toolType, string file)
         {
             SignIn("User");
-            ScrewDriverLib lib = Connect();
-            MockSettingsGeneric tool = ((MockDeviceGeneric)lib.UsedHidDevice).Settings;
-            tool.ModeLock = 1;
+            ScrewDriverLib lib = Connect(toolType);
+            object tool = toolType.GetProperty("Settings").GetValue(lib.UsedHidDevice);
+            PropertyInfo modeLock = tool.GetType().GetProperty("ModeLock");
+            modeLock.SetValue(tool, (byte)1);
             // The library takes the folder of the base directory, which in the test host lacks the
             // trailing separator of the program's: the shipped files are put where it looks.
             string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFilesFolder");
             string lookedUp = Path.Combine(Path.GetDirectoryName(AppDomain.CurrentDomain.BaseDirectory), "XMLFilesFolder");
             bool copied = !Directory.Exists(lookedUp);
-            if (copied)
-            {
-                Directory.CreateDirectory(lookedUp);
-                File.Copy(Path.Combine(shipped, "ANGLE EXACT 12V-12-400.xml6"), Path.Combine(lookedUp, "ANGLE EXACT 12V-12-400.xml6"));
-            }
             try
             {
+                if (copied)
+                {
+                    Directory.CreateDirectory(lookedUp);
+                    File.Copy(Path.Combine(shipped, file), Path.Combine(lookedUp, file));
+                }
                 Answer(() => Click("toolStripMenuItemRestoreParameters"), Reply<ScrewDriverSelectDialog>(dialog =>
                 {
-                    ((ListBox)dialog.Controls.Find("listBoxDevices", true).Single()).SelectedItem = "ANGLE EXACT 12V-12-400";
+                    ((ListBox)dialog.Controls.Find("listBoxDevices", true).Single()).SelectedItem = Path.GetFileNameWithoutExtension(file);
                     ((Button)dialog.AcceptButton).PerformClick();
-                }), ReplyToMessageBox(DialogResult.Yes));
+                }), ReplyToMessageBox(DialogResult.Yes), ReplyToMessageBox(DialogResult.OK));
 
-                Assert.True(WaitFor(() => tool.ModeLock == 0 && lib.Calibration.State == CalibrationState.Idle, 60000));
+                Assert.True(WaitFor(() => (byte)modeLock.GetValue(tool) == 0 && lib.Calibration.State == CalibrationState.Idle, 60000));
             }
             finally
             {
@@ -506,24 +511,25 @@ namespace Ixdalin.Tests
         }
 
         /// <summary>
-        /// Connects MockDeviceGeneric through Device > Connect and waits until the connect chain,
-        /// the reading of all parameters and the final MCU error query are done; the errors logged
-        /// meanwhile are kept.
+        /// Connects the simulated tool of the type (MockDeviceGeneric if none) through Device >
+        /// Connect and waits until the connect chain, the reading of all parameters and, on the
+        /// generic tool, the final MCU error query are done; the errors logged meanwhile are kept.
         /// </summary>
-        private ScrewDriverLib Connect()
+        private ScrewDriverLib Connect(Type toolType = null)
         {
             ScrewDriverLib lib = Field<ScrewDriverLib>(window, "screwDriverLib");
             EventHandler<LogItem> keepError = TestSetup.KeepErrors(connectErrors);
             LogManager.Instance.OnNewLogAvailable += keepError;
+            bool mcuErrorRead = false, readingDone = false;
+            lib.Calibration.ReadingDone += (sender, e) => readingDone = true;
             Answer(() => Click("toolStripMenuItemConnect"), Reply<ExactDeviceSelectDialog>(dialog =>
             {
                 ListBox devices = (ListBox)dialog.Controls.Find("listBoxUsbDevices", true).Single();
-                devices.SelectedItem = devices.Items.OfType<MockDeviceGeneric>().Single();
+                devices.SelectedItem = devices.Items.Cast<object>().Single(item => item.GetType() == (toolType ?? typeof(MockDeviceGeneric)));
                 ((Button)dialog.AcceptButton).PerformClick();
             }));
-            bool mcuErrorRead = false;
             lib.DiagSequencer.OnSequenceProgress += (sender, e) => mcuErrorRead |= e.Action == SequencerAction.Receive && e.CurrentService.Request is McuErrorMessageRequest;
-            Assert.True(WaitFor(() => mcuErrorRead && lib.State == ScrewDriverState.Connected && lib.Calibration.State == CalibrationState.Idle, 120000));
+            Assert.True(WaitFor(() => (mcuErrorRead || readingDone && !lib.Calibration.IsGenericInterface) && lib.State == ScrewDriverState.Connected && lib.Calibration.State == CalibrationState.Idle, 120000));
             LogManager.Instance.OnNewLogAvailable -= keepError;
             return lib;
         }

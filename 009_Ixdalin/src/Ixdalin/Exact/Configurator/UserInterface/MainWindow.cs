@@ -574,6 +574,8 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                     toolStripMenuItemUpdateFirmware.Visible = false;
                     toolStripButtonFirmwareUpdateMcu.Visible = false;
                     updateMCUFirmwareToolStripMenuItem.Visible = false;
+                    // Mono's ToolStrip does not lay out its items again after their Visible changed.
+                    toolStripMainWindow.PerformLayout();
                     
                 }
             }
