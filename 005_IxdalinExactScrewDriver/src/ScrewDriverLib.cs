@@ -2018,6 +2018,15 @@ namespace Ixdalin.Exact.ScrewDriver
         }
 
         /// <summary>
+        /// The main window (the message box owner) while it is open, else null.
+        /// </summary>
+        private static Control OpenMainWindow()
+        {
+            Control owner = ExtendedMessageBox.MessageBoxOwner as Control;
+            return owner != null && owner.IsHandleCreated && !owner.IsDisposed ? owner : null;
+        }
+
+        /// <summary>
         /// Body of a window's thread (loading, MCU update and complete update progress). With the main
         /// window open (the message box owner), the window is shown on the main window's thread, this
         /// thread runs until it is closed, and the window is disposed there when this thread is
@@ -2028,8 +2037,8 @@ namespace Ixdalin.Exact.ScrewDriver
         /// <param name="createForm">makes the window</param>
         private static void ShowOnMainWindowThread(Func<Form> createForm)
         {
-            Control owner = ExtendedMessageBox.MessageBoxOwner as Control;
-            if (owner == null || !owner.IsHandleCreated || owner.IsDisposed)
+            Control owner = OpenMainWindow();
+            if (owner == null)
             {
                 Application.Run(createForm());
                 return;
@@ -2601,8 +2610,8 @@ namespace Ixdalin.Exact.ScrewDriver
             {
                 // Called on the sequencer's thread: the flasher's run pumps the main window's messages,
                 // so it runs on that thread.
-                Control owner = ExtendedMessageBox.MessageBoxOwner as Control;
-                if (owner != null && owner.IsHandleCreated && !owner.IsDisposed)
+                Control owner = OpenMainWindow();
+                if (owner != null)
                 {
                     owner.BeginInvoke(new MethodInvoker(flashLib.Flash));
                 }
