@@ -1571,11 +1571,11 @@ namespace Ixdalin.Exact.Calibration
                     Thread.Sleep(700);
                         //To check if the parameters are written in Flash
                         ParamCheckWriteFlash ParamWriteFlashCheck = new ParamCheckWriteFlash();
-                        // The flash check is sent as a write request but is evaluated as a read
+                        // The flash check is sent as a write request and is evaluated as a write
                         // response. EvaluateCheckFlashParameterResponse then looks for a
                         // ParameterWriteResponse or a NegativeResponse.
                         ParameterWriteRequest request = new ParameterWriteRequest(ParamWriteFlashCheck);
-                        ParameterReadResponse response = new ParameterReadResponse(ParamWriteFlashCheck);
+                        ParameterWriteResponse response = new ParameterWriteResponse(ParamWriteFlashCheck);
                         this.sequencer.AddService(request, response);
                         // The state moves to CheckFlash only after the service is queued. The
                         // completion code below still runs immediately and raises
@@ -2165,9 +2165,10 @@ namespace Ixdalin.Exact.Calibration
                 }
                 else
                 {
-                    // On an EOL tool the state is not set back to Idle here, so a following read
-                    // or write call is refused until UpdatedSequencer or another reset.
+                    // On an EOL tool the state is set back to Idle here, so a following read
+                    // or write call is accepted.
                     Console.WriteLine("All parameters are written to flash");
+                    this.State = CalibrationState.Idle;
                     CheckParametersWrittenToFlash = true;
                 }
             }
