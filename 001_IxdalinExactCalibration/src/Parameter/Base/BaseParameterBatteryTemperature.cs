@@ -137,7 +137,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                     {
                         var item = Convert.ToByte(reader.ReadElementContentAsInt());
                         this.Value.Add(item);
-                        reader.Read();
                     }
                 }
                 // Two end tags are consumed, the Value element's and then the wrapper's, leaving
