@@ -25,7 +25,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
             this.PhysicalMinimum = physicalMinimum;
             this.PhysicalMaximum = physicalMaximum;
             // Assigning PhysicalValue again rounds instead of truncating and caps the result at
-            // 127, so CurrentValue can differ from DefaultValue when the division leaves a
+            // 255, so CurrentValue can differ from DefaultValue when the division leaves a
             // fraction.
             this.PhysicalValue = physicalDefaultValue;
             this.Units = units;
@@ -56,10 +56,10 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
             }
             set
             {
-                // The raw value is rounded to the nearest whole number and capped at 127 before
+                // The raw value is rounded to the nearest whole number and capped at 255 before
                 // the cast. A negative result still reaches the cast, which throws
                 // OverflowException only in a checked context.
-                this.CurrentValue = (byte)Math.Min(127m, decimal.Round((value - this.Offset) / this.Scaling, 0));
+                this.CurrentValue = (byte)Math.Min(255m, decimal.Round((value - this.Offset) / this.Scaling, 0));
             }
         }
 
