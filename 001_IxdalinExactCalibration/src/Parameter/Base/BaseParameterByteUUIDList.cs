@@ -133,7 +133,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                     // cleared, so a failed read leaves only the bytes read so far.
                     Byte element = Convert.ToByte(reader.ReadElementContentAsInt());
                     Value.Add(element);
-                    reader.Read();
+                    reader.MoveToContent();
                 }
 
                 // The first call closes Value; the second closes the enclosing element stepped
