@@ -258,9 +258,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
         /// </summary>
         protected override void CheckValueValidity()
         {
-            // The lower bound is a fixed 0 and PhysicalMinimum is not used. The range is 0 to
+            // The range is PhysicalMinimum to
             // PhysicalMaximum inclusive, in physical units.
-            if (this.PhysicalValue < 0 || this.PhysicalValue > this.PhysicalMaximum)
+            if (this.PhysicalValue < this.PhysicalMinimum || this.PhysicalValue > this.PhysicalMaximum)
             {
                 // The rejected value is captured before the reset so it can be logged.
                 decimal value = this.PhysicalValue;
