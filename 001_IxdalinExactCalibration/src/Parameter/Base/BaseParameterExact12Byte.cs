@@ -90,9 +90,8 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
             set
             {
                 // The raw value is rounded to the nearest whole number, using banker's rounding
-                // for halves, and capped at 255. There is no lower cap, so a result below 0 throws
-                // on the byte cast.
-                this.CurrentValue = (byte)Math.Min(255, decimal.Round((value - this.Offset) / this.Scaling, 0));
+                // for halves, and capped to the byte range 0 to 255.
+                this.CurrentValue = (byte)Math.Max(0, Math.Min(255, decimal.Round((value - this.Offset) / this.Scaling, 0)));
             }
         }
 
