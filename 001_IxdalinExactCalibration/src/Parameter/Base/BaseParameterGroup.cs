@@ -183,21 +183,21 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                     {
                         var obj = (BaseParameterGroup)prop.GetValue(this, null);
 
-                        // A null subgroup or parameter throws here. The exception is caught below
-                        // and the partly copied group is still returned.
-                        prop.SetValue(newGroup, obj.Clone(), null);
+                        // A null subgroup or parameter is copied as null.
+                        prop.SetValue(newGroup, obj == null ? null : obj.Clone(), null);
                     }
                     else if (prop.PropertyType.IsSubclassOf(typeof(BaseCalibrationParameter)))
                     {
                         var param = (BaseCalibrationParameter)prop.GetValue(this, null);
 
-                        prop.SetValue(newGroup, param.Clone(), null);
+                        prop.SetValue(newGroup, param == null ? null : param.Clone(), null);
                     }
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine("exception :" + e);
+                throw;
             }
             return newGroup;
         }
