@@ -135,7 +135,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                         // Convert.ToByte throw OverflowException.
                         var item = Convert.ToByte(reader.ReadElementContentAsInt());
                         this.Value.Add(item);
-                        reader.Read();
+                        reader.MoveToContent();
                     }
                 }
                 // Two end tags are consumed, the Value element's and then the wrapper's.
