@@ -117,7 +117,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                     Byte value = Convert.ToByte(reader.ReadElementContentAsInt());
                     Value.Add(value);
 
-                    reader.Read();
+                    reader.MoveToContent();
                 }
 
                 reader.ReadEndElement();
