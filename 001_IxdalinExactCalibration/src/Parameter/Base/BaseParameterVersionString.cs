@@ -97,7 +97,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                 throw new ArgumentNullException("data");
             }
 
-            if (data.Count > MaxLength)
+            if ((data.Count > MaxLength) || (data.Count < 4))
             {
                 LogErrorMessage(String.Format(LogMessages.Error_CannotUpdateParameterValueBecauseOfInvalidDataLength, ParameterName));
                 return false;
