@@ -44,17 +44,23 @@ namespace Ixdalin.Exact.Calibration.Parameter.WorkingScheme.Base.CoverageUnit
         /// enabled.
         /// </summary>
         protected ParamCoverageUnit(DataIdentifierType dataIdentifier, byte defaultValue, bool withTorque)
-			: base(dataIdentifier, paramAccessTypes, validItems, defaultValue)
+			: base(dataIdentifier, paramAccessTypes, GetValidItems(withTorque), defaultValue)
 		{
-            if (!withTorque)
-            {
-                validItems.Remove((byte)ParamCoverageUnitType.Torque);
-            }
             OnValueChanged += ParamImsCoverageUnit_OnValueChanged;
 		}
 		#endregion constructor
 
 		#region methods
+        private static Dictionary<byte, string> GetValidItems(bool withTorque)
+        {
+            Dictionary<byte, string> items = new Dictionary<byte, string>(validItems);
+            if (!withTorque)
+            {
+                items.Remove((byte)ParamCoverageUnitType.Torque);
+            }
+            return items;
+        }
+
         public ParamCoverageUnitType EnumValue
         {
             get
