@@ -42,7 +42,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
 
         /// <summary>
         /// These fields cache the last boost value reported by each generic step and by the ls
-        /// step. They all start at 0 until a step raises its change event.
+        /// step. Each one is seeded from its step when the step is found after loading.
         /// </summary>
         byte PowerBoostValue1;
         byte PowerBoostValue2;
@@ -80,6 +80,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamGenericG0PowerStepBoost param4 = e.Parameter as ParamGenericG0PowerStepBoost;
             if (param4 != null)
             {
+                PowerBoostValue1 = Convert.ToByte(param4.Value);
                 param4.OnValueChanged += new EventHandler(ParamPowerBoost1_OnValueChanged);
             }
 
@@ -89,6 +90,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamGenericG1PowerStepBoost param5 = e1.Parameter as ParamGenericG1PowerStepBoost;
             if (param5 != null)
             {
+                PowerBoostValue2 = Convert.ToByte(param5.Value);
                 param5.OnValueChanged += new EventHandler(ParamPowerBoost2_OnValueChanged);
             }
 
@@ -98,6 +100,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamGenericG2PowerStepBoost param6 = e2.Parameter as ParamGenericG2PowerStepBoost;
             if (param6 != null)
             {
+                PowerBoostValue3 = Convert.ToByte(param6.Value);
                 param6.OnValueChanged += new EventHandler(ParamPowerBoost3_OnValueChanged);
             }
 
@@ -107,6 +110,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamGenericG3PowerStepBoost param7 = e3.Parameter as ParamGenericG3PowerStepBoost;
             if (param7 != null)
             {
+                PowerBoostValue4 = Convert.ToByte(param7.Value);
                 param7.OnValueChanged += new EventHandler(ParamPowerBoost4_OnValueChanged);
             }
 
@@ -116,6 +120,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamGenericG4PowerStepBoost param8 = e4.Parameter as ParamGenericG4PowerStepBoost;
             if (param8 != null)
             {
+                PowerBoostValue5 = Convert.ToByte(param8.Value);
                 param8.OnValueChanged += new EventHandler(ParamPowerBoost5_OnValueChanged);
             }
 
@@ -125,6 +130,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamGenericG5PowerStepBoost param9 = e5.Parameter as ParamGenericG5PowerStepBoost;
             if (param9 != null)
             {
+                PowerBoostValue6 = Convert.ToByte(param9.Value);
                 param9.OnValueChanged += new EventHandler(ParamPowerBoost6_OnValueChanged);
             }
 
@@ -134,6 +140,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric
             ParamLsPowerStepBoost param10 = e6.Parameter as ParamLsPowerStepBoost;
             if (param10 != null)
             {
+                PowerBoostValuels = param10.Value;
                 param10.OnValueChanged += new EventHandler(ParamPowerBoostLs_OnValueChanged);
             }
 
