@@ -84,8 +84,8 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             }
         }
         /// <summary>
-        /// Unit 2 always gives 17000. Any other unit gives 23000 only with boost 1, and this branch
-        /// reads the boost without a null check.
+        /// Unit 2 always gives 17000. Any other unit gives 23000 only with boost 1; without a boost
+        /// parameter it gives 17000.
         /// </summary>
         private void ChangeInitialMaximumOfParticularStep2BasedOnCoverageUnit(byte value)
         {
@@ -107,7 +107,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
                 }
             }
             else if (!(value == 2)
-                && (paramPowerBoost.Value == 1))
+                && paramPowerBoost != null && (paramPowerBoost.Value == 1))
             {
                 this.initialMaximum = 23000;
                 if (paramGear != null)
@@ -162,7 +162,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
                 }
             }
             else if (!(value == 2)
-                && (paramPowerBoost.Value == 1))
+                && paramPowerBoost != null && (paramPowerBoost.Value == 1))
             {
                 this.initialMaximum = 23000;
                 if (paramGear != null)
