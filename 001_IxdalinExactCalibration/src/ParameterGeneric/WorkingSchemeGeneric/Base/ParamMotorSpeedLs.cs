@@ -63,8 +63,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             if (paramGearRatio != null)
             {
                 paramGearRatio.OnValueChanged += this.ParamGearRatio_OnValueChanged;
-                // Initial limits use the constructor maximum; boost is applied only after it
-                // changes.
+                // Initial limits use the constructor maximum; the current boost is applied below.
                 this.ChangeAttribuesAccordingToGearRatio(paramGearRatio.PhysicalValue);
             }
             eventArgs = new Ixdalin.Exact.Calibration.Parameter.Base.ParameterRequiredEventArgs(typeof(ParamLsPowerStepBoost));
@@ -72,8 +71,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             ParamLsPowerStepBoost paramPowerStepBoost = eventArgs.Parameter as ParamLsPowerStepBoost;
             if (paramPowerStepBoost != null)
             {
-                // No immediate boost evaluation; the ceiling changes on the next boost change.
+                // The current boost is evaluated now and again on every boost change.
                 paramPowerStepBoost.OnValueChanged += this.ParamPowerStepBoostLs_OnValueChanged;
+                this.ChangeInitalMaximumAccordingToPowerBoost(paramPowerStepBoost.Value);
             }
             eventArgs = new Ixdalin.Exact.Calibration.Parameter.Base.ParameterRequiredEventArgs(typeof(ParamLsCoverageUnit));
             this.InvokeOnParameterRequired(eventArgs);
