@@ -104,6 +104,10 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             if (paramArgs2.Parameter is ParamGenericG2PowerStepBoost paramPowerStepBoostS3)
             {
                 paramPowerStepBoostS3.OnValueChanged += this.paramPowerStepBoostS3_OnValueChanged;
+
+                // Apply the current boost value once now, because the change event fires only on
+                // later changes.
+                this.ChangeInitalMaximumAccordingToPowerBoost(paramPowerStepBoostS3.Value);
             }
 
             ParameterRequiredEventArgs paramArgs3 =
