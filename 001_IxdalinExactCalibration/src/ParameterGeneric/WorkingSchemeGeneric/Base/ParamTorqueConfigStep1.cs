@@ -66,9 +66,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
                     string fullScale = SplitStringOnHyphen[1];
                     if (fullScale != "")
                     {
-                        // The parse is culture-dependent. On failure the catch leaves the old
+                        // The parse uses the invariant culture. On failure the catch leaves the old
                         // limits in place.
-                        this.PhysicalMaximum = Convert.ToDecimal(fullScale);
+                        this.PhysicalMaximum = Convert.ToDecimal(fullScale, System.Globalization.CultureInfo.InvariantCulture);
                         this.PhysicalMinimum = 0.5M;
                        
                         Console.WriteLine("Robin --> inside ParamTorqueConfigurations: PhysicalMaximum "+ fullScale);
