@@ -66,9 +66,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
                     string fullScale = SplitStringOnHyphen[1];
                     if (fullScale != "")
                     {
-                        // Culture-dependent parse. If it fails, the catch leaves the previous
+                        // Culture-invariant parse. If it fails, the catch leaves the previous
                         // limits unchanged.
-                        this.PhysicalMaximum = Convert.ToDecimal(fullScale);
+                        this.PhysicalMaximum = Convert.ToDecimal(fullScale, System.Globalization.CultureInfo.InvariantCulture);
                         this.PhysicalMinimum = 0.5M;
                        
                         Console.WriteLine("Robin --> inside ParamTorqueConfigurations: PhysicalMaximum "+ fullScale);
