@@ -11,6 +11,9 @@ namespace Ixdalin.Exact.DiagnosticHandler.Services.Requests
     {
         public static int start;
 
+        // Offset of this request's chunk, captured when the request is created.
+        private int? offset;
+
         #region constructor
         public  McuSendDataRequest()
             : base(ServiceIdentifierType.SoftwareUpdateRequestMcu, IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareDataMcu))
@@ -22,6 +25,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Services.Requests
             : base(ServiceIdentifierType.SoftwareUpdateRequestMcu, IdentifierManager.Getdid(ServiceIdentifierType.SoftwareUpdateRequestMcu, DataIdentifierType.SoftwareDataMcu))
         {
             start = star;
+            offset = star;
             Console.WriteLine("value of start :" + start.ToString());
         } 
 
@@ -36,6 +40,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.Services.Requests
         //Data bits containing Firmware  Hex file
         protected override void UpdateUserData()
         {
+            int start = offset ?? McuSendDataRequest.start;
            
             string path = System.IO.Path.GetDirectoryName(System.AppDomain.CurrentDomain.BaseDirectory);
             string path3 = path + "\\UpdateMCU.bin";
