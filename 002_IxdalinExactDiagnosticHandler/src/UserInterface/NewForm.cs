@@ -32,9 +32,9 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
 
         static string StoreLogs = string.Empty;
         /// <summary>
-        /// With uint.MaxValue the trim loop in RemovedOldestEntries never removes a row.
+        /// The trim loop in RemovedOldestEntries keeps at most this many rows.
         /// </summary>
-        private uint maxNumberOfEntries = uint.MaxValue;
+        private uint maxNumberOfEntries = MaxNumberDefaultValues;
         static string Time = string.Empty;
         static string Dir = string.Empty;
         static string Value = string.Empty;
