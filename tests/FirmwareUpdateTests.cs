@@ -79,13 +79,16 @@ namespace Ixdalin.Tests
             Assert.Equal(new byte[] { 0xDE, 0xAD, 0xBE, 0xEF }, File.ReadAllBytes(Path.Combine(this.folder, "device", "flash.bin")).Skip(0x100).Take(4));
         }
 
-        [Fact]
-        public void IfuFileWhoseChecksumDoesNotMatchIsRefusedByTheLibrarysCheck()
+        [Theory]
+        [InlineData(3)]
+        [InlineData(16)]
+        public void IfuFileWhoseChecksumDoesNotMatchIsRefusedByTheLibrarysCheck(int changedByte)
         {
             // The library compares the first header field (its "OriginalCheckSum") with the length the
-            // script calculates; here it claims one byte more than the file holds.
+            // script calculates, and the second with the checksum: byte 3 makes the header claim one byte
+            // more than the file holds, byte 16 alters the image after its checksum was taken.
             byte[] file = UpdateFile(new byte[40]);
-            file[3]++;
+            file[changedByte]++;
             string binFile = Path.Combine(this.folder, "ifu.bin");
             File.WriteAllBytes(binFile, file);
 

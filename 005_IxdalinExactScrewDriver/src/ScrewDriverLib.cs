@@ -1472,6 +1472,7 @@ namespace Ixdalin.Exact.ScrewDriver
                 byte[] CalculatedCheckSum = br.ReadBytes(8);
                 byte[] CalculatedLength = br3.ReadBytes(4);
                 byte[] OriginalCheckSum = br2.ReadBytes(4);
+                byte[] EmbeddedCheckSum = br2.ReadBytes(4);
 
                 //Closing the binary reader
                 br.Close();
@@ -1502,7 +1503,15 @@ namespace Ixdalin.Exact.ScrewDriver
 
                 int OriginalCheckSum_int = BitConverter.ToInt32(OriginalCheckSum, 0);
                 Console.WriteLine("Verification Actual array int: {0}", OriginalCheckSum_int);
-                if ((CalculatedLength_int - 16) == OriginalCheckSum_int)
+                int checkSumCount = 0;
+                for (int i = 0; i < 4 && i < CalculatedCheckSum.Length && i < EmbeddedCheckSum.Length; i++)
+                {
+                    if (CalculatedCheckSum[i] == EmbeddedCheckSum[i])
+                    {
+                        checkSumCount++;
+                    }
+                }
+                if (((CalculatedLength_int - 16) == OriginalCheckSum_int) && (checkSumCount == 4))
                 {
                     flag = true;
                     Console.WriteLine("length of both the files are same::::::: Valid File");
@@ -2600,6 +2609,11 @@ namespace Ixdalin.Exact.ScrewDriver
         {
             Console.WriteLine("==========Inside bootloader=========");
             ConnectResponse positiveResponse = response as ConnectResponse;
+            if (positiveResponse == null)
+            {
+                CheckForNegativeResponse(response as NegativeResponse, LogMessages.Error_NegativeResponseDuringConnect);
+                return;
+            }
             if (positiveResponse.DataIdentifier == IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.StartBootloader) && IsNewDevice)
             {
                 IFUProgress = 75;
