@@ -25,6 +25,7 @@ namespace Ixdalin.Logging.UserInterface
 
             // A null logManager throws here, after the controls are built.
             logManager.OnNewLogAvailable += this.LogOnNewLogAvailable;
+            this.Disposed += (sender, args) => logManager.OnNewLogAvailable -= this.LogOnNewLogAvailable;
         }
 
         /// <summary>
