@@ -58,7 +58,7 @@ namespace Ixdalin.UsbLibrary.Devices
 
         public int VendorId { get; private set; }
 
-        public bool IsDevicePresent => devicehHandle != invalidDeviceHanlde;
+        public bool IsDevicePresent => devicehHandle != IntPtr.Zero && devicehHandle != invalidDeviceHanlde;
 
         internal string DevicePath { get; private set; }
 
@@ -330,7 +330,19 @@ namespace Ixdalin.UsbLibrary.Devices
             HandleDataReceived(inputReportBase);
 
             // Start a new asynchronous read.
-            BeginAsyncRead();
+            try
+            {
+                BeginAsyncRead();
+            }
+            catch (IOException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (NullReferenceException)
+            {
+            }
         }
 
         /// <summary>
@@ -457,11 +469,16 @@ namespace Ixdalin.UsbLibrary.Devices
         }
 
         /// <summary>
-        /// Closes only the handle. usbFileStream is not closed here because it does not own the
-        /// handle, and a pending read then fails into ReadCompleted.
+        /// Closes usbFileStream, which does not own the handle, and then the handle, so a pending
+        /// read then fails into ReadCompleted.
         /// </summary>
         private void ReleaseDeviceHandle()
         {
+            if (usbFileStream != null)
+            {
+                usbFileStream.Close();
+            }
+
             if (devicehHandle != IntPtr.Zero)
             {
                 NativeMethods.CloseHandle(devicehHandle);
