@@ -116,7 +116,7 @@ namespace CustomInstaller
                     .Cast<ManagementObject>()
                     .Select(x => x.GetPropertyValue("Caption"))
                     .FirstOrDefault()?.ToString() ?? "Unknown";
-                if (osVersion.Contains("Windows 10"))
+                if (osVersion.Contains("Windows 10") || osVersion.Contains("Windows 11"))
                 {
                     // Locate the driver installer in the installation folder
                     string installPath = Context.Parameters["folder"];
