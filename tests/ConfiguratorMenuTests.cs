@@ -172,6 +172,21 @@ namespace Ixdalin.Tests
         }
 
         [Fact]
+        public void SignInWhileTheLockIsActiveEndsTheProgram()
+        {
+            SignIn("User");
+            Settings["LockTime"] = DateTime.Now;
+
+            bool signedIn = true;
+            Answer(() => signedIn = (bool)typeof(MainWindow).GetMethod("ShowAccessLevelDialog", NonPublic).Invoke(window, null),
+                ReplyToMessageBox(DialogResult.OK));
+            Application.DoEvents();
+
+            Assert.False(signedIn);
+            Assert.True(window.IsDisposed);
+        }
+
+        [Fact]
         public void AdminConnectsTheGenericToolWithTheAdminKey()
         {
             Settings["AdminPassword"] = Hash("Torque#1");
@@ -417,6 +432,7 @@ namespace Ixdalin.Tests
             {
                 "Test Date,Test Time,MES Serial Number,DMCCode,Read HW Version,Read SW Version,Read BL Version,Status,HashValue",
                 fields + "," + hash,
+                string.Empty,
                 fields.Replace("DMC-0815", "DMC-0816") + "," + hash,
             });
             string result = Path.GetFullPath("C:/EOL_Exact/DailyLogFile/Result/" + name);

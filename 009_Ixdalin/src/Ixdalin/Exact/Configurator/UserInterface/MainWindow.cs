@@ -409,6 +409,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                 Console.WriteLine("Value of Span is :" + difference.ToString());
                 System.Windows.Forms.MessageBox.Show("Please try after " + difference.Hours.ToString() + " hour " + difference.Minutes.ToString()+ " minutes  !");
                 ExitApplication();
+                return false;
             }
             return true;
             
@@ -1319,9 +1320,12 @@ namespace Ixdalin.Exact.Configurator.UserInterface
                         string[] elementsinaline = line.Split(',');
                         // Every line must split into at least nine comma-separated fields: columns
                         // 0 to 7 are hashed and column 8 holds the expected hash. A shorter line,
-                        // including a blank one, throws IndexOutOfRangeException here, outside the
-                        // try block below. A field that itself contains a comma shifts every later
-                        // column.
+                        // including a blank one, is skipped. A field that itself contains a comma
+                        // shifts every later column.
+                        if (elementsinaline.Length < 9)
+                        {
+                            continue;
+                        }
                         String CombinedStringtohash = elementsinaline[0] + "," + elementsinaline[1] + "," + elementsinaline[2] + "," + elementsinaline[3] + "," + elementsinaline[4] + "," + elementsinaline[5] + "," + elementsinaline[6] + "," + elementsinaline[7];
                         String CombinedDateTimestring = elementsinaline[0] + " " + elementsinaline[1];
                         Console.WriteLine("String1: " + CombinedStringtohash);
