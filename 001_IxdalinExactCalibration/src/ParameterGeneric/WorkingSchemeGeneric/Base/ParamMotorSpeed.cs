@@ -52,6 +52,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             if (eventb.Parameter is ParamPowerBoost paramPowerBoost)
             {
                 paramPowerBoost.OnValueChanged += ParamPowerBoost_OnValueChanged;
+                ChangeInitalMaximumAccordingToPowerBoost(paramPowerBoost.Value);
 
             }
             var eventArgsk = new ParameterRequiredEventArgs(typeof(ParamGenericG0CoverageUnit));

@@ -104,6 +104,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             if (paramArgs2.Parameter is ParamGenericG0PowerStepBoost paramPowerStepBoostS1)
             {
                 paramPowerStepBoostS1.OnValueChanged += this.ParamPowerStepBoost1_OnValueChanged;
+                this.ChangeInitalMaximumAccordingToPowerStepBoostS1(paramPowerStepBoostS1.Value);
             }
 
             ParameterRequiredEventArgs paramArgs3 =

@@ -104,6 +104,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             if (paramArgs2.Parameter is ParamGenericG1PowerStepBoost paramPowerBoost)
             {
                 paramPowerBoost.OnValueChanged += this.ParamPowerBoost_OnValueChanged;
+                this.ChangeInitalMaximumAccordingToPowerBoost(paramPowerBoost.Value);
             }
 
 

@@ -79,9 +79,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             ParamGenericG3PowerStepBoost paramGenericG3PowerStepBoost = eventArgs.Parameter as ParamGenericG3PowerStepBoost;
             if (paramGenericG3PowerStepBoost != null)
             {
-                // The boost subscription does not apply the current boost value immediately; the
-                // ceiling only moves on the first change.
+                // The current boost value is applied now and again on every change.
                 paramGenericG3PowerStepBoost.OnValueChanged += this.paramPowerStepBoostS4_OnValueChanged;
+                this.ChangeInitalMaximumAccordingToPowerBoost(paramGenericG3PowerStepBoost.Value);
             }
             //S4
             eventArgs = new Ixdalin.Exact.Calibration.Parameter.Base.ParameterRequiredEventArgs(typeof(ParamGenericG3CoverageUnit));

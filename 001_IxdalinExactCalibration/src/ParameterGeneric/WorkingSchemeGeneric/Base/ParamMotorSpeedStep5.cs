@@ -75,9 +75,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             ParamGenericG4PowerStepBoost paramPowerStepBoost = eventArgs.Parameter as ParamGenericG4PowerStepBoost;
             if (paramPowerStepBoost != null)
             {
-                // The current boost value is not applied at subscription; only later changes move
-                // the ceiling.
+                // The current boost value is applied now and again on every change.
                 paramPowerStepBoost.OnValueChanged += this.ParamPowerStepBoostS5_OnValueChanged;
+                this.ChangeInitalMaximumAccordingToPowerBoost(paramPowerStepBoost.Value);
             }
 
             //S5

@@ -68,9 +68,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
             InvokeOnParameterRequired(eventbj);
             if (eventbj.Parameter is ParamGenericG5PowerStepBoost paramPowerBoost)
             {
-                // Only the handler is attached here, so the ceiling stays at the constructor
-                // maximum until the boost value changes.
+                // The current boost value is applied now and again on every change.
                 paramPowerBoost.OnValueChanged += ParamPowerStepBoostS6_OnValueChanged;
+                ChangeInitalMaximumAccordingToPowerBoost(paramPowerBoost.Value);
                
 
             }
