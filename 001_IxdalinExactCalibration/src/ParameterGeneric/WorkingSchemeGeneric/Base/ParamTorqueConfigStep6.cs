@@ -90,9 +90,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
 						string MaximumTorque = SplitMaximumTorqueParam[1];
 						if (MaximumTorque != "")
 						{
-							// Convert.ToDecimal uses the current culture, so a decimal separator
-							// that does not match it throws or misreads the number.
-							this.PhysicalMaximum = System.Convert.ToDecimal(MaximumTorque);
+							// Convert.ToDecimal uses the invariant culture, so the dot in the type
+							// name is the decimal separator on every machine.
+							this.PhysicalMaximum = System.Convert.ToDecimal(MaximumTorque, System.Globalization.CultureInfo.InvariantCulture);
 							this.PhysicalMinimum = 0.5M;
 							System.Console.WriteLine("Robin --> inside ParamTorqueConfigurations: PhysicalMaximum " + MaximumTorque);
 						}

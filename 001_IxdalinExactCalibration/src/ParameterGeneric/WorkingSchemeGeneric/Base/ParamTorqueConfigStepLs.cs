@@ -68,10 +68,9 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.WorkingSchemeGeneric.Base
                     string fullScale = SplitStringOnHyphen[1];
                     if (fullScale != "")
                     {
-                        // Convert.ToDecimal uses the current culture, so a separator or
-                        // non-numeric text the culture rejects throws and leaves the earlier
-                        // limits unchanged.
-                        this.PhysicalMaximum = Convert.ToDecimal(fullScale);
+                        // Convert.ToDecimal uses the invariant culture; non-numeric text
+                        // throws and leaves the earlier limits unchanged.
+                        this.PhysicalMaximum = Convert.ToDecimal(fullScale, System.Globalization.CultureInfo.InvariantCulture);
                         this.PhysicalMinimum = 0.5M;
                        
                         Console.WriteLine("Robin --> inside ParamTorqueConfigurations: PhysicalMaximum "+ fullScale);
