@@ -125,7 +125,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                     {
                         var item = Convert.ToByte(reader.ReadElementContentAsInt());
                         this.Value.Add(item);
-                        reader.Read();
                     }
                 }
                 reader.ReadEndElement();

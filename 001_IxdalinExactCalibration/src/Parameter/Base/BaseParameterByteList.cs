@@ -116,8 +116,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
 
                     Byte value = Convert.ToByte(reader.ReadElementContentAsInt());
                     Value.Add(value);
-
-                    reader.Read();
                 }
 
                 reader.ReadEndElement();
