@@ -1702,6 +1702,7 @@ namespace Ixdalin.Exact.ScrewDriver
                 byte[] CalculatedCheckSum = br_MCU.ReadBytes(8);
                 byte[] CalculatedLength = br3_MCU.ReadBytes(4);
                 byte[] OriginalCheckSum = br2_MCU.ReadBytes(4);
+                byte[] EmbeddedCheckSum = br2_MCU.ReadBytes(4);
 
                 //Closing the binary reader
                 br_MCU.Close();
@@ -1732,7 +1733,15 @@ namespace Ixdalin.Exact.ScrewDriver
 
                 int OriginalCheckSum_int = BitConverter.ToInt32(OriginalCheckSum, 0);
                 Console.WriteLine("MCU Verification Actual array int: {0}", OriginalCheckSum_int);
-                if ((CalculatedLength_int - 16) == OriginalCheckSum_int)
+                int checkSumCount = 0;
+                for (int i = 0; i < 4 && i < CalculatedCheckSum.Length && i < EmbeddedCheckSum.Length; i++)
+                {
+                    if (CalculatedCheckSum[i] == EmbeddedCheckSum[i])
+                    {
+                        checkSumCount++;
+                    }
+                }
+                if (((CalculatedLength_int - 16) == OriginalCheckSum_int) && (checkSumCount == 4))
                 {
                     flag1 = true;
                     Console.WriteLine("length of both the files are same::::::: Valid File");
