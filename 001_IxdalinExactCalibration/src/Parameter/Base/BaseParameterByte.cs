@@ -56,10 +56,9 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
             }
             set
             {
-                // The raw value is rounded to the nearest whole number and capped at 255 before
-                // the cast. A negative result still reaches the cast, which throws
-                // OverflowException only in a checked context.
-                this.CurrentValue = (byte)Math.Min(255m, decimal.Round((value - this.Offset) / this.Scaling, 0));
+                // The raw value is rounded to the nearest whole number and capped to the byte
+                // range 0 to 255 before the cast.
+                this.CurrentValue = (byte)Math.Max(0m, Math.Min(255m, decimal.Round((value - this.Offset) / this.Scaling, 0)));
             }
         }
 

@@ -108,8 +108,8 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
             {
                 // The raw step is rounded to a whole number, with halves to even, and capped at
                 // 255. With Scaling 0.1, 2.04 stores 20, and 30 stores 255, which reads back as
-                // 25.5. A negative result makes the byte cast throw OverflowException.
-                CurrentValue = (byte)(Math.Min(255, Decimal.Round(((value - this.Offset) / this.Scaling), 0)));
+                // 25.5. A negative result is capped at 0.
+                CurrentValue = (byte)(Math.Max(0, Math.Min(255, Decimal.Round(((value - this.Offset) / this.Scaling), 0))));
             }
         }
 
