@@ -157,7 +157,7 @@ namespace Ixdalin.Tests
             Connect("MockDevice V2");
             ((MockDeviceGeneric)Lib.UsedHidDevice).Settings.InventoryNumber = "3602D94699";
             bool loadingShown = false;
-            this.answerDialog = form => form is Form2 && Record(out loadingShown, true);
+            this.answerDialog = form => form is LoadingWindow && Record(out loadingShown, true);
 
             ReadAll("toolStripButtonReadParameters");
 
@@ -369,7 +369,7 @@ namespace Ixdalin.Tests
             // The exchanges run on once this thread pumps messages again (the message boxes wait for it).
             lib.DiagSequencer.OnSequenceProgress += progress;
             WaitFor(() => readingDone && lib.State == ScrewDriverState.Connected && lib.Calibration.State == CalibrationState.Idle
-                && (mcuErrorRead || !lib.Calibration.IsGenericInterface) && !OpenForms<Form2>().Any() && !OpenForms<Form>().Any(IsMessageBox), "the reading");
+                && (mcuErrorRead || !lib.Calibration.IsGenericInterface) && !OpenForms<LoadingWindow>().Any() && !OpenForms<Form>().Any(IsMessageBox), "the reading");
         }
 
         private void New()

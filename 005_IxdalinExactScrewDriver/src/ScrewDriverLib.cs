@@ -2032,7 +2032,7 @@ namespace Ixdalin.Exact.ScrewDriver
         /// </summary>
         public static void Funct1()
         {
-            ShowOnMainWindowThread(() => new Form2());
+            ShowOnMainWindowThread(() => new LoadingWindow());
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 namespace Ixdalin.Exact.ScrewDriver.UserInterface
 {
-    partial class Form2
+    partial class LoadingWindow
     {
         /// <summary>
         /// Erforderliche Designervariable.
@@ -28,7 +28,7 @@ namespace Ixdalin.Exact.ScrewDriver.UserInterface
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form2));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LoadingWindow));
             this.labelLoading = new System.Windows.Forms.Label();
             this.progressBarLoading = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
@@ -48,7 +48,7 @@ namespace Ixdalin.Exact.ScrewDriver.UserInterface
             this.progressBarLoading.Size = new System.Drawing.Size(300, 20);
             this.progressBarLoading.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
             // 
-            // Form2
+            // LoadingWindow
             // 
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -57,7 +57,7 @@ namespace Ixdalin.Exact.ScrewDriver.UserInterface
             this.Controls.Add(this.progressBarLoading);
             this.Controls.Add(this.labelLoading);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Name = "Form2";
+            this.Name = "LoadingWindow";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.TopMost = true;

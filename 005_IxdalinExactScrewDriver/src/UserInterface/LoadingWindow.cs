@@ -6,12 +6,12 @@ namespace Ixdalin.Exact.ScrewDriver.UserInterface
     /// Loading window shown on its own thread while the parameters of an EXACT 12V tool are
     /// transferred; ScrewDriverLib ends the thread when the transfer is done
     /// </summary>
-    public partial class Form2 : Form
+    public partial class LoadingWindow : Form
     {
         /// <summary>
         /// Default ctor
         /// </summary>
-        public Form2()
+        public LoadingWindow()
         {
             InitializeComponent();
         }
