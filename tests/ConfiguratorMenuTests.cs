@@ -379,7 +379,7 @@ namespace Ixdalin.Tests
             Connect();
 
             Click("startToolStripMenuItem");
-            NewForm monitor = OpenForms().OfType<NewForm>().Single();
+            EmcMonitorForm monitor = OpenForms().OfType<EmcMonitorForm>().Single();
             RowCollection rows = RowsOf(monitor);
             Assert.True(WaitFor(() => rows.Count >= 6, 30000));
             Click("stopToolStripMenuItem");
@@ -398,7 +398,7 @@ namespace Ixdalin.Tests
 
             Assert.Equal(new[] { "Tx", "EMCTesting: StartEMCTesting (Request)" }, rows[0].Cells.Skip(1).Take(2).Select(cell => cell.Text));
             Assert.Equal(new[] { "Rx", "EMCTestingPositive: StartEMCTesting (Pos. Response)" }, rows[1].Cells.Skip(1).Take(2).Select(cell => cell.Text));
-            string[] lines = File.ReadAllLines(NewForm.EMCFileName);
+            string[] lines = File.ReadAllLines(EmcMonitorForm.EMCFileName);
             Assert.Equal("TimeStamp,Data Dir,Counter,Voltage", lines[0]);
             Assert.Contains(",Tx,", lines[1]);
             Assert.Contains(",Rx,", lines[2]);

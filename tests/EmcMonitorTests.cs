@@ -55,7 +55,7 @@ namespace Ixdalin.Tests
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.Combine(folder, "Desktop"));
             try
             {
-                using (var monitor = new NewForm())
+                using (var monitor = new EmcMonitorForm())
                 {
                     monitor.Show();
                     var request = new EMCTestingRequest();
@@ -74,7 +74,7 @@ namespace Ixdalin.Tests
                     Assert.Equal(2, rows.Count);
                     Assert.Equal(new[] { "Rx", "EMCTestingPositive: StartEMCTesting (Pos. Response)", counter.ToString() }, rows[1].Cells.Skip(1).Select(cell => cell.Text));
                     Assert.Equal("Green", rows[1].Cells[0].ForeColor.Name);
-                    string[] csv = File.ReadAllLines(NewForm.EMCFileName);
+                    string[] csv = File.ReadAllLines(EmcMonitorForm.EMCFileName);
                     Assert.Equal("TimeStamp,Data Dir,Counter,Voltage", csv[0]);
                     // A request row repeats the voltage of the last reply that any monitor saw.
                     Assert.Contains(",Tx," + counter + ",", csv[1]);

@@ -1,5 +1,5 @@
 // Stand-in for the chart elements of System.Windows.Forms.DataVisualization (Mono's chart throws on
-// ChartAreas.Add): only the members that 002 NewForm uses (areas, legends and series by name, the line
+// ChartAreas.Add): only the members that 002 EmcMonitorForm uses (areas, legends and series by name, the line
 // type, points added as Y values).
 using System.Collections.ObjectModel;
 using System.Linq;

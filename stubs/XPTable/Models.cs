@@ -1,5 +1,5 @@
 // Stand-in for the third-party XPTable control library: the models (columns, rows, cells) with only
-// the members that 002 NewForm and 007 LogTableUserControl use.
+// the members that 002 EmcMonitorForm and 007 LogTableUserControl use.
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;

@@ -59,7 +59,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
             {
                 string.Format(Resources.FormatLogTimestamp, logItem.Timestamp.Hour, logItem.Timestamp.Minute, logItem.Timestamp.Second, logItem.Timestamp.Millisecond),
                 service is BaseRequest ? "Tx" : "Rx",
-                NewForm.RenderInterpretation(service),
+                EmcMonitorForm.RenderInterpretation(service),
                 string.Join(Resources.Space, service.UserData.Select(dataByte => string.Format(Resources.FormatHex8bit, dataByte)))
             };
 

@@ -1514,7 +1514,7 @@ namespace Ixdalin.Exact.Configurator.UserInterface
         /// </summary>
         private void startToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            new NewForm().Show(this);
+            new EmcMonitorForm().Show(this);
             screwDriverLib.StartEMCTesting();
         }
 

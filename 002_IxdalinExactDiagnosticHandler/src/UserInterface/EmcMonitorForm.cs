@@ -23,7 +23,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
     /// reply voltage goes into the text box, and two background threads scroll the reply counters
     /// across two line charts.
     /// </summary>
-    public class NewForm : Form
+    public class EmcMonitorForm : Form
     {
         /// <summary>
         /// Maximum number of log trace rows to show if nothing is selected in the combo box.
@@ -77,7 +77,7 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
         private Chart chart2;
         private Chart chart3;
         
-        public NewForm()
+        public EmcMonitorForm()
         {
             InitializeComponent();
             InitializeLogging();
@@ -594,13 +594,13 @@ namespace Ixdalin.Exact.DiagnosticHandler.UserInterface
             this.chart3.TabIndex = 3;
             this.chart3.Text = "chart3";
             // 
-            // NewForm
+            // EmcMonitorForm
             // 
             this.AutoScaleDimensions = new SizeF(9F, 20F);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new Size(1535, 794);
             this.Controls.Add(this.splitContainer1);
-            this.Name = "NewForm";
+            this.Name = "EmcMonitorForm";
             this.Text = "NewForm";
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel2.ResumeLayout(false);
