@@ -3,7 +3,7 @@
  * RegisterDeviceNotification, kernel32.dll CreateFile/CloseHandle/Beep), so the programs run
  * under Mono on Linux. It reports no USB device: device enumerations are empty and a device
  * cannot be opened. Beep sleeps for its duration.
- * Built by 008_IxdalinUsbLibraryDevices/Ixdalin.UsbLibrary.csproj as libwin32.so; Mono finds it
+ * Built by Ixdalin.UsbLibrary/Ixdalin.UsbLibrary.csproj as libwin32.so; Mono finds it
  * through the dllmap entries of Ixdalin.UsbLibrary.dll.config (and of an exe's .config).
  */
 #include <stdint.h>
