@@ -88,7 +88,7 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
         }
 
         /// <summary>
-        /// Data longer than MaxLength is refused and logged.
+        /// Data longer than MaxLength or shorter than the four version bytes is refused and logged.
         /// </summary>
         protected override bool FromByteArray(List<Byte> data)
         {
