@@ -1503,15 +1503,7 @@ namespace Ixdalin.Exact.ScrewDriver
 
                 int OriginalCheckSum_int = BitConverter.ToInt32(OriginalCheckSum, 0);
                 Console.WriteLine("Verification Actual array int: {0}", OriginalCheckSum_int);
-                int checkSumCount = 0;
-                for (int i = 0; i < 4 && i < CalculatedCheckSum.Length && i < EmbeddedCheckSum.Length; i++)
-                {
-                    if (CalculatedCheckSum[i] == EmbeddedCheckSum[i])
-                    {
-                        checkSumCount++;
-                    }
-                }
-                if (((CalculatedLength_int - 16) == OriginalCheckSum_int) && (checkSumCount == 4))
+                if (((CalculatedLength_int - 16) == OriginalCheckSum_int) && CheckSumMatches(CalculatedCheckSum, EmbeddedCheckSum))
                 {
                     flag = true;
                     Console.WriteLine("length of both the files are same::::::: Valid File");
@@ -1638,6 +1630,23 @@ namespace Ixdalin.Exact.ScrewDriver
             }
         }
 
+        /// <summary>
+        /// Whether the first four bytes of the checksum the validation script calculated equal the
+        /// checksum in the update file's header.
+        /// </summary>
+        private static bool CheckSumMatches(byte[] calculatedCheckSum, byte[] embeddedCheckSum)
+        {
+            int checkSumCount = 0;
+            for (int i = 0; i < 4 && i < calculatedCheckSum.Length && i < embeddedCheckSum.Length; i++)
+            {
+                if (calculatedCheckSum[i] == embeddedCheckSum[i])
+                {
+                    checkSumCount++;
+                }
+            }
+            return checkSumCount == 4;
+        }
+
         private void SecurityCheckMCU()
         {
             Console.WriteLine("Inside SecurityCheck MCU " + State.ToString());
@@ -1733,15 +1742,7 @@ namespace Ixdalin.Exact.ScrewDriver
 
                 int OriginalCheckSum_int = BitConverter.ToInt32(OriginalCheckSum, 0);
                 Console.WriteLine("MCU Verification Actual array int: {0}", OriginalCheckSum_int);
-                int checkSumCount = 0;
-                for (int i = 0; i < 4 && i < CalculatedCheckSum.Length && i < EmbeddedCheckSum.Length; i++)
-                {
-                    if (CalculatedCheckSum[i] == EmbeddedCheckSum[i])
-                    {
-                        checkSumCount++;
-                    }
-                }
-                if (((CalculatedLength_int - 16) == OriginalCheckSum_int) && (checkSumCount == 4))
+                if (((CalculatedLength_int - 16) == OriginalCheckSum_int) && CheckSumMatches(CalculatedCheckSum, EmbeddedCheckSum))
                 {
                     flag1 = true;
                     Console.WriteLine("length of both the files are same::::::: Valid File");
