@@ -133,8 +133,6 @@ namespace Ixdalin.Exact.Calibration.Parameter.Base
                     // cleared, so a failed read leaves only the bytes read so far.
                     Byte element = Convert.ToByte(reader.ReadElementContentAsInt());
                     Value.Add(element);
-                    if (reader.NodeType == XmlNodeType.Whitespace)
-                        reader.Read();
                 }
 
                 // The first call closes Value; the second closes the enclosing element stepped
