@@ -149,6 +149,18 @@ namespace Ixdalin.Tests
             Assert.Equal(new[] { 1332M, 13018M, 13018M }, new[] { oldSpeed.PhysicalMinimum, oldSpeed.PhysicalMaximum, oldSpeed.PhysicalValue });
         }
 
+        [Fact]
+        public void MaintenanceValuesPredefinedForAModelOfTheTableAreCounts()
+        {
+            var generic = new CalibrationParametersExact12();
+            generic.OnDataLoaded();
+
+            generic.IdentificationData.DeviceType.Value = "ANGLE EXACT 12V-12-400";
+
+            Assert.Equal(100000M, generic.maintenance.MaintenanceCounter.PreDefinedValue);
+            Assert.Equal(100000M, generic.maintenance.MaintenanceReset.PreDefinedValue);
+        }
+
         /// <summary>
         /// A calibration library on a simulated tool, joined as ScrewDriverLib joins it: connect,
         /// read the OEM code and device type, log in at the user level, choose the interface, and

@@ -8,8 +8,8 @@ namespace Ixdalin.Exact.Calibration.DeviceTable {
   public class ScrewDriverDeviceEntry {
 
     /// <summary>
-    ///   Creates an entry. The table gives no column for the buzzer, work area light and HMI light
-    ///   defaults, so every model gets the same ones.
+    ///   Creates an entry. The table gives no column for the buzzer, work area light, HMI light and
+    ///   maintenance count defaults, so every model gets the same ones.
     /// </summary>
     /// <param name="deviceType">The model name as the tool reports it.</param>
     /// <param name="orderCode">The order number.</param>
@@ -25,6 +25,7 @@ namespace Ixdalin.Exact.Calibration.DeviceTable {
       DefaultBuzzerUsedIntensity = 100.0M;
       DefaultWorkAreaLightIntensity = 10.0M;
       DefaultHmiLight = 10.0M;
+      DefaultMaintenanceCount = 100000.0M;
     }
 
     public string DeviceType { get; private set; }
@@ -40,6 +41,8 @@ namespace Ixdalin.Exact.Calibration.DeviceTable {
     public decimal DefaultWorkAreaLightIntensity { get; private set; }
 
     public decimal DefaultHmiLight { get; private set; }
+
+    public decimal DefaultMaintenanceCount { get; private set; }
 
     /// <summary>
     ///   The model name, which is what the device lists compare with.

@@ -43,7 +43,7 @@ namespace Ixdalin.Exact.Calibration.ParameterGeneric.ServiceGeneric.MaintenanceC
                     if (null != device)
                     {
                         //get value from device 
-                        return device.DefaultHmiLight;
+                        return device.DefaultMaintenanceCount;
                     }
                     else
                     {
