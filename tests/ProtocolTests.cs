@@ -34,6 +34,12 @@ namespace Ixdalin.Tests
             Assert.Equal(SequencerState.Success, args.State);
             Assert.IsType<ConnectResponse>(args.CurrentService.Response);
             Assert.Equal(IdentifierManager.GetDid(ServiceIdentifierType.ConnectPositive, ConnectIdentifierType.Connect), args.CurrentService.Response.DataIdentifier);
+            // Started again once its loop has ended, the sequencer takes the replies again.
+            Thread.Sleep(500);
+            sequencer.Start();
+            SequencerEventArgs again = Run(sequencer, new ConnectRequest(), new ConnectResponse());
+            sequencer.Stop();
+            Assert.Equal(SequencerState.Success, again.State);
         }
 
         [Fact]

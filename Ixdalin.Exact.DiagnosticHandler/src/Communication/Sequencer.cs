@@ -40,9 +40,6 @@ namespace Ixdalin.Exact.DiagnosticHandler.Communication
                 this.OnSequenceProgress(this, new SequencerEventArgs(SequencerState.Idle, SequencerAction.None));
             }
 
-            // The receive handler is attached before the worker starts, so a reply to the first
-            // request cannot arrive unobserved.
-            transportProtocol.OnDataReceived += this.UsbOnDataReceived;
             handlerThread = new BackgroundWorker();
             handlerThread.WorkerSupportsCancellation = true;
             handlerThread.DoWork += this.SequencerMainLoop;
@@ -59,6 +56,9 @@ namespace Ixdalin.Exact.DiagnosticHandler.Communication
         /// </summary>
         public void Start()
         {
+            // The receive handler is attached before the worker starts, so a reply to the first
+            // request cannot arrive unobserved, also after Stop has detached it.
+            transportProtocol.OnDataReceived += this.UsbOnDataReceived;
             // BackgroundWorker throws InvalidOperationException if it is still busy, so calling
             // Start twice without the loop having ended fails.
             handlerThread.RunWorkerAsync();
