@@ -373,8 +373,9 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     {
                         // The exception is handled inside this group's check. The header pass
                         // result is kept, and the later text checks and outline checks still run
-                        // for this header.
-                        MessageBox.Show("Exception:: "+ ex.ToString());
+                        // for this header. It is printed, as a message box here would repaint the
+                        // headers and open the next box.
+                        Console.WriteLine("Exception:: "+ ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -404,7 +405,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -430,7 +431,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -457,7 +458,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -491,7 +492,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show("Exception:: " + ex.ToString());
+                            Console.WriteLine("Exception:: " + ex.ToString());
                         }
                         tabTextPainted = true;
                     }
@@ -520,7 +521,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -546,7 +547,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -572,7 +573,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -600,7 +601,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                                 g.DrawString(t.Text, this.tabControlParameters.Font, new SolidBrush(Color.Red), rf, sf);
                             }
                         }
-                        catch (Exception ex){ MessageBox.Show("Exception:: " + ex.ToString()); }
+                        catch (Exception ex){ Console.WriteLine("Exception:: " + ex.ToString()); }
                         tabTextPainted = true;
                     }
                 }
@@ -630,7 +631,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -657,7 +658,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -684,7 +685,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -713,7 +714,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -741,7 +742,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
@@ -769,7 +770,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("Exception:: " + ex.ToString());
+                        Console.WriteLine("Exception:: " + ex.ToString());
                     }
                     tabTextPainted = true;
                 }
