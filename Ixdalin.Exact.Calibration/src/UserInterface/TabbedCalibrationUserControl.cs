@@ -1425,8 +1425,8 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                 }
             }
 
-            // i advances for every built page, shown or not. A page that comes back is therefore
-            // inserted at its place among all built pages. Example: with pages A, B and C where
+            // i counts the shown pages before the current one. A page that comes back is therefore
+            // inserted at its place among the shown pages. Example: with pages A, B and C where
             // only B is hidden, showing B again inserts it at index 1, between A and C.
             int i = 0;
             // AddParameterControlsToControl fills tabPagePanelLink, and CreateInitialUserInterface
@@ -1441,6 +1441,7 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                     {
                         this.tabControlParameters.TabPages.Insert(i, tabPage);
                     }
+                    i++;
                 }
                 else
                 {
@@ -1449,7 +1450,6 @@ namespace Ixdalin.Exact.Calibration.UserInterface
                         this.tabControlParameters.TabPages.Remove(tabPage);
                     }
                 }
-                i++;
             }
         }
     }
